@@ -1,0 +1,18 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Draberix.ProductQuotation.Application.Commands
+{
+    /// <summary>
+    /// Each item carries a full product update command, so the product's IntegrationId is required.
+    /// </summary>
+    public class QuotationItemCreateCommand
+    {
+        [Required( AllowEmptyStrings = false )]
+        [MinLength( 1 )]
+        [MaxLength( 50 )]
+        public string QuotationItemId { get; set; }
+
+        [Required]
+        public ProductUpdateCommand Product { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Draberix.ProductQuotation.Application.Results
+{
+    /// <summary>
+    /// One supplier's offer for a product; Winner marks the chosen offer.
+    /// </summary>
+    public class QuotationOfferListResult : BaseIntegrationResult
+    {
+        public SupplierResult Supplier { get; set; }
+        public ProductResult Product { get; set; }
+        public string Observation { get; set; }
+        public bool Winner { get; set; }
+        public string PaymentFormIntegrationId { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using Draberix.ProductQuotation.Application.Commands;
+using Draberix.ProductQuotation.Application.Results;
+using System.Threading.Tasks;
+
+namespace Draberix.ProductQuotation.Application.Services
+{
+    /// <summary>
+    /// Application-level login. It wraps the raw token in a LoginResult.
+    /// </summary>
+    public interface ILoginApplication
+    {
+        Task<LoginResult> Login(string user, string password, string companyId);
+    }
+}

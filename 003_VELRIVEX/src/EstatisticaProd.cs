@@ -1,0 +1,26 @@
+using Draberix.Solus;
+using Draberix.Solus.FindProd;
+using Draberix.Database;
+using System.Windows.Forms;
+
+namespace VELRIVEX
+{
+    public class EstatisticaProd
+    {
+        public static void Pesquisar()
+        {
+            frmBaseCadProdutos Pesquisar = new frmBaseCadProdutos(Global.Dados.db, Global.Dados.dbu);
+            Pesquisar.ConfiguraModoEstatistica();
+            Pesquisar.MultiEstoque = Global.Dados.Param.Compras.IdCdTipoEstoque;
+
+            try
+            {
+                Pesquisar.ShowDialog();
+            }
+            finally
+            {
+                Pesquisar.Dispose();
+            }
+        }
+    }
+}
