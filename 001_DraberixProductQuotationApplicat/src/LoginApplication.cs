@@ -1,5 +1,5 @@
 using Draberix.ProductQuotation.Application.Infrastructure;
-using Draberix.ProductQuotation.Application.Results;
+using Draberix.ProductQuotation.Application.Dtos.Results;
 using Draberix.ProductQuotation.Application.Services;
 using Draberix.ProductQuotation.Core.Exceptions;
 using Draberix.ProductQuotation.Core.Extensions;

@@ -1,7 +1,7 @@
 using AutoMapper;
-using Draberix.ProductQuotation.Application.Commands;
+using Draberix.ProductQuotation.Application.Dtos.Commands;
 using Draberix.ProductQuotation.Application.Infrastructure;
-using Draberix.ProductQuotation.Application.Results;
+using Draberix.ProductQuotation.Application.Dtos.Results;
 using Draberix.ProductQuotation.Application.Services;
 using Draberix.ProductQuotation.Core.Enums;
 using Draberix.ProductQuotation.Domain.Models;

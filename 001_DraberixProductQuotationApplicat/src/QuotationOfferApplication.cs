@@ -1,6 +1,6 @@
 using AutoMapper;
 using Draberix.ProductQuotation.Application.Infrastructure;
-using Draberix.ProductQuotation.Application.Results;
+using Draberix.ProductQuotation.Application.Dtos.Results;
 using Draberix.ProductQuotation.Application.Services;
 using Draberix.ProductQuotation.Core.Enums;
 using Draberix.ProductQuotation.Domain.Models;

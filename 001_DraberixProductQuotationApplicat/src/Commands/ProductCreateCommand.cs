@@ -1,4 +1,4 @@
-using Draberix.ProductQuotation.Core.Validators;
+using Draberix.ProductQuotation.Application.Dtos.Validators;
 using System.ComponentModel.DataAnnotations;
 
 namespace Draberix.ProductQuotation.Application.Commands

@@ -1,5 +1,5 @@
-using Draberix.ProductQuotation.Core.Enums;
-using Draberix.ProductQuotation.Core.Validators;
+using Draberix.ProductQuotation.Application.Dtos.Enums;
+using Draberix.ProductQuotation.Application.Dtos.Validators;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 

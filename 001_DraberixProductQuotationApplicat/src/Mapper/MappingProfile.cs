@@ -1,6 +1,6 @@
 using AutoMapper;
-using Draberix.ProductQuotation.Application.Commands;
-using Draberix.ProductQuotation.Application.Results;
+using Draberix.ProductQuotation.Application.Dtos.Commands;
+using Draberix.ProductQuotation.Application.Dtos.Results;
 using Draberix.ProductQuotation.Domain.Models;
 
 namespace Draberix.ProductQuotation.Application.Mapper

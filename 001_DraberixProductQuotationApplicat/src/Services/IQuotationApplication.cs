@@ -1,5 +1,5 @@
-using Draberix.ProductQuotation.Application.Commands;
-using Draberix.ProductQuotation.Application.Results;
+using Draberix.ProductQuotation.Application.Dtos.Commands;
+using Draberix.ProductQuotation.Application.Dtos.Results;
 using Draberix.ProductQuotation.Core.Enums;
 using System.Threading.Tasks;
 

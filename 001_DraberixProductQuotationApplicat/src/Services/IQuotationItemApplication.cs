@@ -1,4 +1,4 @@
-using Draberix.ProductQuotation.Application.Commands;
+using Draberix.ProductQuotation.Application.Dtos.Commands;
 using System.Threading.Tasks;
 
 namespace Draberix.ProductQuotation.Application.Services

@@ -1,4 +1,4 @@
-using Draberix.ProductQuotation.Application.Results;
+using Draberix.ProductQuotation.Application.Dtos.Results;
 using Draberix.ProductQuotation.Core.Enums;
 using System.Collections.Generic;
 using System.Threading.Tasks;
