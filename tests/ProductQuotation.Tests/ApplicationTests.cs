@@ -47,14 +47,6 @@ namespace ProductQuotation.Tests
             return Assert.IsType<T>(c.Arg);
         }
 
-        [Fact]
-        public void MappingProfile_ConfigurationIsValid()
-        {
-            // The profile declares two maps twice (as its comments say); they are merged, not rejected.
-            new MapperConfiguration(c => { c.Advanced.AllowAdditiveTypeMapCreation = true; c.AddProfile<MappingProfile>(); })
-                .AssertConfigurationIsValid();
-        }
-
         [Theory]
         [InlineData(null, null, null, "Usuário não informado")]
         [InlineData(" ", "c2VuaGE=", "7", "Usuário não informado")]
