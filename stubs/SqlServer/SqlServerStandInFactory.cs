@@ -72,7 +72,7 @@ namespace Draberix.SqlServerStandIn
 
         public override int ExecuteNonQuery() => Prepara().ExecuteNonQuery();
         public override object ExecuteScalar() => Prepara().ExecuteScalar();
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => Prepara().ExecuteReader(behavior);
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => new SqlServerStandInDataReader(Prepara().ExecuteReader(behavior));
 
         private SqliteCommand Prepara()
         {
@@ -96,5 +96,71 @@ namespace Draberix.SqlServerStandIn
 
     public sealed class SqlServerStandInDataAdapter : DbDataAdapter
     {
+    }
+
+    /// <summary>
+    /// SQLite's reader; its schema reports no keys, unique or required columns, like SqlDataReader without
+    /// KeyInfo, so DataTable.Load neither merges joined rows nor rejects outer-join NULLs.
+    /// </summary>
+    public sealed class SqlServerStandInDataReader : DbDataReader
+    {
+        private readonly DbDataReader sqlite;
+
+        internal SqlServerStandInDataReader(DbDataReader leitor) { sqlite = leitor; }
+
+        public override DataTable GetSchemaTable()
+        {
+            var esquema = sqlite.GetSchemaTable();
+            if (esquema != null)
+                foreach (DataRow linha in esquema.Rows)
+                {
+                    linha[SchemaTableColumn.IsKey] = false;
+                    linha[SchemaTableColumn.IsUnique] = false;
+                    linha[SchemaTableColumn.AllowDBNull] = true;
+                    linha[SchemaTableOptionalColumn.IsAutoIncrement] = false;
+                    linha[SchemaTableOptionalColumn.IsReadOnly] = false;
+                }
+            return esquema;
+        }
+
+        public override object this[int ordinal] => sqlite[ordinal];
+        public override object this[string name] => sqlite[name];
+        public override int Depth => sqlite.Depth;
+        public override int FieldCount => sqlite.FieldCount;
+        public override bool HasRows => sqlite.HasRows;
+        public override bool IsClosed => sqlite.IsClosed;
+        public override int RecordsAffected => sqlite.RecordsAffected;
+        public override bool GetBoolean(int ordinal) => sqlite.GetBoolean(ordinal);
+        public override byte GetByte(int ordinal) => sqlite.GetByte(ordinal);
+        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) => sqlite.GetBytes(ordinal, dataOffset, buffer, bufferOffset, length);
+        public override char GetChar(int ordinal) => sqlite.GetChar(ordinal);
+        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length) => sqlite.GetChars(ordinal, dataOffset, buffer, bufferOffset, length);
+        public override string GetDataTypeName(int ordinal) => sqlite.GetDataTypeName(ordinal);
+        public override DateTime GetDateTime(int ordinal) => sqlite.GetDateTime(ordinal);
+        public override decimal GetDecimal(int ordinal) => sqlite.GetDecimal(ordinal);
+        public override double GetDouble(int ordinal) => sqlite.GetDouble(ordinal);
+        public override System.Collections.IEnumerator GetEnumerator() => new DbEnumerator(this);
+        public override Type GetFieldType(int ordinal) => sqlite.GetFieldType(ordinal);
+        public override float GetFloat(int ordinal) => sqlite.GetFloat(ordinal);
+        public override Guid GetGuid(int ordinal) => sqlite.GetGuid(ordinal);
+        public override short GetInt16(int ordinal) => sqlite.GetInt16(ordinal);
+        public override int GetInt32(int ordinal) => sqlite.GetInt32(ordinal);
+        public override long GetInt64(int ordinal) => sqlite.GetInt64(ordinal);
+        public override string GetName(int ordinal) => sqlite.GetName(ordinal);
+        public override int GetOrdinal(string name) => sqlite.GetOrdinal(name);
+        public override string GetString(int ordinal) => sqlite.GetString(ordinal);
+        public override object GetValue(int ordinal) => sqlite.GetValue(ordinal);
+        public override int GetValues(object[] values) => sqlite.GetValues(values);
+        public override bool IsDBNull(int ordinal) => sqlite.IsDBNull(ordinal);
+        public override bool NextResult() => sqlite.NextResult();
+        public override bool Read() => sqlite.Read();
+        public override void Close() => sqlite.Close();
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                sqlite.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
