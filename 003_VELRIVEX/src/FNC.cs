@@ -103,7 +103,7 @@ namespace VELRIVEX
                     string frac = Txt.Text.Substring(Txt.Text.IndexOf(",") + 1);
                     if (frac.Length >= QtdDigitos)
                     {
-                        if (Txt.IndexOf(",") < Txt.SelectionStart)
+                        if (Txt.Text.IndexOf(",") < Txt.SelectionStart)
                             Retorno = Txt.SelectionLength <= 0;
                         else
                             Retorno = false;
