@@ -18,7 +18,7 @@ namespace VELRIVEX
         /// <summary>
         /// Código da loja da sessão.
         /// </summary>
-        public static string aLoja = "1";
+        public static string aLoja;
 
         public class Dados
         {
@@ -46,6 +46,7 @@ namespace VELRIVEX
                 login.Loja.CNPJ = ConvertValue.ToString("CNPJ", empresa);
                 SlsLgn = login;
                 simplesNacional = ConvertValue.ToBool("SIMPLESNACIONAL", empresa);
+                aLoja = db.SQL("SELECT CODLOJA FROM CDUSUARIOS WHERE CODUSUARIO = @p0", codUsuario).ToString();
             }
         }
 
