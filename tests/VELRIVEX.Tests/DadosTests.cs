@@ -20,6 +20,19 @@ namespace VELRIVEX.Tests
         }
 
         [Fact]
+        public void Inicio_PreencheSessaoComEmpresaUsuarioEParametros()
+        {
+            DatabaseConnection db = BancoTeste.Novo();
+            Assert.Equal("12345678000195", ((Draberix.Solus.bsLoginSolus.CustomLogin)Global.Dados.SlsLgn).Loja.CNPJ);
+            Assert.Equal(1, Global.aLoja.ToInt());
+            Assert.Equal(2, Global.Dados.Param.Geral.DigitsValor);
+            Assert.True(Global.Dados.Param.Compras.CompraGeraPrevisao);
+            Assert.Equal(2m, Global.Dados.Param.Financeiro.PercentualJuros);
+            Assert.False(Global.Dados.simplesNacional);
+            Assert.InRange(db.DateTimeServer(), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+        }
+
+        [Fact]
         public void Cotacao_GravaComItensReabreEAlteraTrocandoOsItens()
         {
             DatabaseConnection db = BancoTeste.Novo();
@@ -31,6 +44,7 @@ namespace VELRIVEX.Tests
             cot.Itens.Add(ItemCotacao("7891000200209", 2, 10));
             Assert.True(cot.Save(enmCrud.Add));
             Assert.NotEqual(0, cot.Tab.CODCOTACAO);
+            Assert.Equal(cot.Tab.CODCOTACAO + 1, Global.Dados.dbu.GeneratorID("CDCOTACAO", "CODCOTACAO", enmTypeGenerator.tg_pesq));
 
             bsCDCOTACAO lida = new bsCDCOTACAO(db, Global.Dados.sa);
             lida.Open(cot.Tab.CODCOTACAO);
