@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Diagnostics;
-using System.IO;
 using System.Text;
 using Draberix.Class;
 
@@ -28,7 +27,6 @@ namespace Draberix.Database
     /// </summary>
     public class DatabaseConnection
     {
-        private readonly DbProviderFactory _Factory;
         private readonly DbConnection _Conexao;
 
         public DatabaseConnection(string providerName, string connectionString)
@@ -38,12 +36,9 @@ namespace Draberix.Database
 
         public DatabaseConnection(DbProviderFactory factory, string connectionString)
         {
-            _Factory = factory;
             _Conexao = factory.CreateConnection();
             _Conexao.ConnectionString = connectionString;
         }
-
-        public DbProviderFactory Factory { get { return _Factory; } }
 
         public void Open()
         {
