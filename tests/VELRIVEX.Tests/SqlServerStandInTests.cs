@@ -1,8 +1,5 @@
 using System;
 using System.Data;
-using System.Globalization;
-using System.IO;
-using System.Threading;
 using Draberix.Class;
 using Draberix.Database;
 using Draberix.Sql_Assistant;
@@ -21,11 +18,7 @@ namespace VELRIVEX.Tests
 
         public SqlServerStandInTests()
         {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
-            string arquivo = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
-            DatabaseConnection conexao = new DatabaseConnection(Draberix.SqlServerStandIn.SqlServerStandInFactory.Instance, "Data Source=" + arquivo);
-            conexao.ExecuteScript(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "database", "schema.sql")));
-            Global.Dados.Conectar(conexao, 1);
+            BancoTeste.Novo();
         }
 
         /// <summary>Quotation with two items, saved as frmCotaFacil saves the leftover quotation.</summary>
