@@ -48,6 +48,7 @@ namespace Draberix.Forms
                     HeaderText = c.Titulo,
                     Width = c.Largura,
                     Alignment = c.Alinhamento,
+                    Format = tabela.Columns.Contains(NomeColuna(c.Campo)) && tabela.Columns[NomeColuna(c.Campo)].DataType == typeof(DateTime) ? "dd/MM/yyyy" : "",
                     NullText = ""
                 });
             }
