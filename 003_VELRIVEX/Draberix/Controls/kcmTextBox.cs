@@ -107,15 +107,11 @@ namespace Draberix.Controls
             base.OnTextChanged(e);
         }
 
-        protected override void OnKeyDown(KeyEventArgs e)
+        protected override bool ProcessDialogKey(Keys keyData)
         {
-            if (e.KeyCode == Keys.Return && AutoSelectNextControl && !Multiline)
-            {
-                e.Handled = true;
-                e.SuppressKeyPress = true;
-                Parent?.SelectNextControl(this, true, true, true, true);
-            }
-            base.OnKeyDown(e);
+            if (keyData == Keys.Return && AutoSelectNextControl && !Multiline && FindForm() != null)
+                return FindForm().SelectNextControl(this, true, true, true, true);
+            return base.ProcessDialogKey(keyData);
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
