@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Draberix.Dialog;
 
 namespace VELRIVEX
 {
@@ -27,11 +28,29 @@ namespace VELRIVEX
             mnuEstatisticas = new ToolStripMenuItem("&Estatísticas");
             mnuAjuda = new ToolStripMenuItem("A&juda");
 
+            mnuCotacao.DropDownItems.Add("E&nviar cotações ao site", null, (s, e) => Site(FncCotacao.EnviaDados, "Cotações enviadas ao site."));
+            mnuCotacao.DropDownItems.Add("&Receber respostas do site", null, (s, e) => Site(FncCotacao.RecebeDados, "Respostas dos fornecedores recebidas."));
+            mnuCotacao.DropDownItems.Add("&Apagar dados do site", null, (s, e) => Site(FncCotacao.LimpaDados, "Dados apagados do site."));
+
             mnuAjuda.DropDownItems.Add("&Sobre", null, (s, e) => Sobre());
 
             mnuPrincipal.Items.AddRange(new ToolStripItem[] { mnuCotacao, mnuCompras, mnuEstatisticas, mnuAjuda });
             this.MainMenuStrip = mnuPrincipal;
             this.Controls.Add(mnuPrincipal);
+        }
+
+        /// <summary>
+        /// Troca com o site de cotações (FncCotacao); mostra se deu certo.
+        /// </summary>
+        private void Site(Func<bool> tarefa, string sucesso)
+        {
+            bool ok;
+            try { ok = tarefa(); }
+            catch (Exception) { ok = false; }
+            if (ok)
+                Msg.Information(sucesso);
+            else
+                Msg.Warning("Não foi possível concluir a troca com o site de cotações.");
         }
 
         private void Sobre()
