@@ -19,6 +19,7 @@ namespace VELRIVEX
         {
             AssemblyInfo info = new AssemblyInfo();
             this.Text = info.Title;
+            this.Size = new System.Drawing.Size(1024, 700);
             this.WindowState = FormWindowState.Maximized;
             this.IsMdiContainer = true;
 
