@@ -19,7 +19,7 @@ namespace VELRIVEX.CotacaoOnline
     public class PlataformaCotacao : ILoginService, IPaymentTermService, IGroupService, ISupplierService, IProductService,
         IQuotationService, IQuotationItemService, IQuotationOfferService
     {
-        private static readonly HttpClient _http = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(30), DefaultRequestHeaders = { ExpectContinue = false } };
+        private static readonly HttpClient _http = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(30) };
 
         private readonly string _url;
         private readonly string _tokenApi;
