@@ -16,13 +16,6 @@ namespace VELRIVEX
 {
     public partial class mdfEntradaItens : BaseMdf
     {
-        public struct strctTributacao
-        {
-            public int CodTributacaoAnterior;
-            public decimal PercentualReducaoAnterior;
-            public int CodTributacaoAtual;
-            public decimal PercentualReducaoAtual;
-        }
         #region Cálculos
 
         /// <summary>

@@ -11,6 +11,7 @@ using Draberix.Class;
 using Draberix.Params;
 using Newtonsoft.Json;
 using Draberix.Controls;
+using enmDominioControle = Draberix.Controls.Constantes.enmDominioControle;
 using Draberix.Dialog;
 using Draberix.Forms;
 using Draberix.Solus;

@@ -21,29 +21,6 @@ namespace VELRIVEX
     public partial class mdfEntradaItens : BaseMdf
     {
 
-        #region "variáveis públicas"
-
-        public struct strctTributacao
-        {
-            /// <summary>
-            /// Código Tributação Atual
-            /// </summary>
-            public int CodTributacaoAtual;
-            /// <summary>
-            /// Código Tributação Anterior
-            /// </summary>
-            public int CodTributacaoAnterior;
-            /// <summary>
-            /// Percentual Reducao Base Calculo Atual
-            /// </summary>
-            public decimal PercentualReducaoAtual;
-            /// <summary>
-            /// Percentual Reducao Base Calculo Anterior
-            /// </summary>
-            public decimal PercentualReducaoAnterior;
-        }
-        #endregion
-
         #region "Métodos e funções de evento"
 
         /// <summary>
