@@ -1026,6 +1026,75 @@ namespace VELRIVEX.Cotacao
             return _result;
         }
 
+        /// <summary>
+        /// Copies the values confirmed in the item editor into a quotation item.
+        /// </summary>
+        private void CarregaItemEntrada(mdfEntradaItens _frmItem,ItemEntrada _ItemNF)
+        {
+            _ItemNF.CodBarra=_frmItem.strCodBarra;
+            _ItemNF.DescrNf=_frmItem.strDescricaoNF;
+            _ItemNF.Unidade=_frmItem.strUnidade;
+            _ItemNF.UnidadeCmp=_frmItem.strUndCompra;
+            _ItemNF.CodProdForn=_frmItem.strCodProdForn;
+            _ItemNF.Servico=_frmItem.blnProdServico;
+            _ItemNF.Tributacao_Item=_frmItem.Tributacao;
+            _ItemNF.IcmsDeb=_frmItem.IcmsDebito;
+            _ItemNF.AliqICMS=_frmItem.PercAliqICMS;
+            _ItemNF.Qtde=_frmItem.Qtde;
+            _ItemNF.QtdeEmbal=_frmItem.QtdeEmbal;
+            _ItemNF.QtdeTotal=_frmItem.QtdeTotal;
+            _ItemNF.QtdeBonif=_frmItem.QtdeBonificada;
+            _ItemNF.QtdeEmbalAnterior=_frmItem.QtdeEmbalAnterior;
+            _ItemNF.VlrUnCaixa=_frmItem.VlrUnCaixa;
+            _ItemNF.VlrTotal=_frmItem.vlrTotal;
+            _ItemNF.VlrTotalCaixa=_frmItem.vlrTotalCaixa;
+            _ItemNF.VlrUnEmbal=_frmItem.vlrUnEmbal;
+            _ItemNF.VlrLiquido=_frmItem.vlrLiquido;
+            _ItemNF.PercDesc=_frmItem.PercDesc;
+            _ItemNF.VlrDesc=_frmItem.vlrDesc;
+            _ItemNF.BaseICMS=_frmItem.vlrBaseICMS;
+            _ItemNF.BaseICMSUn=_frmItem.vlrBaseICMSUn;
+            _ItemNF.VlrICMS=_frmItem.VlrICMS;
+            _ItemNF.VlrTotICMS=_frmItem.VlrTotalICMS;
+            _ItemNF.PercICMSCr=_frmItem.PercICMSCredito;
+            _ItemNF.VlrICMSCr=_frmItem.VlrICMSCredito;
+            _ItemNF.PercSubs=_frmItem.PercSubstituicao;
+            _ItemNF.VlrSubs=_frmItem.vlrSubstituicao;
+            _ItemNF.VlrTotSubs=_frmItem.VlrTotalSubstituicao;
+            _ItemNF.PercFrete=_frmItem.PercFrete;
+            _ItemNF.VlrFrete=_frmItem.vlrFrete;
+            _ItemNF.AliqIPI=_frmItem.PercIPI;
+            _ItemNF.VlrIPI=_frmItem.VlrIPI;
+            _ItemNF.VlrTotIPI=_frmItem.VlrTotalIPI;
+            _ItemNF.PercSegur=_frmItem.PercSeguro;
+            _ItemNF.VlrSegur=_frmItem.VlrSeguro;
+            _ItemNF.PercFin=_frmItem.PercFinanceiro;
+            _ItemNF.VlrDespFin=_frmItem.VlrFinanceiro;
+            _ItemNF.PercDescAces=_frmItem.PercAcessorias;
+            _ItemNF.VlrDespAces=_frmItem.VlrAcessorias;
+            _ItemNF.PrecoCusto=_frmItem.VlrPrecoCusto;
+            _ItemNF.PrecoReal=_frmItem.VlrPrecoReal;
+            _ItemNF.MargBrut=_frmItem.PercMargemBruta;
+            _ItemNF.VlrMargBrut=_frmItem.VlrMargemBruta;
+            _ItemNF.PrecoVenda=_frmItem.VlrPrecoVenda;
+            _ItemNF.VlrICMSDeb=_frmItem.VlrICMSDebito;
+            _ItemNF.PercPIS=_frmItem.PercPIS;
+            _ItemNF.VlrPIS=_frmItem.VlrPIS;
+            _ItemNF.PerCofins=_frmItem.PercCofins;
+            _ItemNF.PercCofins=_frmItem.PercCofins;
+            _ItemNF.VlrCofins=_frmItem.VlrCofins;
+            _ItemNF.PercDespFixas=_frmItem.PercDespFixas;
+            _ItemNF.VlrDespFixas=_frmItem.VlrDespFixas;
+            _ItemNF.PercDespVariaveis=_frmItem.PercDespVariaveis;
+            _ItemNF.VlrDespVariaveis=_frmItem.VlrDespVariaveis;
+            _ItemNF.PrecoEfetivo=_frmItem.VlrPrecoEfetivo;
+            _ItemNF.MargLiq=_frmItem.VlrMargemLiquida;
+        }
+
+        /// <summary>
+        /// Opens the item editor in "IncCot" mode for a new product. The barcodes already in the
+        /// quotation go with it, so a repeated product is refused there.
+        /// </summary>
         private void Inserir_Itens()
         {
             List<string> _InserirNaCotacao=new List<string>();
@@ -1033,10 +1102,86 @@ namespace VELRIVEX.Cotacao
             {
                 _InserirNaCotacao.Add(Item.ItemNF.CodBarra);
             }
+            using (mdfEntradaItens _frmItem=new mdfEntradaItens())
+            {
+                _frmItem.strQuemChamou="IncCot";
+                _frmItem.ItensIncluidos=_InserirNaCotacao;
+                _frmItem.ShowDialog();
+                if (_frmItem.blnConfirmouItem)
+                {
+                    cls_ItensEntrada _item=new cls_ItensEntrada();
+                    CarregaItemEntrada(_frmItem,_item.ItemNF);
+                    _item.ItemNF.Numero_ItemArray=NumItem++;
+                    arrItensCotacao.Add(ConverteParaCotacaoItem(_item));
+                    AtualizaItensList();
+                }
+            }
         }
 
+        /// <summary>
+        /// Opens the item editor in "IncCot" mode for the selected row, or the first one when none
+        /// is selected. A confirmed change is marked Alterado so that saving updates the row.
+        /// </summary>
         private void Alterar_Itens()
         {
+            if (lstItens.Items.Count==0){return;}
+            if (lstItens.SelectedItems.Count==0){lstItens.Items[0].Selected=true;}
+            CotacaoItens _Item=null;
+            List<string> _OutrosItens=new List<string>();
+            foreach (CotacaoItens Item in arrItensCotacao)
+            {
+                if (Item.ItemNF.Numero_ItemArray.ToString()==lstItens.SelectedItems[0].Text)
+                {
+                    _Item=Item;
+                }
+                else
+                {
+                    _OutrosItens.Add(Item.ItemNF.CodBarra);
+                }
+            }
+            if (_Item==null){return;}
+            using (mdfEntradaItens _frmItem=new mdfEntradaItens())
+            {
+                _frmItem.strQuemChamou="IncCot";
+                _frmItem.blnIncluindo=false;
+                _frmItem.ItensIncluidos=_OutrosItens;
+                _frmItem.strCodBarra=_Item.ItemNF.CodBarra;
+                _frmItem.strCodProdForn=_Item.ItemNF.CodProdForn;
+                _frmItem.Tributacao=_Item.ItemNF.Tributacao_Item;
+                _frmItem.IcmsDebito=_Item.ItemNF.IcmsDeb;
+                _frmItem.Qtde=_Item.ItemNF.Qtde;
+                _frmItem.QtdeEmbal=_Item.ItemNF.QtdeEmbal;
+                _frmItem.QtdeTotal=_Item.ItemNF.QtdeTotal;
+                _frmItem.VlrUnCaixa=_Item.ItemNF.VlrUnCaixa;
+                _frmItem.PercDesc=_Item.ItemNF.PercDesc;
+                _frmItem.vlrDesc=_Item.ItemNF.VlrDesc;
+                _frmItem.PercICMSCredito=_Item.ItemNF.PercICMSCr;
+                _frmItem.PercSubstituicao=_Item.ItemNF.PercSubs;
+                _frmItem.vlrSubstituicao=_Item.ItemNF.VlrSubs;
+                _frmItem.PercFrete=_Item.ItemNF.PercFrete;
+                _frmItem.vlrFrete=_Item.ItemNF.VlrFrete;
+                _frmItem.PercIPI=_Item.ItemNF.AliqIPI;
+                _frmItem.VlrIPI=_Item.ItemNF.VlrIPI;
+                _frmItem.PercSeguro=_Item.ItemNF.PercSegur;
+                _frmItem.VlrSeguro=_Item.ItemNF.VlrSegur;
+                _frmItem.PercFinanceiro=_Item.ItemNF.PercFin;
+                _frmItem.VlrFinanceiro=_Item.ItemNF.VlrDespFin;
+                _frmItem.PercAcessorias=_Item.ItemNF.PercDescAces;
+                _frmItem.VlrAcessorias=_Item.ItemNF.VlrDespAces;
+                _frmItem.PercMargemBruta=_Item.ItemNF.MargBrut;
+                _frmItem.VlrPrecoVenda=_Item.ItemNF.PrecoVenda;
+                _frmItem.PercPIS=_Item.ItemNF.PercPIS;
+                _frmItem.PercCofins=_Item.ItemNF.PerCofins;
+                _frmItem.ShowDialog();
+                if (_frmItem.blnConfirmouItem)
+                {
+                    bool _MesmoProduto=(_frmItem.strCodBarra==_Item.ItemNF.CodBarra);
+                    CarregaItemEntrada(_frmItem,_Item.ItemNF);
+                    _Item.CodBarra=_Item.ItemNF.CodBarra;
+                    _Item.Alterado=true;
+                    AtualizaItensList(_MesmoProduto);
+                }
+            }
         }
 
         /// <summary>
