@@ -1,4 +1,5 @@
-// Namespaces que as linhas using das partes de mdfEntradaItens nomeiam sem usar nenhum tipo deles.
+// Namespaces que as linhas using das partes de mdfEntradaItens e de CotacaoItens nomeiam sem usar nenhum tipo deles.
+namespace Draberix.Controle { }
 namespace Draberix.Functions.Properties { }
 namespace Draberix.Help { }
 namespace Draberix.LogEvents { }
