@@ -76,7 +76,11 @@ namespace Draberix.Solus
                     return;
 
                 string Descricao = txtDescricao.Text.Trim();
+                int CodProd = global::Global.Dados.dbu.GeneratorID("CDPRODUTOS", "CODPROD");
                 SqlAssistant sa = new SqlAssistant(db, "CDPRODUTOS");
+                // Produto incluído aqui já vale como sincronizado: IDSERVER igual ao código, como nos demais.
+                sa.AddField("CODPROD", CodProd);
+                sa.AddField("IDSERVER", CodProd);
                 sa.AddField("CODBARRA", txtCodBarra.Text.Trim());
                 sa.AddField("DESCRICAO", Descricao);
                 sa.AddField("DESCRNF", Descricao);
@@ -92,8 +96,7 @@ namespace Draberix.Solus
                 sa.AddField("INATIVO", "N");
                 sa.AddField("DTCADAST", enmTypeDateField.Date, db.DateTimeServer());
 
-                int CodProd;
-                if (!sa.Insert(out CodProd, "CODPROD"))
+                if (!sa.Insert("CODPROD"))
                 {
                     Msg.Error("Não foi possível incluir o produto.");
                     return;
