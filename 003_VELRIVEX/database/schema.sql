@@ -12,7 +12,8 @@ CREATE TABLE EMPRESA (
     ESTADO          varchar,
     FONE            varchar,
     EMAIL           varchar,
-    SIMPLESNACIONAL varchar DEFAULT 'N'
+    SIMPLESNACIONAL varchar DEFAULT 'N',
+    APURACREDPISCOFINS varchar DEFAULT 'N'
 )
 GO
 

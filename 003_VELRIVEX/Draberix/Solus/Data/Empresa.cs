@@ -1,7 +1,7 @@
 namespace Draberix.Solus.Data
 {
     /// <summary>
-    /// Configurações fiscais da empresa por loja.
+    /// Configurações fiscais da empresa; a loja é a linha de EMPRESA com o mesmo código.
     /// </summary>
     public static class Empresa
     {
@@ -10,7 +10,7 @@ namespace Draberix.Solus.Data
         /// </summary>
         public static bool ApuraCredPisCofins(int codLoja)
         {
-            return VELRIVEX.Global.Dados.db.SQL("SELECT APURACREDPISCOFINS FROM CDLOJAS WHERE CODLOJA = @p0", codLoja).ToBool();
+            return VELRIVEX.Global.Dados.db.SQL("SELECT APURACREDPISCOFINS FROM EMPRESA WHERE IDEMPRESA = @p0", codLoja).ToBool();
         }
     }
 }
