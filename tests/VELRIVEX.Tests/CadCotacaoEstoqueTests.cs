@@ -1,0 +1,172 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Draberix.Database;
+using VELRIVEX.Cotacao;
+using Xunit;
+
+namespace VELRIVEX.Tests
+{
+    /// <summary>
+    /// Cotação pela análise de estoque (mdfCadCotacao) e o editor de itens (mdfEntradaItens).
+    /// </summary>
+    public class CadCotacaoEstoqueTests
+    {
+        private const string Arroz = "7891000100103";
+        private const string Agua = "7891000600605";
+        private const string Cafe = "7891000300305";
+        private const string Teste = "7890000009999";
+
+        public CadCotacaoEstoqueTests()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+            string arquivo = Path.GetTempFileName();
+            DatabaseConnection db = new DatabaseConnection(Draberix.SqlServerStandIn.SqlServerStandInFactory.Instance, "Data Source=" + arquivo);
+            db.ExecuteScript(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "database", "schema.sql")));
+            Global.Dados.Conectar(db, 1);
+        }
+
+        /// <summary>
+        /// Executa acao no formulário T assim que ele aparece, também dentro de um ShowDialog.
+        /// </summary>
+        private static void AoAbrir<T>(Action<T> acao) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (frm != null)
+                {
+                    timer.Dispose();
+                    acao(frm);
+                }
+            };
+            timer.Start();
+        }
+
+        private static T Controle<T>(Control frm, string nome) where T : Control
+        {
+            return (T)frm.Controls.Find(nome, true)[0];
+        }
+
+        /// <summary>
+        /// No editor aberto pela cotação: escolhe o produto (quando dado) e a quantidade de caixas, e
+        /// confirma.
+        /// </summary>
+        private static void EditaItem(string codBarra, string qtde)
+        {
+            AoAbrir<mdfEntradaItens>(frm =>
+            {
+                if (codBarra != null)
+                {
+                    Controle<TextBox>(frm, "txtCodBarra").Text = codBarra;
+                    frm.PesquisaBarra(false);
+                }
+                Controle<TextBox>(frm, "txtQtde").Text = qtde;
+                Controle<Button>(frm, "btnConfirmar").PerformClick();
+            });
+        }
+
+        private static void MenuItens(mdfCadCotacao frm, string texto)
+        {
+            Controle<ListView>(frm, "lstItens").ContextMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text.Contains(texto)).PerformClick();
+        }
+
+        [Fact]
+        public void Cotacao_ProdutosAbaixoDoMinimoViramItens_IncluiAlteraGravaEReabre()
+        {
+            Global.Dados.db.ToModify("INSERT INTO CDESTOQUE (CODBARRA, IDCDTIPOESTOQUE, QTDE) VALUES (@p0, 1, 5)", Agua);
+            AoAbrir<AnaliseCotacao>(frm =>
+            {
+                Controle<CheckBox>(frm, "cbEstoAtuMenorMinimo").Checked = true;
+                Controle<Button>(frm, "btnAnalise").PerformClick();
+            });
+            using (mdfCadCotacao frm = new mdfCadCotacao())
+            {
+                frm.Show();
+                ListView lst = Controle<ListView>(frm, "lstItens");
+                Assert.Equal(new[] { Agua, Arroz }, lst.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+
+                lst.Items[1].Selected = true;
+                EditaItem(null, "3");
+                MenuItens(frm, "Alterar");
+                EditaItem(Cafe, "2");
+                MenuItens(frm, "Inse");
+                lst.Items[0].Selected = true;
+                EditaItem(null, "1");
+                MenuItens(frm, "Alterar");
+
+                Controle<Button>(frm, "btnConfirmar").PerformClick();
+                Assert.True(frm.IsDisposed);
+            }
+
+            DataSet ds = Global.Dados.db.AsDataset("SELECT CODCOTACAO, CODBARRA, QTDE, QTDEEMBAL FROM CDCOTACAOITEM ORDER BY CODBARRA");
+            Assert.Equal(new[] { Arroz + " 3 6", Cafe + " 2 20", Agua + " 1 12" },
+                ds.Tables[0].Rows.Cast<DataRow>().Select(r => r["CODBARRA"] + " " + Convert.ToDecimal(r["QTDE"]).ToString("0") + " " + Convert.ToDecimal(r["QTDEEMBAL"]).ToString("0")));
+            int codCotacao = Convert.ToInt32(ds.Tables[0].Rows[0]["CODCOTACAO"]);
+            Assert.Equal("AB", Global.Dados.db.SQL("SELECT STATUS FROM CDCOTACAO WHERE CODCOTACAO = @p0", codCotacao).ToString());
+
+            using (mdfCadCotacao frm = new mdfCadCotacao { blnIncluindo = false, CotacaoModificada = codCotacao })
+            {
+                frm.Show();
+                Assert.Equal(codCotacao.ToString(), Controle<Label>(frm, "lblCodigo").Text);
+                Assert.Equal(3, Controle<ListView>(frm, "lstItens").Items.Count);
+                Assert.Equal(3, frm.arrItensCotacao.Count(i => i.Status == cls_ClassesAuxiliares.StatusRegistro.srAntigo_Ativo));
+            }
+        }
+
+        private mdfEntradaItens AbreEditorComProduto()
+        {
+            Global.Dados.db.ToModify("INSERT INTO CDTRIBUTACAO (CODTRIB, SITTRIB, DESCRICAO, REDDENTRO, REDFORA, ICMSDENTRO, ICMSFORA, SUBTRIB, PERCREDUC, IDSERVER) VALUES (9, '070', 'REDUCAO E SUBSTITUICAO', 'S', 'N', 'S', 'S', 'S', 0, 9)");
+            Global.Dados.db.ToModify("INSERT INTO CDPRODUTOS (CODPROD, CODBARRA, DESCRICAO, DESCRNF, UNIDADE, UNDCOMPRA, QTDEMBAL, PRECOVEND, MARGBRUT, PERCREDUC, CODALIQ, CODALIQNF, CODTRIB, INATIVO, ISS, IDSERVER) " +
+                "VALUES (99, @p0, 'PRODUTO TESTE', 'PROD TESTE', 'UN', 'CX', 12, 10, 30, 20, 1, 2, 9, 'N', 'N', 99)", Teste);
+            mdfEntradaItens frm = new mdfEntradaItens
+            {
+                strQuemChamou = "NF",
+                TotalBrutoMercCapa = 1000,
+                TotalSubstituicaoCapa = 50,
+                bytDestacaFreteCapa = 1,
+                VlrFreteCapa = 20,
+                VlrIPICapa = 100
+            };
+            frm.Show();
+            Controle<TextBox>(frm, "txtCodBarra").Text = Teste;
+            frm.PesquisaBarra(false);
+            return frm;
+        }
+
+        /// <summary>
+        /// 10 caixas de 12 a 60,00 com 10% de desconto; base do ICMS reduzida em 20%, crédito de 12%;
+        /// substituição 5%, frete 2% e IPI 10% rateados da capa; margem de 30%.
+        /// </summary>
+        [Fact]
+        public void EditorDeItens_CalculaDoDescontoAoPrecoDeVenda()
+        {
+            using (mdfEntradaItens frm = AbreEditorComProduto())
+            {
+                Controle<TextBox>(frm, "txtQtde").Text = "10";
+                Controle<TextBox>(frm, "txtVlrUnCaixa").Text = "60";
+                Controle<TextBox>(frm, "txtPercDesconto").Text = "10";
+
+                Assert.Equal(120m, frm.QtdeTotal);
+                Assert.Equal(60m, frm.vlrDesc);
+                Assert.Equal(480m, frm.vlrBaseICMS);
+                Assert.Equal(57.6m, frm.VlrICMSCredito);
+                Assert.Equal(0.48m, frm.VlrICMSCreditoUnitario);
+                Assert.Equal(4.05m, frm.vlrLiquido);
+                Assert.Equal(0.2025m, frm.vlrSubstituicao);
+                Assert.Equal(0.081m, frm.vlrFrete);
+                Assert.Equal(0.405m, frm.VlrIPI);
+                Assert.Equal(4.7085m, frm.VlrPrecoCusto);
+                Assert.Equal(4.02m, frm.VlrPrecoReal);
+                Assert.Equal(1.41255m, frm.VlrMargemBruta);
+                Assert.Equal(6.12105m, frm.VlrPrecoVenda);
+                Assert.Equal("6,121050", Controle<TextBox>(frm, "txtVlrPrecoVenda").Text);
+            }
+        }
+    }
+}
