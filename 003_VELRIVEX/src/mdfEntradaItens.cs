@@ -63,6 +63,10 @@ namespace VELRIVEX
       {
         strDescricao = "";
         sql = "";
+        // Sem cálculo enquanto os valores do produto entram nas caixas, para que nenhum evento
+        // recalcule com as caixas ainda do produto anterior.
+        bool blnCalcula = blnCalculaTudo;
+        blnCalculaTudo = false;
         // While the grid is loading an existing item, the supplier product code already on screen
         // is kept. It is only cleared when a new lookup is typed.
         if (!blnCarregando)
@@ -338,6 +342,7 @@ namespace VELRIVEX
           }
         }
 
+        blnCalculaTudo = blnCalcula;
         // Taxation is resolved only for a product that was actually found and shown.
         if (lblProduto.Text != "")
         {

@@ -121,9 +121,9 @@ namespace VELRIVEX.Tests
 
         private mdfEntradaItens AbreEditorComProduto()
         {
-            Global.Dados.db.ToModify("INSERT INTO CDTRIBUTACAO (CODTRIB, SITTRIB, DESCRICAO, REDDENTRO, REDFORA, ICMSDENTRO, ICMSFORA, SUBTRIB, PERCREDUC, IDSERVER) VALUES (9, '070', 'REDUCAO E SUBSTITUICAO', 'S', 'N', 'S', 'S', 'S', 0, 9)");
-            Global.Dados.db.ToModify("INSERT INTO CDPRODUTOS (CODPROD, CODBARRA, DESCRICAO, DESCRNF, UNIDADE, UNDCOMPRA, QTDEMBAL, PRECOVEND, MARGBRUT, PERCREDUC, CODALIQ, CODALIQNF, CODTRIB, INATIVO, ISS, IDSERVER) " +
-                "VALUES (99, @p0, 'PRODUTO TESTE', 'PROD TESTE', 'UN', 'CX', 12, 10, 30, 20, 1, 2, 9, 'N', 'N', 99)", Teste);
+            Assert.True(Global.Dados.db.ToModify("INSERT INTO CDTRIBUTACAO (CODTRIB, SITTRIB, DESCRICAO, REDDENTRO, REDFORA, ICMSDENTRO, ICMSFORA, SUBTRIB, PERCREDUC, IDSERVER) VALUES (9, '070', 'REDUCAO E SUBSTITUICAO', 'S', 'N', 'S', 'S', 'S', 0, 9)"));
+            Assert.True(Global.Dados.db.ToModify("INSERT INTO CDPRODUTOS (CODPROD, CODBARRA, DESCRICAO, DESCRNF, UNIDADE, UNDCOMPRA, QTDEMBAL, PRECOVEND, MARGBRUT, PERCREDUC, CODALIQ, CODALIQNF, CODTRIB, INATIVO, ISS, IDSERVER) " +
+                "VALUES (99, @p0, 'PRODUTO TESTE', 'PROD TESTE', 'UN', 'CX', 12, 10, 30, 20, 1, 2, 9, 'N', 'N', 99)", Teste));
             mdfEntradaItens frm = new mdfEntradaItens
             {
                 strQuemChamou = "NF",
@@ -136,6 +136,7 @@ namespace VELRIVEX.Tests
             frm.Show();
             Controle<TextBox>(frm, "txtCodBarra").Text = Teste;
             frm.PesquisaBarra(false);
+            Assert.Equal("PRODUTO TESTE", Controle<Label>(frm, "lblProduto").Text);
             return frm;
         }
 
