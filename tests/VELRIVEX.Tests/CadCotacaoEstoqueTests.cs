@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Draberix.Database;
@@ -19,6 +21,8 @@ namespace VELRIVEX.Tests
         private const string Arroz = "7891000100103";
         private const string Agua = "7891000600605";
         private const string Cafe = "7891000300305";
+        private const string Detergente = "7891000700701";
+        private const string Queijo = "7891000800807";
         private const string Teste = "7890000009999";
 
         public CadCotacaoEstoqueTests()
@@ -31,14 +35,15 @@ namespace VELRIVEX.Tests
         }
 
         /// <summary>
-        /// Executa acao no formulário T assim que ele aparece, também dentro de um ShowDialog.
+        /// Executa acao no primeiro formulário T visível que satisfaz o filtro, assim que ele aparece
+        /// (também dentro de um ShowDialog).
         /// </summary>
-        private static void AoAbrir<T>(Action<T> acao) where T : Form
+        private static void AoAbrir<T>(Func<T, bool> filtro, Action<T> acao) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && filtro(f));
                 if (frm != null)
                 {
                     timer.Dispose();
@@ -46,6 +51,23 @@ namespace VELRIVEX.Tests
                 }
             };
             timer.Start();
+        }
+
+        private static void AoAbrir<T>(Action<T> acao) where T : Form
+        {
+            AoAbrir(f => true, acao);
+        }
+
+        /// <summary>
+        /// Responde Sim (ou OK) à próxima caixa de mensagem e guarda o seu texto.
+        /// </summary>
+        private static void AoAbrirMensagem(List<string> mensagens)
+        {
+            AoAbrir<Form>(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                mensagens.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                f.DialogResult = DialogResult.Yes;
+            });
         }
 
         private static T Controle<T>(Control frm, string nome) where T : Control
@@ -79,7 +101,6 @@ namespace VELRIVEX.Tests
         [Fact]
         public void Cotacao_ProdutosAbaixoDoMinimoViramItens_IncluiAlteraGravaEReabre()
         {
-            Global.Dados.db.ToModify("INSERT INTO CDESTOQUE (CODBARRA, IDCDTIPOESTOQUE, QTDE) VALUES (@p0, 1, 5)", Agua);
             AoAbrir<AnaliseCotacao>(frm =>
             {
                 Controle<CheckBox>(frm, "cbEstoAtuMenorMinimo").Checked = true;
@@ -89,7 +110,7 @@ namespace VELRIVEX.Tests
             {
                 frm.Show();
                 ListView lst = Controle<ListView>(frm, "lstItens");
-                Assert.Equal(new[] { Agua, Arroz }, lst.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                Assert.Equal(new[] { Agua, Arroz, Detergente, Queijo }, lst.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 
                 lst.Items[1].Selected = true;
                 EditaItem(null, "3");
@@ -100,7 +121,10 @@ namespace VELRIVEX.Tests
                 EditaItem(null, "1");
                 MenuItens(frm, "Alterar");
 
+                List<string> mensagens = new List<string>();
+                AoAbrirMensagem(mensagens);
                 Controle<Button>(frm, "btnConfirmar").PerformClick();
+                Assert.StartsWith("Existem 2 produtos com qtde igual a zero (0).", mensagens.Single());
                 Assert.True(frm.IsDisposed);
             }
 
@@ -119,14 +143,15 @@ namespace VELRIVEX.Tests
             }
         }
 
-        private mdfEntradaItens AbreEditorComProduto()
+        private mdfEntradaItens AbreEditorComProduto(string quemChamou = "NF", bool formacaoPrecoVenda = false)
         {
             Assert.True(Global.Dados.db.ToModify("INSERT INTO CDTRIBUTACAO (CODTRIB, SITTRIB, DESCRICAO, REDDENTRO, REDFORA, ICMSDENTRO, ICMSFORA, SUBTRIB, PERCREDUC, IDSERVER) VALUES (9, '070', 'REDUCAO E SUBSTITUICAO', 'S', 'N', 'S', 'S', 'S', 0, 9)"));
             Assert.True(Global.Dados.db.ToModify("INSERT INTO CDPRODUTOS (CODPROD, CODBARRA, DESCRICAO, DESCRNF, UNIDADE, UNDCOMPRA, QTDEMBAL, PRECOVEND, MARGBRUT, PERCREDUC, CODALIQ, CODALIQNF, CODTRIB, INATIVO, ISS, IDSERVER) " +
                 "VALUES (99, @p0, 'PRODUTO TESTE', 'PROD TESTE', 'UN', 'CX', 12, 10, 30, 20, 1, 2, 9, 'N', 'N', 99)", Teste));
             mdfEntradaItens frm = new mdfEntradaItens
             {
-                strQuemChamou = "NF",
+                strQuemChamou = quemChamou,
+                blnFormacaoPrecoVenda = formacaoPrecoVenda,
                 TotalBrutoMercCapa = 1000,
                 TotalSubstituicaoCapa = 50,
                 bytDestacaFreteCapa = 1,
@@ -167,6 +192,33 @@ namespace VELRIVEX.Tests
                 Assert.Equal(1.41255m, frm.VlrMargemBruta);
                 Assert.Equal(6.12105m, frm.VlrPrecoVenda);
                 Assert.Equal("6,121050", Controle<TextBox>(frm, "txtVlrPrecoVenda").Text);
+            }
+        }
+
+        /// <summary>
+        /// Com a formação do preço de venda, o primeiro valor zerado é recusado e nomeado; no pedido
+        /// sem ela, só o valor da caixa é exigido; nos demais casos o item é confirmado.
+        /// </summary>
+        [Theory]
+        [InlineData("NF", true, "10", "0", "Valor Unitário da Embalagem")]
+        [InlineData("NF", true, "0", "60", "Preço de Venda")]
+        [InlineData("PedCmp", false, "10", "0", "O valor da caixa não foi preenchido")]
+        [InlineData("NF", false, "0", "0", null)]
+        public void EditorDeItens_ConfirmarComValorZerado(string quemChamou, bool formacaoPrecoVenda, string qtde, string vlrCaixa, string recusa)
+        {
+            using (mdfEntradaItens frm = AbreEditorComProduto(quemChamou, formacaoPrecoVenda))
+            {
+                Controle<TextBox>(frm, "txtQtde").Text = qtde;
+                Controle<TextBox>(frm, "txtVlrUnCaixa").Text = vlrCaixa;
+                List<string> mensagens = new List<string>();
+                if (recusa != null)
+                    AoAbrirMensagem(mensagens);
+                Controle<Button>(frm, "btnConfirmar").PerformClick();
+
+                Assert.Equal(recusa == null, frm.blnConfirmouItem);
+                Assert.Equal(recusa == null, frm.IsDisposed);
+                if (recusa != null)
+                    Assert.Contains(recusa, mensagens.Single());
             }
         }
     }
