@@ -94,6 +94,14 @@ namespace VELRIVEX.Tests
                 .Na<frmCotacao>(f => Seleciona(f, 0))
                 .Na<frmCotacao>(f => Clica(f, "removerF10ToolStripMenuItem"))
                 .Responde(DialogResult.Yes)
+                .Na<frmCotacao>(f => Seleciona(f, 0))
+                .Na<frmCotacao>(f => Tecla(f, Keys.F6))
+                .Na<Draberix.Solus.frmEstatisticas>(f =>
+                {
+                    Assert.Contains("FEIJAO CARIOCA 1KG", Campo<Label>(f, "lblProduto").Text);
+                    Assert.Equal(codigo.ToString(), Campo<kcmListview>(f, "listHistorico").Items[0].Text);
+                    Clica(f, "btnCancelar");
+                })
                 .Na<frmCotacao>(f => Clica(f, "btnConfirmar"));
                 Altera(r, codigo);
 
@@ -109,6 +117,158 @@ namespace VELRIVEX.Tests
             var lista = Campo<kcmListview>(f, "listRelacaoItens");
             lista.Focus();
             lista.Items[linha].Selected = true;
+        }
+
+        static void Tecla(Form f, Keys tecla)
+        {
+            Message m = Message.Create(f.Handle, 0x100, (IntPtr)(int)tecla, IntPtr.Zero);
+            f.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { m, tecla });
+        }
+
+        [Theory]
+        [InlineData(false, "Nenhum item adiconado.")]
+        [InlineData(true, "Falta Preencher : \n- Data \n")]
+        public void Confirmar_SemItensOuSemData_NaoGrava(bool comItem, string aviso)
+        {
+            using (new BancoTeste())
+            {
+                Roteiro r = new Roteiro();
+                if (comItem)
+                    AdicionaItem(r, Arroz, 1);
+                r.Na<frmCotacao>(f => { Campo<kcmTextBox>(f, "txtData").Text = comItem ? "" : Campo<kcmTextBox>(f, "txtData").Text; Clica(f, "btnConfirmar"); })
+                    .Na<frmCotacao>(f => Clica(f, "btnCancelar"));
+
+                Assert.Equal(0, Inclui(r));
+                Assert.Equal(new[] { aviso }, r.Mensagens);
+                Assert.Equal(0, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAO").ToInt());
+            }
+        }
+
+        /// <summary>
+        /// A sugestão traz os produtos com quantidade zero; gravar pergunta antes, e os itens zerados não são gravados.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Sugestao_ItensSemQuantidade_PerguntaAntesDeGravar(bool continua)
+        {
+            using (new BancoTeste())
+            {
+                Roteiro r = new Roteiro();
+                r.Na<frmCotacao>(f => Clica(f, "button2"))
+                    .Na<frmSugestao>(f => { Campo<CheckBox>(f, "ckbEstoIgualZero").Checked = true; Clica(f, "btnConfirmar"); })
+                    .Na<frmCotacao>(f =>
+                    {
+                        Assert.Equal("7891000300305", Campo<kcmListview>(f, "listRelacaoItens").Items[0].Text);
+                        Clica(f, "btnConfirmar");
+                    }, f => Campo<kcmListview>(f, "listRelacaoItens").Items.Count > 0)
+                    .Responde(continua ? DialogResult.Yes : DialogResult.No);
+                if (!continua)
+                    r.Na<frmCotacao>(f => Clica(f, "btnCancelar"));
+                int codigo = Inclui(r);
+
+                Assert.StartsWith("Existem um ou mais itens com quantidade não especificada", r.Mensagens.Single());
+                Assert.Equal(continua ? 1 : 0, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAO").ToInt());
+                Assert.Equal(continua, codigo != 0);
+                Assert.Equal(0, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAOITEM").ToInt());
+            }
+        }
+
+        [Fact]
+        public void CotacaoNaoAberta_AbreSemPermitirAlterar()
+        {
+            using (new BancoTeste())
+            {
+                Global.Dados.db.ToModify("INSERT INTO CDCOTACAO (CODCOTACAO, DTCOTACAO, OBS, STATUS) VALUES (7, @p0, 'avaliada', 'BT')", DateTime.Today);
+                Global.Dados.db.ToModify("INSERT INTO CDCOTACAOITEM (CODCOTACAO, CODBARRA, DESCRNF, QTDE, QTDEEMBAL, QTDETOTAL) VALUES (7, @p0, 'ARROZ T1 5KG', 2, 6, 12)", Arroz);
+
+                Roteiro r = new Roteiro();
+                r.Na<frmCotacao>(f =>
+                {
+                    Assert.False(Campo<Button>(f, "btnConfirmar").Enabled);
+                    Assert.False(Campo<kcmTextBox>(f, "txtData").Enabled);
+                    Assert.False(Campo<Button>(f, "button2").Enabled);
+                    Seleciona(f, 0);
+                })
+                    .Na<frmCotacao>(f => Chama(f, "listRelacaoItens_DoubleClick"))
+                    .Na<frmCotacaoItem>(f =>
+                    {
+                        Assert.False(Campo<Button>(f, "btnConfirmar").Enabled);
+                        Assert.False(Campo<kcmTextBox>(f, "txtQtdeCaixa").Enabled);
+                        Clica(f, "btnCancelar");
+                    })
+                    .Na<frmCotacao>(f => Clica(f, "btnCancelar"));
+                Altera(r, 7);
+
+                Assert.Equal(new[] { "Cotação com Status Diferente de Aberto não permitirá alteração" }, r.Mensagens);
+            }
+        }
+
+        /// <summary>
+        /// Um produto já em pedido e em cotação abertos: o item oferece o resumo deles; o mesmo produto duas
+        /// vezes na cotação é recusado.
+        /// </summary>
+        [Fact]
+        public void CotacaoItem_MostraPedidosECotacoesAbertas_RecusaProdutoRepetido()
+        {
+            using (new BancoTeste())
+            {
+                Global.Dados.db.ToModify("INSERT INTO CDCOTACAO (CODCOTACAO, DTCOTACAO, OBS, STATUS) VALUES (7, @p0, 'semanal', 'AB')", DateTime.Today);
+                Global.Dados.db.ToModify("INSERT INTO CDCOTACAOITEM (CODCOTACAO, CODBARRA, QTDE, QTDEEMBAL, QTDETOTAL) VALUES (7, @p0, 1, 6, 6)", Arroz);
+                Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRA (CODPEDCOMPRA, DTEMISSAO, STATUS, CODFORN) VALUES (9, @p0, 'AB', 1)", DateTime.Today);
+                Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRAITEM (CODPEDCOMPRA, CODBARRA) VALUES (9, @p0)", Arroz);
+
+                Roteiro r = new Roteiro();
+                r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
+                    .Na<frmCotacaoItem>(f => Clica(f, "btnPesquisa"))
+                    .Na<AdvancedQuery>(q => { q.ID = new ConvertValue(Arroz); q.DialogResult = DialogResult.OK; })
+                    .Responde(DialogResult.Yes)
+                    .Na<frmResumoPedCot>(f =>
+                    {
+                        var lista = Campo<kcmListview>(f, "listPedCotAB");
+                        Assert.Equal(new[] { "9", "7" }, lista.Items.Cast<ListViewItem>().Select(i => i.Text));
+                        Assert.Equal("Cotações Abertas com este item", lista.Items[1].Group.Header);
+                        Clica(f, "btnCancelar");
+                    })
+                    .Na<frmCotacaoItem>(f => { Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 2; Clica(f, "btnConfirmar"); });
+                r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
+                    .Na<frmCotacaoItem>(f => Clica(f, "btnPesquisa"))
+                    .Na<AdvancedQuery>(q => { q.ID = new ConvertValue(Arroz); q.DialogResult = DialogResult.OK; })
+                    .Na<frmCotacaoItem>(f => Clica(f, "btnCancelar"))
+                    .Na<frmCotacao>(f =>
+                    {
+                        Assert.Equal(1, Campo<kcmListview>(f, "listRelacaoItens").Items.Count);
+                        Clica(f, "btnCancelar");
+                    });
+                Inclui(r);
+
+                const string aviso = "Existem Pedidos / Cotações Abertas com esse item. Deseja Visualizá-las?";
+                Assert.Equal(new[] { aviso, aviso, "Produto já inserido" }, r.Mensagens);
+            }
+        }
+
+        /// <summary>
+        /// Cada filtro marcado soma (OR) seus produtos; mínimo e ideal mudam o tipo da sugestão.
+        /// Estoques do banco inicial: arroz 4 (mín. 12), feijão 25 (20), café 0 (10), açúcar -2 (15),
+        /// refrigerante 30 (24), água 5 (24), detergente 10 (48), queijo 2,5 (5); todos abaixo do ideal.
+        /// </summary>
+        [Theory]
+        [InlineData("ckbEstoMenorZero", frmSugestao.enmTipoSugestao.Unidade, "7891000400401")]
+        [InlineData("ckbEstoMenorZero,ckbEstoIgualZero", frmSugestao.enmTipoSugestao.Unidade, "7891000300305,7891000400401")]
+        [InlineData("ckbEstoMenorMinimo", frmSugestao.enmTipoSugestao.Minimo, "7891000100103,7891000300305,7891000400401,7891000600605,7891000700701,7891000800807")]
+        [InlineData("ckbEstoMenorMinimo,ckbEstoMenorIdeal", frmSugestao.enmTipoSugestao.Ideal, "7891000100103,7891000200209,7891000300305,7891000400401,7891000600605,7891000700701,7891000800807,7894900011517")]
+        public void Sugestao_Filtros(string marcados, frmSugestao.enmTipoSugestao tipo, string produtos)
+        {
+            using (new BancoTeste())
+            using (frmSugestao f = new frmSugestao())
+            {
+                foreach (string c in marcados.Split(','))
+                    Campo<CheckBox>(f, c).Checked = true;
+                f.Filtros();
+
+                Assert.Equal(tipo, f.TipoSugestao);
+                Assert.Equal(produtos, string.Join(",", f.DSFILTRO.Tables[0].Rows.Cast<System.Data.DataRow>().Select(l => (string)l["CODBARRA"]).OrderBy(c => c)));
+            }
         }
 
         static void Chama(Form f, string metodo)
@@ -141,11 +301,11 @@ namespace VELRIVEX.Tests
             timer.Start();
         }
 
-        public Roteiro Na<T>(Action<T> acao) where T : Form
+        public Roteiro Na<T>(Action<T> acao, Func<T, bool> pronta = null) where T : Form
         {
             passos.Enqueue(f =>
             {
-                if (!(f is T))
+                if (!(f is T) || (pronta != null && !pronta((T)f)))
                     return false;
                 f.BeginInvoke((Action)(() =>
                 {
@@ -209,7 +369,7 @@ namespace VELRIVEX.Tests
         {
             timer.Stop();
             timer.Dispose();
-            Assert.Null(falha);
+            Assert.True(falha == null, falha);
             Assert.Empty(passos);
         }
     }
