@@ -1,13 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using Draberix.Database;
 using VELRIVEX.Cotacao;
 using Xunit;
 
@@ -27,47 +21,7 @@ namespace VELRIVEX.Tests
 
         public CadCotacaoEstoqueTests()
         {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
-            string arquivo = Path.GetTempFileName();
-            DatabaseConnection db = new DatabaseConnection(Draberix.SqlServerStandIn.SqlServerStandInFactory.Instance, "Data Source=" + arquivo);
-            db.ExecuteScript(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "database", "schema.sql")));
-            Global.Dados.Conectar(db, 1);
-        }
-
-        /// <summary>
-        /// Executa acao no primeiro formulário T visível que satisfaz o filtro, assim que ele aparece
-        /// (também dentro de um ShowDialog).
-        /// </summary>
-        private static void AoAbrir<T>(Func<T, bool> filtro, Action<T> acao) where T : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && filtro(f));
-                if (frm != null)
-                {
-                    timer.Dispose();
-                    acao(frm);
-                }
-            };
-            timer.Start();
-        }
-
-        private static void AoAbrir<T>(Action<T> acao) where T : Form
-        {
-            AoAbrir(f => true, acao);
-        }
-
-        /// <summary>
-        /// Responde Sim (ou OK) à próxima caixa de mensagem e guarda o seu texto.
-        /// </summary>
-        private static void AoAbrirMensagem(List<string> mensagens)
-        {
-            AoAbrir<Form>(f => f.GetType().Name == "MessageBoxForm", f =>
-            {
-                mensagens.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
-                f.DialogResult = DialogResult.Yes;
-            });
+            BancoTeste.Novo();
         }
 
         private static T Controle<T>(Control frm, string nome) where T : Control
@@ -79,9 +33,9 @@ namespace VELRIVEX.Tests
         /// No editor aberto pela cotação: escolhe o produto (quando dado) e a quantidade de caixas, e
         /// confirma.
         /// </summary>
-        private static void EditaItem(string codBarra, string qtde)
+        private static Roteiro EditaItem(Roteiro r, string codBarra, string qtde)
         {
-            AoAbrir<mdfEntradaItens>(frm =>
+            return r.Na<mdfEntradaItens>(frm =>
             {
                 if (codBarra != null)
                 {
@@ -101,7 +55,7 @@ namespace VELRIVEX.Tests
         [Fact]
         public void Cotacao_ProdutosAbaixoDoMinimoViramItens_IncluiAlteraGravaEReabre()
         {
-            AoAbrir<AnaliseCotacao>(frm =>
+            Roteiro r = new Roteiro().Na<AnaliseCotacao>(frm =>
             {
                 Controle<CheckBox>(frm, "cbEstoAtuMenorMinimo").Checked = true;
                 Controle<Button>(frm, "btnAnalise").PerformClick();
@@ -113,24 +67,24 @@ namespace VELRIVEX.Tests
                 Assert.Equal(new[] { Agua, Arroz, Detergente, Queijo }, lst.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 
                 lst.Items[1].Selected = true;
-                EditaItem(null, "3");
+                EditaItem(r, null, "3");
                 MenuItens(frm, "Alterar");
-                EditaItem(Cafe, "2");
+                EditaItem(r, Cafe, "2");
                 MenuItens(frm, "Inse");
                 lst.Items[0].Selected = true;
-                EditaItem(null, "1");
+                EditaItem(r, null, "1");
                 MenuItens(frm, "Alterar");
 
-                List<string> mensagens = new List<string>();
-                AoAbrirMensagem(mensagens);
+                r.Responde(DialogResult.Yes);
                 Controle<Button>(frm, "btnConfirmar").PerformClick();
-                Assert.StartsWith("Existem 2 produtos com qtde igual a zero (0).", mensagens.Single());
+                r.Terminou();
+                Assert.StartsWith("Existem 2 produtos com qtde igual a zero (0).", r.Mensagens.Single());
                 Assert.True(frm.IsDisposed);
             }
 
             DataSet ds = Global.Dados.db.AsDataset("SELECT CODCOTACAO, CODBARRA, QTDE, QTDEEMBAL FROM CDCOTACAOITEM ORDER BY CODBARRA");
             Assert.Equal(new[] { Arroz + " 3 6", Cafe + " 2 20", Agua + " 1 12" },
-                ds.Tables[0].Rows.Cast<DataRow>().Select(r => r["CODBARRA"] + " " + Convert.ToDecimal(r["QTDE"]).ToString("0") + " " + Convert.ToDecimal(r["QTDEEMBAL"]).ToString("0")));
+                ds.Tables[0].Rows.Cast<DataRow>().Select(l => l["CODBARRA"] + " " + Convert.ToDecimal(l["QTDE"]).ToString("0") + " " + Convert.ToDecimal(l["QTDEEMBAL"]).ToString("0")));
             int codCotacao = Convert.ToInt32(ds.Tables[0].Rows[0]["CODCOTACAO"]);
             Assert.Equal("AB", Global.Dados.db.SQL("SELECT STATUS FROM CDCOTACAO WHERE CODCOTACAO = @p0", codCotacao).ToString());
 
@@ -210,15 +164,13 @@ namespace VELRIVEX.Tests
             {
                 Controle<TextBox>(frm, "txtQtde").Text = qtde;
                 Controle<TextBox>(frm, "txtVlrUnCaixa").Text = vlrCaixa;
-                List<string> mensagens = new List<string>();
-                if (recusa != null)
-                    AoAbrirMensagem(mensagens);
+                Roteiro r = new Roteiro();
                 Controle<Button>(frm, "btnConfirmar").PerformClick();
+                r.Terminou();
 
                 Assert.Equal(recusa == null, frm.blnConfirmouItem);
                 Assert.Equal(recusa == null, frm.IsDisposed);
-                if (recusa != null)
-                    Assert.Contains(recusa, mensagens.Single());
+                Assert.Equal(recusa == null ? 0 : 1, r.Mensagens.Count(m => m.Contains(recusa ?? "")));
             }
         }
     }
