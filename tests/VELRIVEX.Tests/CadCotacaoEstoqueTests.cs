@@ -94,7 +94,17 @@ namespace VELRIVEX.Tests
                 Assert.Equal(codCotacao.ToString(), Controle<Label>(frm, "lblCodigo").Text);
                 Assert.Equal(3, Controle<ListView>(frm, "lstItens").Items.Count);
                 Assert.Equal(3, frm.arrItensCotacao.Count(i => i.Status == cls_ClassesAuxiliares.StatusRegistro.srAntigo_Ativo));
+
+                ListView lst = Controle<ListView>(frm, "lstItens");
+                lst.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == Cafe).Selected = true;
+                r = EditaItem(new Roteiro(), null, "5");
+                MenuItens(frm, "Alterar");
+                Assert.Equal("5,000", lst.SelectedItems[0].SubItems[4].Text);
+                Controle<Button>(frm, "btnConfirmar").PerformClick();
+                r.Terminou();
             }
+            Assert.Equal(5m, Global.Dados.db.SQL("SELECT QTDE FROM CDCOTACAOITEM WHERE CODCOTACAO = @p0 AND CODBARRA = @p1", codCotacao, Cafe).ToDecimal());
+            Assert.Equal(3, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAOITEM").ToInt());
         }
 
         private mdfEntradaItens AbreEditorComProduto(string quemChamou = "NF", bool formacaoPrecoVenda = false)
