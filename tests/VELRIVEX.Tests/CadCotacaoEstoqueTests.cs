@@ -107,6 +107,42 @@ namespace VELRIVEX.Tests
             Assert.Equal(3, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAOITEM").ToInt());
         }
 
+        /// <summary>
+        /// Um produto que já está na cotação, digitado no editor, abre o aviso do produto repetido e
+        /// não entra de novo.
+        /// </summary>
+        [Fact]
+        public void Cotacao_ProdutoRepetidoNoEditor_AvisaENaoInclui()
+        {
+            Roteiro r = new Roteiro().Na<AnaliseCotacao>(frm =>
+            {
+                Controle<CheckBox>(frm, "cbEstoAtuMenorMinimo").Checked = true;
+                Controle<Button>(frm, "btnAnalise").PerformClick();
+            });
+            using (mdfCadCotacao frm = new mdfCadCotacao())
+            {
+                frm.Show();
+                frmInfoProdCompra aviso = null;
+                r.Na<mdfEntradaItens>(f =>
+                {
+                    TextBox cod = Controle<TextBox>(f, "txtCodBarra");
+                    f.ActiveControl = cod;
+                    cod.Text = Arroz;
+                    cod.Modified = true;
+                    f.ActiveControl = Controle<TextBox>(f, "txtQtde");
+                    Assert.Equal("", cod.Text);
+                    Controle<Button>(f, "btnCancelar").PerformClick();
+                }).Na<frmInfoProdCompra>(f => { aviso = f; f.Close(); }).Responde(DialogResult.Yes);
+                MenuItens(frm, "Inse");
+                r.Terminou();
+
+                Assert.True(aviso.blnDuplicouProduto);
+                Assert.Equal(Arroz, aviso.lblCodBarra.Text);
+                Assert.Equal(4, aviso.arrInfoProdutos.Count);
+                Assert.Equal(4, Controle<ListView>(frm, "lstItens").Items.Count);
+            }
+        }
+
         private mdfEntradaItens AbreEditorComProduto(string quemChamou = "NF", bool formacaoPrecoVenda = false)
         {
             Assert.True(Global.Dados.db.ToModify("INSERT INTO CDTRIBUTACAO (CODTRIB, SITTRIB, DESCRICAO, REDDENTRO, REDFORA, ICMSDENTRO, ICMSFORA, SUBTRIB, PERCREDUC, IDSERVER) VALUES (9, '070', 'REDUCAO E SUBSTITUICAO', 'S', 'N', 'S', 'S', 'S', 0, 9)"));
