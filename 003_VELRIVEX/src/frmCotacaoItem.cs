@@ -245,8 +245,7 @@ namespace VELRIVEX
 		}
 
         /// <summary>
-        /// Puts the new product's code in the field but does not look it up; the user still presses
-        /// Enter.
+        /// Looks up the new product by the barcode of the returned product code.
         /// </summary>
         private void btnAddProd_Click(object sender, EventArgs e)
         {
@@ -254,7 +253,8 @@ namespace VELRIVEX
 
             Draberix.Solus.CadProdutos.Incluir(out Code);
 
-            txtCodBar.Text = Code.ToString();
+            if (Code != 0)
+                PesquisaProduto(Global.Dados.db.SQL("SELECT CODBARRA FROM CDPRODUTOS WHERE CODPROD = @p0", Code).ToString());
         }
         #endregion
 

@@ -247,6 +247,34 @@ namespace VELRIVEX.Tests
             }
         }
 
+        [Fact]
+        public void CotacaoItem_ProdutoNovo_EntraNaCotacao()
+        {
+            using (new BancoTeste())
+            {
+                Roteiro r = new Roteiro();
+                r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
+                    .Na<frmCotacaoItem>(f => Clica(f, "btnAddProd"))
+                    .Na<Form>(f =>
+                    {
+                        Campo<kcmTextBox>(f, "txtCodBarra").Text = "7890000000017";
+                        Campo<kcmTextBox>(f, "txtDescricao").Text = "LEITE INTEGRAL 1L";
+                        Campo<kcmTextBox>(f, "txtQtdEmbal").AsDecimal = 12;
+                        Clica(f, "btnConfirmar");
+                    }, f => f.Name == "frmProduto")
+                    .Na<frmCotacaoItem>(f =>
+                    {
+                        Assert.Equal("LEITE INTEGRAL 1L", Campo<kcmTextBox>(f, "txtDescr").Text);
+                        Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 2;
+                        Clica(f, "btnConfirmar");
+                    })
+                    .Na<frmCotacao>(f => Clica(f, "btnConfirmar"));
+                int codigo = Inclui(r);
+
+                Assert.Equal(new object[] { "7890000000017", "LEITE INTEGRAL 1L", 2m, 12m, 24m, "CX" }, Itens(codigo).Rows[0].ItemArray.Select(Normaliza));
+            }
+        }
+
         /// <summary>
         /// Cada filtro marcado soma (OR) seus produtos; mínimo e ideal mudam o tipo da sugestão.
         /// Estoques do banco inicial: arroz 4 (mín. 12), feijão 25 (20), café 0 (10), açúcar -2 (15),
