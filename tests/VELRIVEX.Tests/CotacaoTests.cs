@@ -32,17 +32,19 @@ namespace VELRIVEX.Tests
                 ((Button)c).PerformClick();
         }
 
+        /// <summary>
+        /// Inclusão e alteração como os eventos do cadastro (CadCotacao) as fazem.
+        /// </summary>
         static int Inclui(Roteiro r)
         {
-            object[] args = { 0 };
-            typeof(CadCotacao).GetMethod("Rg_OnInsert", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, args);
+            int codigo = Global.Run(new frmCotacao());
             r.Terminou();
-            return (int)args[0];
+            return codigo;
         }
 
         static void Altera(Roteiro r, int codigo)
         {
-            typeof(CadCotacao).GetMethod("Rg_OnUpdate", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { codigo });
+            Global.TelaDadosUpdt(ref codigo, "Primeiro selecione um registro para alterar", new frmCotacao());
             r.Terminou();
         }
 
@@ -66,50 +68,55 @@ namespace VELRIVEX.Tests
         [Fact]
         public void Cotacao_IncluiComDoisItens_ReabreEAltera()
         {
-            using (new BancoTeste())
+            BancoTeste.Novo();
+            CadCotacao.Cadastrar();
+            Register rg = Application.OpenForms.OfType<Register>().Last();
+            Roteiro r = new Roteiro();
+            AdicionaItem(r, Arroz, 3);
+            AdicionaItem(r, Feijao, 2);
+            r.Na<frmCotacao>(f => { Campo<kcmTextBox>(f, "txtObs").Text = "Compra do mês"; Clica(f, "btnConfirmar"); });
+            Tecla(rg, Keys.F2);
+            r.Terminou();
+
+            var grade = (System.Data.DataTable)Campo<DataGrid>(rg, "GridDados").DataSource;
+            Assert.Equal("Compra do mês", grade.Rows.Cast<System.Data.DataRow>().Single()["OBS"]);
+            int codigo = Convert.ToInt32(grade.Rows[0]["CODCOTACAO"]);
+            Assert.Equal("AB", Global.Dados.db.SQL("SELECT STATUS FROM CDCOTACAO WHERE CODCOTACAO = " + codigo).ToString());
+            var itens = Itens(codigo);
+            Assert.Equal(2, itens.Rows.Count);
+            Assert.Equal(new object[] { Arroz, "ARROZ T1 5KG", 3m, 6m, 18m, "FD" }, itens.Rows[0].ItemArray.Select(Normaliza));
+            Assert.Equal(new object[] { Feijao, "FEIJAO CARIOCA 1KG", 2m, 10m, 20m, "FD" }, itens.Rows[1].ItemArray.Select(Normaliza));
+
+            // Reabre: muda a observação e a quantidade do feijão, remove o arroz.
+            r = new Roteiro();
+            r.Na<frmCotacao>(f =>
             {
-                Roteiro r = new Roteiro();
-                AdicionaItem(r, Arroz, 3);
-                AdicionaItem(r, Feijao, 2);
-                r.Na<frmCotacao>(f => { Campo<kcmTextBox>(f, "txtObs").Text = "Compra do mês"; Clica(f, "btnConfirmar"); });
-                int codigo = Inclui(r);
+                Assert.Equal(2, Campo<kcmListview>(f, "listRelacaoItens").Items.Count);
+                Campo<kcmTextBox>(f, "txtObs").Text = "Compra revista";
+                Seleciona(f, 1);
+            })
+            .Na<frmCotacao>(f => Chama(f, "listRelacaoItens_DoubleClick"))
+            .Na<frmCotacaoItem>(f => { Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 5; Clica(f, "btnConfirmar"); })
+            .Na<frmCotacao>(f => Seleciona(f, 0))
+            .Na<frmCotacao>(f => Clica(f, "removerF10ToolStripMenuItem"))
+            .Responde(DialogResult.Yes)
+            .Na<frmCotacao>(f => Seleciona(f, 0))
+            .Na<frmCotacao>(f => Tecla(f, Keys.F6))
+            .Na<Draberix.Solus.frmEstatisticas>(f =>
+            {
+                Assert.Contains("FEIJAO CARIOCA 1KG", Campo<Label>(f, "lblProduto").Text);
+                Assert.Equal(codigo.ToString(), Campo<kcmListview>(f, "listHistorico").Items[0].Text);
+                Clica(f, "btnCancelar");
+            })
+            .Na<frmCotacao>(f => Clica(f, "btnConfirmar"));
+            Tecla(rg, Keys.F6);
+            r.Terminou();
+            rg.Close();
 
-                Assert.NotEqual(0, codigo);
-                Assert.Equal("AB", Global.Dados.db.SQL("SELECT STATUS FROM CDCOTACAO WHERE CODCOTACAO = " + codigo).ToString());
-                var itens = Itens(codigo);
-                Assert.Equal(2, itens.Rows.Count);
-                Assert.Equal(new object[] { Arroz, "ARROZ T1 5KG", 3m, 6m, 18m, "FD" }, itens.Rows[0].ItemArray.Select(Normaliza));
-                Assert.Equal(new object[] { Feijao, "FEIJAO CARIOCA 1KG", 2m, 10m, 20m, "FD" }, itens.Rows[1].ItemArray.Select(Normaliza));
-
-                // Reabre: muda a observação e a quantidade do feijão, remove o arroz.
-                r = new Roteiro();
-                r.Na<frmCotacao>(f =>
-                {
-                    Assert.Equal(2, Campo<kcmListview>(f, "listRelacaoItens").Items.Count);
-                    Campo<kcmTextBox>(f, "txtObs").Text = "Compra revista";
-                    Seleciona(f, 1);
-                })
-                .Na<frmCotacao>(f => Chama(f, "listRelacaoItens_DoubleClick"))
-                .Na<frmCotacaoItem>(f => { Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 5; Clica(f, "btnConfirmar"); })
-                .Na<frmCotacao>(f => Seleciona(f, 0))
-                .Na<frmCotacao>(f => Clica(f, "removerF10ToolStripMenuItem"))
-                .Responde(DialogResult.Yes)
-                .Na<frmCotacao>(f => Seleciona(f, 0))
-                .Na<frmCotacao>(f => Tecla(f, Keys.F6))
-                .Na<Draberix.Solus.frmEstatisticas>(f =>
-                {
-                    Assert.Contains("FEIJAO CARIOCA 1KG", Campo<Label>(f, "lblProduto").Text);
-                    Assert.Equal(codigo.ToString(), Campo<kcmListview>(f, "listHistorico").Items[0].Text);
-                    Clica(f, "btnCancelar");
-                })
-                .Na<frmCotacao>(f => Clica(f, "btnConfirmar"));
-                Altera(r, codigo);
-
-                Assert.Equal("Compra revista", Global.Dados.db.SQL("SELECT OBS FROM CDCOTACAO WHERE CODCOTACAO = " + codigo).ToString());
-                itens = Itens(codigo);
-                Assert.Equal(1, itens.Rows.Count);
-                Assert.Equal(new object[] { Feijao, "FEIJAO CARIOCA 1KG", 5m, 10m, 50m, "FD" }, itens.Rows[0].ItemArray.Select(Normaliza));
-            }
+            Assert.Equal("Compra revista", Global.Dados.db.SQL("SELECT OBS FROM CDCOTACAO WHERE CODCOTACAO = " + codigo).ToString());
+            itens = Itens(codigo);
+            Assert.Equal(1, itens.Rows.Count);
+            Assert.Equal(new object[] { Feijao, "FEIJAO CARIOCA 1KG", 5m, 10m, 50m, "FD" }, itens.Rows[0].ItemArray.Select(Normaliza));
         }
 
         static void Seleciona(Form f, int linha)
@@ -119,6 +126,7 @@ namespace VELRIVEX.Tests
             lista.Items[linha].Selected = true;
         }
 
+        /// <summary>A tecla como o formulário a recebe (frmCotacao lê a tecla em WParam).</summary>
         static void Tecla(Form f, Keys tecla)
         {
             Message m = Message.Create(f.Handle, 0x100, (IntPtr)(int)tecla, IntPtr.Zero);
@@ -130,18 +138,16 @@ namespace VELRIVEX.Tests
         [InlineData(true, "Falta Preencher : \n- Data \n")]
         public void Confirmar_SemItensOuSemData_NaoGrava(bool comItem, string aviso)
         {
-            using (new BancoTeste())
-            {
-                Roteiro r = new Roteiro();
-                if (comItem)
-                    AdicionaItem(r, Arroz, 1);
-                r.Na<frmCotacao>(f => { Campo<kcmTextBox>(f, "txtData").Text = comItem ? "" : Campo<kcmTextBox>(f, "txtData").Text; Clica(f, "btnConfirmar"); })
-                    .Na<frmCotacao>(f => Clica(f, "btnCancelar"));
+            BancoTeste.Novo();
+            Roteiro r = new Roteiro();
+            if (comItem)
+                AdicionaItem(r, Arroz, 1);
+            r.Na<frmCotacao>(f => { Campo<kcmTextBox>(f, "txtData").Text = comItem ? "" : Campo<kcmTextBox>(f, "txtData").Text; Clica(f, "btnConfirmar"); })
+                .Na<frmCotacao>(f => Clica(f, "btnCancelar"));
 
-                Assert.Equal(0, Inclui(r));
-                Assert.Equal(new[] { aviso }, r.Mensagens);
-                Assert.Equal(0, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAO").ToInt());
-            }
+            Assert.Equal(0, Inclui(r));
+            Assert.Equal(new[] { aviso }, r.Mensagens);
+            Assert.Equal(0, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAO").ToInt());
         }
 
         /// <summary>
@@ -152,56 +158,52 @@ namespace VELRIVEX.Tests
         [InlineData(false)]
         public void Sugestao_ItensSemQuantidade_PerguntaAntesDeGravar(bool continua)
         {
-            using (new BancoTeste())
-            {
-                Roteiro r = new Roteiro();
-                r.Na<frmCotacao>(f => Clica(f, "button2"))
-                    .Na<frmSugestao>(f => { Campo<CheckBox>(f, "ckbEstoIgualZero").Checked = true; Clica(f, "btnConfirmar"); })
-                    .Na<frmCotacao>(f =>
-                    {
-                        Assert.Equal("7891000300305", Campo<kcmListview>(f, "listRelacaoItens").Items[0].Text);
-                        Clica(f, "btnConfirmar");
-                    }, f => Campo<kcmListview>(f, "listRelacaoItens").Items.Count > 0)
-                    .Responde(continua ? DialogResult.Yes : DialogResult.No);
-                if (!continua)
-                    r.Na<frmCotacao>(f => Clica(f, "btnCancelar"));
-                int codigo = Inclui(r);
+            BancoTeste.Novo();
+            Roteiro r = new Roteiro();
+            r.Na<frmCotacao>(f => Clica(f, "button2"))
+                .Na<frmSugestao>(f => { Campo<CheckBox>(f, "ckbEstoIgualZero").Checked = true; Clica(f, "btnConfirmar"); })
+                .Na<frmCotacao>(f =>
+                {
+                    Assert.Equal("7891000300305", Campo<kcmListview>(f, "listRelacaoItens").Items[0].Text);
+                    Clica(f, "btnConfirmar");
+                }, f => Campo<kcmListview>(f, "listRelacaoItens").Items.Count > 0)
+                .Responde(continua ? DialogResult.Yes : DialogResult.No);
+            if (!continua)
+                r.Na<frmCotacao>(f => Clica(f, "btnCancelar"));
+            int codigo = Inclui(r);
 
-                Assert.StartsWith("Existem um ou mais itens com quantidade não especificada", r.Mensagens.Single());
-                Assert.Equal(continua ? 1 : 0, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAO").ToInt());
-                Assert.Equal(continua, codigo != 0);
-                Assert.Equal(0, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAOITEM").ToInt());
-            }
+            Assert.StartsWith("Existem um ou mais itens com quantidade não especificada", r.Mensagens.Single());
+            Assert.Equal(continua ? 1 : 0, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAO").ToInt());
+            Assert.Equal(continua, codigo != 0);
+            Assert.Equal(0, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAOITEM").ToInt());
         }
 
         [Fact]
         public void CotacaoNaoAberta_AbreSemPermitirAlterar()
         {
-            using (new BancoTeste())
-            {
-                Global.Dados.db.ToModify("INSERT INTO CDCOTACAO (CODCOTACAO, DTCOTACAO, OBS, STATUS) VALUES (7, @p0, 'avaliada', 'BT')", DateTime.Today);
-                Global.Dados.db.ToModify("INSERT INTO CDCOTACAOITEM (CODCOTACAO, CODBARRA, DESCRNF, QTDE, QTDEEMBAL, QTDETOTAL) VALUES (7, @p0, 'ARROZ T1 5KG', 2, 6, 12)", Arroz);
+            BancoTeste.Novo();
+            Global.Dados.db.ToModify("INSERT INTO CDCOTACAO (CODCOTACAO, DTCOTACAO, OBS, STATUS) VALUES (7, @p0, 'avaliada', 'BT')", DateTime.Today);
+            Global.Dados.db.ToModify("INSERT INTO CDCOTACAOITEM (CODCOTACAO, CODBARRA, DESCRNF, QTDE, QTDEEMBAL, QTDETOTAL) VALUES (7, @p0, 'ARROZ T1 5KG', 2, 6, 12)", Arroz);
 
-                Roteiro r = new Roteiro();
-                r.Na<frmCotacao>(f =>
+            Roteiro r = new Roteiro();
+            r.Na<frmCotacao>(f =>
+            {
+                Assert.False(Campo<Button>(f, "btnConfirmar").Enabled);
+                Assert.False(Campo<kcmTextBox>(f, "txtData").Enabled);
+                Assert.False(Campo<Button>(f, "button2").Enabled);
+                Seleciona(f, 0);
+            })
+                .Na<frmCotacao>(f => Chama(f, "listRelacaoItens_DoubleClick"))
+                .Na<frmCotacaoItem>(f =>
                 {
                     Assert.False(Campo<Button>(f, "btnConfirmar").Enabled);
-                    Assert.False(Campo<kcmTextBox>(f, "txtData").Enabled);
-                    Assert.False(Campo<Button>(f, "button2").Enabled);
-                    Seleciona(f, 0);
+                    Assert.False(Campo<kcmTextBox>(f, "txtQtdeCaixa").Enabled);
+                    Clica(f, "btnCancelar");
                 })
-                    .Na<frmCotacao>(f => Chama(f, "listRelacaoItens_DoubleClick"))
-                    .Na<frmCotacaoItem>(f =>
-                    {
-                        Assert.False(Campo<Button>(f, "btnConfirmar").Enabled);
-                        Assert.False(Campo<kcmTextBox>(f, "txtQtdeCaixa").Enabled);
-                        Clica(f, "btnCancelar");
-                    })
-                    .Na<frmCotacao>(f => Clica(f, "btnCancelar"));
-                Altera(r, 7);
+                .Na<frmCotacao>(f => Clica(f, "btnCancelar"));
+            Altera(r, 7);
 
-                Assert.Equal(new[] { "Cotação com Status Diferente de Aberto não permitirá alteração" }, r.Mensagens);
-            }
+            Assert.Equal(new[] { "Cotação com Status Diferente de Aberto não permitirá alteração" }, r.Mensagens);
         }
 
         /// <summary>
@@ -211,68 +213,64 @@ namespace VELRIVEX.Tests
         [Fact]
         public void CotacaoItem_MostraPedidosECotacoesAbertas_RecusaProdutoRepetido()
         {
-            using (new BancoTeste())
-            {
-                Global.Dados.db.ToModify("INSERT INTO CDCOTACAO (CODCOTACAO, DTCOTACAO, OBS, STATUS) VALUES (7, @p0, 'semanal', 'AB')", DateTime.Today);
-                Global.Dados.db.ToModify("INSERT INTO CDCOTACAOITEM (CODCOTACAO, CODBARRA, QTDE, QTDEEMBAL, QTDETOTAL) VALUES (7, @p0, 1, 6, 6)", Arroz);
-                Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRA (CODPEDCOMPRA, DTEMISSAO, STATUS, CODFORN) VALUES (9, @p0, 'AB', 1)", DateTime.Today);
-                Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRAITEM (CODPEDCOMPRA, CODBARRA) VALUES (9, @p0)", Arroz);
+            BancoTeste.Novo();
+            Global.Dados.db.ToModify("INSERT INTO CDCOTACAO (CODCOTACAO, DTCOTACAO, OBS, STATUS) VALUES (7, @p0, 'semanal', 'AB')", DateTime.Today);
+            Global.Dados.db.ToModify("INSERT INTO CDCOTACAOITEM (CODCOTACAO, CODBARRA, QTDE, QTDEEMBAL, QTDETOTAL) VALUES (7, @p0, 1, 6, 6)", Arroz);
+            Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRA (CODPEDCOMPRA, DTEMISSAO, STATUS, CODFORN) VALUES (9, @p0, 'AB', 1)", DateTime.Today);
+            Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRAITEM (CODPEDCOMPRA, CODBARRA) VALUES (9, @p0)", Arroz);
 
-                Roteiro r = new Roteiro();
-                r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
-                    .Na<frmCotacaoItem>(f => Clica(f, "btnPesquisa"))
-                    .Na<AdvancedQuery>(q => { q.ID = new ConvertValue(Arroz); q.DialogResult = DialogResult.OK; })
-                    .Responde(DialogResult.Yes)
-                    .Na<frmResumoPedCot>(f =>
-                    {
-                        var lista = Campo<kcmListview>(f, "listPedCotAB");
-                        Assert.Equal(new[] { "9", "7" }, lista.Items.Cast<ListViewItem>().Select(i => i.Text));
-                        Assert.Equal("Cotações Abertas com este item", lista.Items[1].Group.Header);
-                        Clica(f, "btnCancelar");
-                    })
-                    .Na<frmCotacaoItem>(f => { Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 2; Clica(f, "btnConfirmar"); });
-                r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
-                    .Na<frmCotacaoItem>(f => Clica(f, "btnPesquisa"))
-                    .Na<AdvancedQuery>(q => { q.ID = new ConvertValue(Arroz); q.DialogResult = DialogResult.OK; })
-                    .Na<frmCotacaoItem>(f => Clica(f, "btnCancelar"))
-                    .Na<frmCotacao>(f =>
-                    {
-                        Assert.Equal(1, Campo<kcmListview>(f, "listRelacaoItens").Items.Count);
-                        Clica(f, "btnCancelar");
-                    });
-                Inclui(r);
+            Roteiro r = new Roteiro();
+            r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
+                .Na<frmCotacaoItem>(f => Clica(f, "btnPesquisa"))
+                .Na<AdvancedQuery>(q => { q.ID = new ConvertValue(Arroz); q.DialogResult = DialogResult.OK; })
+                .Responde(DialogResult.Yes)
+                .Na<frmResumoPedCot>(f =>
+                {
+                    var lista = Campo<kcmListview>(f, "listPedCotAB");
+                    Assert.Equal(new[] { "9", "7" }, lista.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal("Cotações Abertas com este item", lista.Items[1].Group.Header);
+                    Clica(f, "btnCancelar");
+                })
+                .Na<frmCotacaoItem>(f => { Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 2; Clica(f, "btnConfirmar"); });
+            r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
+                .Na<frmCotacaoItem>(f => Clica(f, "btnPesquisa"))
+                .Na<AdvancedQuery>(q => { q.ID = new ConvertValue(Arroz); q.DialogResult = DialogResult.OK; })
+                .Na<frmCotacaoItem>(f => Clica(f, "btnCancelar"))
+                .Na<frmCotacao>(f =>
+                {
+                    Assert.Equal(1, Campo<kcmListview>(f, "listRelacaoItens").Items.Count);
+                    Clica(f, "btnCancelar");
+                });
+            Inclui(r);
 
-                const string aviso = "Existem Pedidos / Cotações Abertas com esse item. Deseja Visualizá-las?";
-                Assert.Equal(new[] { aviso, aviso, "Produto já inserido" }, r.Mensagens);
-            }
+            const string aviso = "Existem Pedidos / Cotações Abertas com esse item. Deseja Visualizá-las?";
+            Assert.Equal(new[] { aviso, aviso, "Produto já inserido" }, r.Mensagens);
         }
 
         [Fact]
         public void CotacaoItem_ProdutoNovo_EntraNaCotacao()
         {
-            using (new BancoTeste())
-            {
-                Roteiro r = new Roteiro();
-                r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
-                    .Na<frmCotacaoItem>(f => Clica(f, "btnAddProd"))
-                    .Na<Form>(f =>
-                    {
-                        Campo<kcmTextBox>(f, "txtCodBarra").Text = "7890000000017";
-                        Campo<kcmTextBox>(f, "txtDescricao").Text = "LEITE INTEGRAL 1L";
-                        Campo<kcmTextBox>(f, "txtQtdEmbal").AsDecimal = 12;
-                        Clica(f, "btnConfirmar");
-                    }, f => f.Name == "frmProduto")
-                    .Na<frmCotacaoItem>(f =>
-                    {
-                        Assert.Equal("LEITE INTEGRAL 1L", Campo<kcmTextBox>(f, "txtDescr").Text);
-                        Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 2;
-                        Clica(f, "btnConfirmar");
-                    })
-                    .Na<frmCotacao>(f => Clica(f, "btnConfirmar"));
-                int codigo = Inclui(r);
+            BancoTeste.Novo();
+            Roteiro r = new Roteiro();
+            r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
+                .Na<frmCotacaoItem>(f => Clica(f, "btnAddProd"))
+                .Na<Form>(f =>
+                {
+                    Campo<kcmTextBox>(f, "txtCodBarra").Text = "7890000000017";
+                    Campo<kcmTextBox>(f, "txtDescricao").Text = "LEITE INTEGRAL 1L";
+                    Campo<kcmTextBox>(f, "txtQtdEmbal").AsDecimal = 12;
+                    Clica(f, "btnConfirmar");
+                }, f => f.Name == "frmProduto")
+                .Na<frmCotacaoItem>(f =>
+                {
+                    Assert.Equal("LEITE INTEGRAL 1L", Campo<kcmTextBox>(f, "txtDescr").Text);
+                    Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 2;
+                    Clica(f, "btnConfirmar");
+                })
+                .Na<frmCotacao>(f => Clica(f, "btnConfirmar"));
+            int codigo = Inclui(r);
 
-                Assert.Equal(new object[] { "7890000000017", "LEITE INTEGRAL 1L", 2m, 12m, 24m, "CX" }, Itens(codigo).Rows[0].ItemArray.Select(Normaliza));
-            }
+            Assert.Equal(new object[] { "7890000000017", "LEITE INTEGRAL 1L", 2m, 12m, 24m, "CX" }, Itens(codigo).Rows[0].ItemArray.Select(Normaliza));
         }
 
         /// <summary>
@@ -287,7 +285,7 @@ namespace VELRIVEX.Tests
         [InlineData("ckbEstoMenorMinimo,ckbEstoMenorIdeal", frmSugestao.enmTipoSugestao.Ideal, "7891000100103,7891000200209,7891000300305,7891000400401,7891000600605,7891000700701,7891000800807,7894900011517")]
         public void Sugestao_Filtros(string marcados, frmSugestao.enmTipoSugestao tipo, string produtos)
         {
-            using (new BancoTeste())
+            BancoTeste.Novo();
             using (frmSugestao f = new frmSugestao())
             {
                 foreach (string c in marcados.Split(','))
