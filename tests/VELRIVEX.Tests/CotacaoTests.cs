@@ -16,7 +16,7 @@ namespace VELRIVEX.Tests
     /// </summary>
     public class CotacaoTests
     {
-        const string Arroz = "7891000100103", Feijao = "7891000200209";
+        const string Arroz = "7891000100103", Feijao = "7891000200209", Cafe = "7891000300305";
 
         static T Campo<T>(object o, string nome)
         {
@@ -61,7 +61,7 @@ namespace VELRIVEX.Tests
 
         static System.Data.DataTable Itens(int codigo)
         {
-            return Global.Dados.db.AsDataset("SELECT CODBARRA, DESCRNF, QTDE, QTDEEMBAL, QTDETOTAL, UNDCOMPRA FROM CDCOTACAOITEM WHERE CODCOTACAO = "
+            return Global.Dados.db.AsDataset("SELECT CODBARRA, DESCRNF, QTDE, QTDEEMBAL, QTDETOTAL, UNDCOMPRA, UNIDADE FROM CDCOTACAOITEM WHERE CODCOTACAO = "
                 + codigo + " ORDER BY CODBARRA").Tables[0];
         }
 
@@ -74,6 +74,7 @@ namespace VELRIVEX.Tests
             Roteiro r = new Roteiro();
             AdicionaItem(r, Arroz, 3);
             AdicionaItem(r, Feijao, 2);
+            AdicionaItem(r, Cafe, 1);
             r.Na<frmCotacao>(f => { Campo<kcmTextBox>(f, "txtObs").Text = "Compra do mês"; Clica(f, "btnConfirmar"); });
             Tecla(rg, Keys.F2);
             r.Terminou();
@@ -83,24 +84,24 @@ namespace VELRIVEX.Tests
             int codigo = Convert.ToInt32(grade.Rows[0]["CODCOTACAO"]);
             Assert.Equal("AB", Global.Dados.db.SQL("SELECT STATUS FROM CDCOTACAO WHERE CODCOTACAO = " + codigo).ToString());
             var itens = Itens(codigo);
-            Assert.Equal(2, itens.Rows.Count);
-            Assert.Equal(new object[] { Arroz, "ARROZ T1 5KG", 3m, 6m, 18m, "FD" }, itens.Rows[0].ItemArray.Select(Normaliza));
-            Assert.Equal(new object[] { Feijao, "FEIJAO CARIOCA 1KG", 2m, 10m, 20m, "FD" }, itens.Rows[1].ItemArray.Select(Normaliza));
+            Assert.Equal(3, itens.Rows.Count);
+            Assert.Equal(new object[] { Arroz, "ARROZ T1 5KG", 3m, 6m, 18m, "FD", "UN" }, itens.Rows[0].ItemArray.Select(Normaliza));
+            Assert.Equal(new object[] { Feijao, "FEIJAO CARIOCA 1KG", 2m, 10m, 20m, "FD", "UN" }, itens.Rows[1].ItemArray.Select(Normaliza));
 
-            // Reabre: muda a observação e a quantidade do feijão, remove o arroz.
+            // Reabre: muda a observação e a quantidade do feijão, remove o café; o arroz fica como estava.
             r = new Roteiro();
             r.Na<frmCotacao>(f =>
             {
-                Assert.Equal(2, Campo<kcmListview>(f, "listRelacaoItens").Items.Count);
+                Assert.Equal(3, Campo<kcmListview>(f, "listRelacaoItens").Items.Count);
                 Campo<kcmTextBox>(f, "txtObs").Text = "Compra revista";
                 Seleciona(f, 1);
             })
             .Na<frmCotacao>(f => Chama(f, "listRelacaoItens_DoubleClick"))
             .Na<frmCotacaoItem>(f => { Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 5; Clica(f, "btnConfirmar"); })
-            .Na<frmCotacao>(f => Seleciona(f, 0))
+            .Na<frmCotacao>(f => Seleciona(f, 2))
             .Na<frmCotacao>(f => Clica(f, "removerF10ToolStripMenuItem"))
             .Responde(DialogResult.Yes)
-            .Na<frmCotacao>(f => Seleciona(f, 0))
+            .Na<frmCotacao>(f => Seleciona(f, 1))
             .Na<frmCotacao>(f => Tecla(f, Keys.F6))
             .Na<Draberix.Solus.frmEstatisticas>(f =>
             {
@@ -115,8 +116,9 @@ namespace VELRIVEX.Tests
 
             Assert.Equal("Compra revista", Global.Dados.db.SQL("SELECT OBS FROM CDCOTACAO WHERE CODCOTACAO = " + codigo).ToString());
             itens = Itens(codigo);
-            Assert.Equal(1, itens.Rows.Count);
-            Assert.Equal(new object[] { Feijao, "FEIJAO CARIOCA 1KG", 5m, 10m, 50m, "FD" }, itens.Rows[0].ItemArray.Select(Normaliza));
+            Assert.Equal(2, itens.Rows.Count);
+            Assert.Equal(new object[] { Arroz, "ARROZ T1 5KG", 3m, 6m, 18m, "FD", "UN" }, itens.Rows[0].ItemArray.Select(Normaliza));
+            Assert.Equal(new object[] { Feijao, "FEIJAO CARIOCA 1KG", 5m, 10m, 50m, "FD", "UN" }, itens.Rows[1].ItemArray.Select(Normaliza));
         }
 
         static void Seleciona(Form f, int linha)
@@ -270,7 +272,7 @@ namespace VELRIVEX.Tests
                 .Na<frmCotacao>(f => Clica(f, "btnConfirmar"));
             int codigo = Inclui(r);
 
-            Assert.Equal(new object[] { "7890000000017", "LEITE INTEGRAL 1L", 2m, 12m, 24m, "CX" }, Itens(codigo).Rows[0].ItemArray.Select(Normaliza));
+            Assert.Equal(new object[] { "7890000000017", "LEITE INTEGRAL 1L", 2m, 12m, 24m, "CX", "CX" }, Itens(codigo).Rows[0].ItemArray.Select(Normaliza));
         }
 
         /// <summary>

@@ -52,6 +52,7 @@ namespace VELRIVEX.CRUD
                     _Tab.DESCRNF = ConvertValue.ToString("DESCRNF", dt);
                     _Tab.QTDEEMBAL = ConvertValue.ToDecimal("QTDEEMBAL", dt);
                     _Tab.UNDCOMPRA = ConvertValue.ToString("UNDCOMPRA", dt);
+                    _Tab.UNIDADE = ConvertValue.ToString("UNIDADE", dt);
                     _Tab.ESTOMIN = ConvertValue.ToDecimal("ESTOMIN", dt);
                     _Tab.ESTOATU = ConvertValue.ToDecimal("ESTOATU", dt);
                     _Tab.QTDETOTAL = ConvertValue.ToDecimal("QTDETOTAL", dt);
@@ -88,8 +89,6 @@ namespace VELRIVEX.CRUD
             sa.AddField("ESTOMIN", _Tab.ESTOMIN);
             sa.AddField("ESTOATU", _Tab.ESTOATU);
             sa.AddField("QTDETOTAL", _Tab.QTDETOTAL);
-            // UNIDADE is written here but Open never reads it back, so after Open it keeps its
-            // previous value.
             sa.AddField("UNIDADE", _Tab.UNIDADE);
             sa.AddField("QTDE", _Tab.QTDE);
             sa.AddField("IDCOTACAOONLINE", _Tab.IDCOTACAOONLINE);
