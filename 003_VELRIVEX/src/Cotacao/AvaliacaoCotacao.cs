@@ -706,7 +706,7 @@ namespace VELRIVEX.Cotacao
             Global.Dados.sa.AddField("CODFORN", CodForn);
             Global.Dados.sa.AddField("CODCOND", CodCond);
             Global.Dados.sa.AddField("VLRTOTAL", VlrPedido);
-            Global.Dados.sa.AddField("OBS", Global.Dados.dbu.QuotedStr("Ref Cotação " + CodCot));
+            Global.Dados.sa.AddField("OBS", "Ref Cotação " + CodCot);
             Global.Dados.sa.AddField("CODUSUARIO", Global.Dados.SlsLgn.CodUsuario);
 
             // Insert returns the generated CODPEDCOMPRA in codPedido, which is used as the foreign
@@ -857,7 +857,7 @@ namespace VELRIVEX.Cotacao
                                 ConvertValue.ToDecimal("QTDE", i, D).ToString().Replace(',', '.') + "," +
                                 ConvertValue.ToDecimal("QTDEEMBAL", i, D).ToString().Replace(',', '.') + "," +
                                 ConvertValue.ToDecimal("QTDETOTAL", i, D).ToString().Replace(',', '.') + "," +
-                                ConvertValue.ToDecimal("UNDCOMPRA", i, D).ToString().Replace(',', '.') + "," +
+                                Global.Dados.dbu.QuotedStr(ConvertValue.ToString("UNDCOMPRA", i, D)) + "," +
                                 Global.Dados.dbu.QuotedStr(ConvertValue.ToString("UNIDADE", i, D)) + "," +
                                 ConvertValue.ToDecimal("ESTOMIN", i, D).ToString().Replace(',', '.') + "," +
                                 ConvertValue.ToDecimal("ESTOATU", i, D).ToString().Replace(',', '.') + ")";
