@@ -106,8 +106,12 @@ namespace VELRIVEX.Tests
         {
             int cot = NovaCotacao();
             Roteiro r = new Roteiro();
-            r.Na<AvaliacaoCotacao>(f =>
+            r.Na<AvaliacaoCotacao>(f => Campo<Button>(f, "btnPesqCotacao").PerformClick())
+            .Na<Draberix.Forms.AdvancedQuery>(q => Campo<Button>(q, "btnConfirmar").PerformClick())
+            .Na<AvaliacaoCotacao>(f =>
             {
+                Assert.Equal(cot.ToString(), Campo<kcmTextBox>(f, "txtCodCotacao").Text);
+                Assert.EndsWith(" . Compra semanal", Campo<Label>(f, "lblObservacao").Text);
                 Avalia(f, cot);
                 Assert.Equal("ARROZ T1 5KG → " + Alvorada + "; FEIJAO CARIOCA 1KG → " + Alvorada, Vencedores(f));
                 var lista = Campo<kcmListview>(f, "lstAv");
