@@ -29,6 +29,7 @@ namespace VELRIVEX
             mnuEstatisticas = new ToolStripMenuItem("&Estatísticas");
             mnuAjuda = new ToolStripMenuItem("A&juda");
 
+            mnuCotacao.DropDownItems.Add("Cotação &online (CotaFácil)", null, (s, e) => new Cotacao.frmCotaFacil().ShowDialog());
             mnuCotacao.DropDownItems.Add("E&nviar cotações ao site", null, (s, e) => Site(FncCotacao.EnviaDados, "Cotações enviadas ao site."));
             mnuCotacao.DropDownItems.Add("&Receber respostas do site", null, (s, e) => Site(FncCotacao.RecebeDados, "Respostas dos fornecedores recebidas."));
             mnuCotacao.DropDownItems.Add("&Apagar dados do site", null, (s, e) => Site(FncCotacao.LimpaDados, "Dados apagados do site."));
