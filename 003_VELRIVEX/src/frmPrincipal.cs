@@ -29,6 +29,10 @@ namespace VELRIVEX
             mnuEstatisticas = new ToolStripMenuItem("&Estatísticas");
             mnuAjuda = new ToolStripMenuItem("A&juda");
 
+            mnuCotacao.DropDownItems.Add("&Cotação", null, (s, e) => CadCotacao.Cadastrar());
+            mnuCotacao.DropDownItems.Add("Cotação pela análise de &estoque", null, (s, e) => { using (Cotacao.mdfCadCotacao frm = new Cotacao.mdfCadCotacao()) frm.ShowDialog(); });
+            mnuCotacao.DropDownItems.Add("Alterar cotação pela análise de es&toque", null, (s, e) => AlteraCotacaoEstoque());
+            mnuCotacao.DropDownItems.Add("A&valiação da Cotação", null, (s, e) => new Cotacao.AvaliacaoCotacao().ShowDialog());
             mnuCotacao.DropDownItems.Add("Cotação &online (CotaFácil)", null, (s, e) => new Cotacao.frmCotaFacil().ShowDialog());
             mnuCotacao.DropDownItems.Add("E&nviar cotações ao site", null, (s, e) => Site(FncCotacao.EnviaDados, "Cotações enviadas ao site."));
             mnuCotacao.DropDownItems.Add("&Receber respostas do site", null, (s, e) => Site(FncCotacao.RecebeDados, "Respostas dos fornecedores recebidas."));
@@ -53,6 +57,23 @@ namespace VELRIVEX
                 Msg.Information(sucesso);
             else
                 Msg.Warning("Não foi possível concluir a troca com o site de cotações.");
+        }
+
+        /// <summary>
+        /// Escolhe a cotação e a abre na inclusão pela análise de estoque, em alteração.
+        /// </summary>
+        private void AlteraCotacaoEstoque()
+        {
+            using (Draberix.Forms.AdvancedQuery q = new Draberix.Forms.AdvancedQuery(Global.Dados.db, Name, "PesquisaCotacao"))
+            {
+                q.Sql = "SELECT CODCOTACAO, DTCOTACAO, STATUS FROM CDCOTACAO";
+                q.AddColumn("Código", "CODCOTACAO", 60, HorizontalAlignment.Right);
+                q.AddColumn("Data", "DTCOTACAO", 90);
+                q.AddColumn("Situação", "STATUS", 60);
+                if (q.Confirmed())
+                    using (Cotacao.mdfCadCotacao frm = new Cotacao.mdfCadCotacao { blnIncluindo = false, CotacaoModificada = q.ID.ToInt() })
+                        frm.ShowDialog();
+            }
         }
 
         private void Sobre()
