@@ -46,7 +46,7 @@ namespace VELRIVEX.Estatisticas.Produto
             }
             else
             {
-                str = str + "P.ESTOATU, ";
+                str = str + "P.ESTOATU AS QTDE, ";
             }
 
             str = str + "P.PRECOCUSTO, P.PRECOVEND, P.UNIDADE, P.CODFABRIC, P.CODGENERO, P.DTCADAST, P.DTALTER, P.CODSETOR, P.CORREDOR, P.PESAVEL, P.INATIVO ";
