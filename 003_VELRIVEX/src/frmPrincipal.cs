@@ -38,6 +38,10 @@ namespace VELRIVEX
             mnuCotacao.DropDownItems.Add("&Receber respostas do site", null, (s, e) => Site(FncCotacao.RecebeDados, "Respostas dos fornecedores recebidas."));
             mnuCotacao.DropDownItems.Add("&Apagar dados do site", null, (s, e) => Site(FncCotacao.LimpaDados, "Dados apagados do site."));
 
+            mnuEstatisticas.DropDownItems.Add("Por &Fornecedor", null, (s, e) => { using (var f = new Estatisticas.Fornecedor.mdfEstatisticaFornecedor()) f.ShowDialog(); });
+            mnuEstatisticas.DropDownItems.Add("Por &Produto", null, (s, e) => { using (var f = new Estatisticas.Produto.CadProdutos()) f.ShowDialog(); });
+            mnuEstatisticas.DropDownItems.Add("Por Produto (Pe&squisa)", null, (s, e) => EstatisticaProd.Pesquisar());
+
             mnuAjuda.DropDownItems.Add("&Sobre", null, (s, e) => Sobre());
 
             mnuPrincipal.Items.AddRange(new ToolStripItem[] { mnuCotacao, mnuCompras, mnuEstatisticas, mnuAjuda });
