@@ -1,8 +1,7 @@
 // Stand-in for the report plug-in PedidoCompra.dll (not in the files): prints the purchase orders and
-// their items in a print preview, as Draberix.Report.Reports.Exibir asks of a plug-in.
+// their items as printed pages in a preview window, as Draberix.Report.Reports.Exibir asks of a plug-in.
 using System.Data;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 using Draberix.Class;
 using Draberix.Database;
@@ -36,26 +35,42 @@ namespace PedidoCompra
                 linhas.Add("");
             }
 
+            // A4 a 100 pontos por polegada; as páginas são desenhadas em imagens e mostradas em sequência,
+            // pois o Mono não monta a visualização do PrintDocument sem impressora instalada.
+            const int Largura = 827, Altura = 1169, Margem = 60;
+            var paginas = new System.Collections.Generic.List<Bitmap>();
             int proxima = 0;
             using (var fonte = new Font(FontFamily.GenericMonospace, 8))
-            using (var doc = new PrintDocument { DocumentName = "Pedidos de Compra" })
-            using (var preview = new PrintPreviewDialog { Document = doc, Width = 900, Height = 700 })
+            using (var titulo = new Font(fonte, FontStyle.Bold))
+            using (var preview = new Form { Text = "Pedidos de Compra - Visualização de Impressão", Width = 900, Height = 700, StartPosition = FormStartPosition.CenterScreen })
             {
-                doc.BeginPrint += (s, e) => proxima = 0;
-                doc.PrintPage += (s, e) =>
+                do
                 {
-                    float y = e.MarginBounds.Top;
-                    e.Graphics.DrawString("Pedidos de Compra", new Font(fonte, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, y);
-                    y += 2 * fonte.GetHeight(e.Graphics);
-                    while (proxima < linhas.Count && y + fonte.GetHeight(e.Graphics) <= e.MarginBounds.Bottom)
+                    var pagina = new Bitmap(Largura, Altura);
+                    using (Graphics g = Graphics.FromImage(pagina))
                     {
-                        e.Graphics.DrawString(linhas[proxima++], fonte, Brushes.Black, e.MarginBounds.Left, y);
-                        y += fonte.GetHeight(e.Graphics);
+                        float altura = fonte.GetHeight(g), y = Margem;
+                        g.Clear(Color.White);
+                        g.DrawString("Pedidos de Compra", titulo, Brushes.Black, Margem, y);
+                        g.DrawString("Página " + (paginas.Count + 1), fonte, Brushes.Black, Largura - Margem - 80, y);
+                        y += 2 * altura;
+                        while (proxima < linhas.Count && y + altura <= Altura - Margem)
+                        {
+                            g.DrawString(linhas[proxima++], fonte, Brushes.Black, Margem, y);
+                            y += altura;
+                        }
                     }
-                    e.HasMorePages = proxima < linhas.Count;
-                };
+                    paginas.Add(pagina);
+                } while (proxima < linhas.Count);
+
+                var painel = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = SystemColors.AppWorkspace };
+                foreach (Bitmap pagina in paginas)
+                    painel.Controls.Add(new PictureBox { Image = pagina, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
+                preview.Controls.Add(painel);
                 preview.ShowDialog();
             }
+            foreach (Bitmap pagina in paginas)
+                pagina.Dispose();
         }
     }
 }
