@@ -261,7 +261,7 @@ namespace VELRIVEX
         {
             pai.Controls.Add(new Label { Text = rotulo, AutoSize = true, Location = new System.Drawing.Point(x, y + 3) });
             kcmTextBox txt = new kcmTextBox(this.components);
-            txt.Location = new System.Drawing.Point(x + 95, y);
+            txt.Location = new System.Drawing.Point(x + 105, y);
             txt.Size = new System.Drawing.Size(largura, 20);
             if (valor)
             {
@@ -277,7 +277,7 @@ namespace VELRIVEX
         {
             this.components = new System.ComponentModel.Container();
             GroupBox gbQtde = new GroupBox { Text = "Quantidades", Location = new System.Drawing.Point(6, 112), Size = new System.Drawing.Size(250, 110) };
-            GroupBox gbValores = new GroupBox { Text = "Valores (encargos por unidade)", Location = new System.Drawing.Point(262, 112), Size = new System.Drawing.Size(250, 280) };
+            GroupBox gbValores = new GroupBox { Text = "Valores (encargos por unidade)", Location = new System.Drawing.Point(262, 112), Size = new System.Drawing.Size(256, 280) };
             this.tbGeneral.SuspendLayout();
             this.tcEdit.SuspendLayout();
             this.SuspendLayout();
@@ -286,14 +286,14 @@ namespace VELRIVEX
             this.tbGeneral.Controls.Add(this.lblForn);
             this.txtCodBar = Campo(this.tbGeneral, "Código de Barras", 6, 32, 150, false);
             this.txtCodBar.KeyDown += new KeyEventHandler(this.txtCodBar_KeyDown);
-            this.btnPesquisa = new Button { Text = "...", Location = new System.Drawing.Point(253, 30), Size = new System.Drawing.Size(25, 24) };
+            this.btnPesquisa = new Button { Text = "...", Location = new System.Drawing.Point(263, 30), Size = new System.Drawing.Size(25, 24) };
             this.btnPesquisa.Click += new EventHandler(this.btnPesquisa_Click);
             this.tbGeneral.Controls.Add(this.btnPesquisa);
             this.txtDescr = Campo(this.tbGeneral, "Descrição", 6, 58, 300, false);
             this.txtDescr.Enabled = false;
             this.txtCodProdForn = Campo(this.tbGeneral, "Cód. Fornecedor", 6, 84, 150, false);
             this.txtCodProdForn.Enabled = false;
-            this.btnCodForn = new Button { Text = "Alterar Cód. Forn", Location = new System.Drawing.Point(253, 82), Size = new System.Drawing.Size(120, 24) };
+            this.btnCodForn = new Button { Text = "Alterar Cód. Forn", Location = new System.Drawing.Point(263, 82), Size = new System.Drawing.Size(120, 24) };
             this.btnCodForn.Click += new EventHandler(this.btnCodForn_Click);
             this.tbGeneral.Controls.Add(this.btnCodForn);
 
@@ -322,8 +322,8 @@ namespace VELRIVEX
 
             this.tcEdit.Location = new System.Drawing.Point(5, 3);
             this.tcEdit.Size = new System.Drawing.Size(530, 425);
-            this.btnConfirmar.Location = new System.Drawing.Point(364, 432);
-            this.btnCancelar.Location = new System.Drawing.Point(460, 432);
+            this.btnConfirmar.Location = new System.Drawing.Point(355, 432);
+            this.btnCancelar.Location = new System.Drawing.Point(446, 432);
 
             this.ClientSize = new System.Drawing.Size(540, 462);
             this.Name = "frmPedCompraItem";
