@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Draberix.Dialog;
 
 namespace VELRIVEX
 {
@@ -18,6 +19,7 @@ namespace VELRIVEX
         {
             AssemblyInfo info = new AssemblyInfo();
             this.Text = info.Title;
+            this.Size = new System.Drawing.Size(1024, 700);
             this.WindowState = FormWindowState.Maximized;
             this.IsMdiContainer = true;
 
@@ -27,11 +29,30 @@ namespace VELRIVEX
             mnuEstatisticas = new ToolStripMenuItem("&Estatísticas");
             mnuAjuda = new ToolStripMenuItem("A&juda");
 
+            mnuCotacao.DropDownItems.Add("Cotação &online (CotaFácil)", null, (s, e) => new Cotacao.frmCotaFacil().ShowDialog());
+            mnuCotacao.DropDownItems.Add("E&nviar cotações ao site", null, (s, e) => Site(FncCotacao.EnviaDados, "Cotações enviadas ao site."));
+            mnuCotacao.DropDownItems.Add("&Receber respostas do site", null, (s, e) => Site(FncCotacao.RecebeDados, "Respostas dos fornecedores recebidas."));
+            mnuCotacao.DropDownItems.Add("&Apagar dados do site", null, (s, e) => Site(FncCotacao.LimpaDados, "Dados apagados do site."));
+
             mnuAjuda.DropDownItems.Add("&Sobre", null, (s, e) => Sobre());
 
             mnuPrincipal.Items.AddRange(new ToolStripItem[] { mnuCotacao, mnuCompras, mnuEstatisticas, mnuAjuda });
             this.MainMenuStrip = mnuPrincipal;
             this.Controls.Add(mnuPrincipal);
+        }
+
+        /// <summary>
+        /// Troca com o site de cotações (FncCotacao); mostra se deu certo.
+        /// </summary>
+        private void Site(Func<bool> tarefa, string sucesso)
+        {
+            bool ok;
+            try { ok = tarefa(); }
+            catch (Exception) { ok = false; }
+            if (ok)
+                Msg.Information(sucesso);
+            else
+                Msg.Warning("Não foi possível concluir a troca com o site de cotações.");
         }
 
         private void Sobre()
