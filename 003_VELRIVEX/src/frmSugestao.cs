@@ -208,7 +208,7 @@ ORDER BY 2
 
         public override void ToCancel()
         {
-            System.Windows.Forms.Form.ActiveForm.Close();
+            this.Close();
             base.ToCancel();
         }
 

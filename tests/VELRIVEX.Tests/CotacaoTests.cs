@@ -144,6 +144,8 @@ namespace VELRIVEX.Tests
             Roteiro r = new Roteiro();
             if (comItem)
                 AdicionaItem(r, Arroz, 1);
+            else
+                r.Na<frmCotacao>(f => Clica(f, "button2")).Na<frmSugestao>(f => Clica(f, "btnCancelar"));
             r.Na<frmCotacao>(f => { Campo<kcmTextBox>(f, "txtData").Text = comItem ? "" : Campo<kcmTextBox>(f, "txtData").Text; Clica(f, "btnConfirmar"); })
                 .Na<frmCotacao>(f => Clica(f, "btnCancelar"));
 
