@@ -285,6 +285,7 @@ namespace VELRIVEX
             this.lblForn = new Label { AutoSize = true, Location = new System.Drawing.Point(9, 10) };
             this.tbGeneral.Controls.Add(this.lblForn);
             this.txtCodBar = Campo(this.tbGeneral, "Código de Barras", 6, 32, 150, false);
+            this.txtCodBar.AutoSelectNextControl = false;
             this.txtCodBar.KeyDown += new KeyEventHandler(this.txtCodBar_KeyDown);
             this.btnPesquisa = new Button { Text = "...", Location = new System.Drawing.Point(263, 30), Size = new System.Drawing.Size(25, 24) };
             this.btnPesquisa.Click += new EventHandler(this.btnPesquisa_Click);
