@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Draberix.Dialog;
 
 namespace VELRIVEX
 {
@@ -18,6 +19,7 @@ namespace VELRIVEX
         {
             AssemblyInfo info = new AssemblyInfo();
             this.Text = info.Title;
+            this.Size = new System.Drawing.Size(1024, 700);
             this.WindowState = FormWindowState.Maximized;
             this.IsMdiContainer = true;
 
@@ -27,11 +29,51 @@ namespace VELRIVEX
             mnuEstatisticas = new ToolStripMenuItem("&Estatísticas");
             mnuAjuda = new ToolStripMenuItem("A&juda");
 
+            mnuCotacao.DropDownItems.Add("&Cotação", null, (s, e) => CadCotacao.Cadastrar());
+            mnuCotacao.DropDownItems.Add("Cotação pela análise de &estoque", null, (s, e) => { using (Cotacao.mdfCadCotacao frm = new Cotacao.mdfCadCotacao()) frm.ShowDialog(); });
+            mnuCotacao.DropDownItems.Add("Alterar cotação pela análise de es&toque", null, (s, e) => AlteraCotacaoEstoque());
+            mnuCotacao.DropDownItems.Add("A&valiação da Cotação", null, (s, e) => new Cotacao.AvaliacaoCotacao().ShowDialog());
+            mnuCotacao.DropDownItems.Add("Cotação &online (CotaFácil)", null, (s, e) => new Cotacao.frmCotaFacil().ShowDialog());
+            mnuCotacao.DropDownItems.Add("E&nviar cotações ao site", null, (s, e) => Site(FncCotacao.EnviaDados, "Cotações enviadas ao site."));
+            mnuCotacao.DropDownItems.Add("&Receber respostas do site", null, (s, e) => Site(FncCotacao.RecebeDados, "Respostas dos fornecedores recebidas."));
+            mnuCotacao.DropDownItems.Add("&Apagar dados do site", null, (s, e) => Site(FncCotacao.LimpaDados, "Dados apagados do site."));
+
             mnuAjuda.DropDownItems.Add("&Sobre", null, (s, e) => Sobre());
 
             mnuPrincipal.Items.AddRange(new ToolStripItem[] { mnuCotacao, mnuCompras, mnuEstatisticas, mnuAjuda });
             this.MainMenuStrip = mnuPrincipal;
             this.Controls.Add(mnuPrincipal);
+        }
+
+        /// <summary>
+        /// Troca com o site de cotações (FncCotacao); mostra se deu certo.
+        /// </summary>
+        private void Site(Func<bool> tarefa, string sucesso)
+        {
+            bool ok;
+            try { ok = tarefa(); }
+            catch (Exception) { ok = false; }
+            if (ok)
+                Msg.Information(sucesso);
+            else
+                Msg.Warning("Não foi possível concluir a troca com o site de cotações.");
+        }
+
+        /// <summary>
+        /// Escolhe a cotação e a abre na inclusão pela análise de estoque, em alteração.
+        /// </summary>
+        private void AlteraCotacaoEstoque()
+        {
+            using (Draberix.Forms.AdvancedQuery q = new Draberix.Forms.AdvancedQuery(Global.Dados.db, Name, "PesquisaCotacao"))
+            {
+                q.Sql = "SELECT CODCOTACAO, DTCOTACAO, STATUS FROM CDCOTACAO";
+                q.AddColumn("Código", "CODCOTACAO", 60, HorizontalAlignment.Right);
+                q.AddColumn("Data", "DTCOTACAO", 90);
+                q.AddColumn("Situação", "STATUS", 60);
+                if (q.Confirmed())
+                    using (Cotacao.mdfCadCotacao frm = new Cotacao.mdfCadCotacao { blnIncluindo = false, CotacaoModificada = q.ID.ToInt() })
+                        frm.ShowDialog();
+            }
         }
 
         private void Sobre()
