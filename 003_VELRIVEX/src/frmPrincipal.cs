@@ -38,6 +38,8 @@ namespace VELRIVEX
             mnuCotacao.DropDownItems.Add("&Receber respostas do site", null, (s, e) => Site(FncCotacao.RecebeDados, "Respostas dos fornecedores recebidas."));
             mnuCotacao.DropDownItems.Add("&Apagar dados do site", null, (s, e) => Site(FncCotacao.LimpaDados, "Dados apagados do site."));
 
+            mnuCompras.DropDownItems.Add("&Pedidos de Compra", null, (s, e) => CadPedCompra.Cadastrar());
+
             mnuEstatisticas.DropDownItems.Add("Por &Fornecedor", null, (s, e) => { using (var f = new Estatisticas.Fornecedor.mdfEstatisticaFornecedor()) f.ShowDialog(); });
             mnuEstatisticas.DropDownItems.Add("Por &Produto", null, (s, e) => { using (var f = new Estatisticas.Produto.CadProdutos()) f.ShowDialog(); });
             mnuEstatisticas.DropDownItems.Add("Por Produto (Pe&squisa)", null, (s, e) => EstatisticaProd.Pesquisar());
