@@ -229,7 +229,7 @@ CREATE TABLE CDCOTACAO (
 GO
 
 CREATE TABLE CDCOTACAOITEM (
-    ID              integer NOT NULL PRIMARY KEY,
+    ID              integer NOT NULL PRIMARY KEY AUTOINCREMENT,
     CODCOTACAO      integer,
     CODBARRA        varchar,
     DESCRNF         varchar,

@@ -1,4 +1,5 @@
 using CotaFacil;
+using Draberix.Sql_Assistant;
 using Draberix.Framework.Security.Cryptography;
 using Draberix.ProductQuotation.Application.Dtos.Commands;
 using Draberix.ProductQuotation.Application.Dtos.Enums;
@@ -7,6 +8,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Windows.Forms;
+using VELRIVEX.Cotacao;
+using VELRIVEX.CRUD;
 using VELRIVEX.CotacaoOnline;
 using Xunit;
 
@@ -141,6 +145,122 @@ namespace VELRIVEX.Tests
                 };
                 Assert.Contains("Price", servico.IntegraCotacao(cotacao).Errors);
                 Assert.Equal("Login não realizado na CotaFácil", servico.IntegraFornecedor(Fornecedor("11", "11.222.333/0001-81")).Errors);
+            }
+        }
+
+        private static void Parametros(CotaFacilServer servidor, string senha)
+        {
+            Global.Dados.db.ToModify($"update PARAM_COMPRAS set WS_COTACAO = '{servidor.Url}', TOKEN_COTACAO_ONLINE = '{Token}', SECRETY_KEY_COTACAO_ONLINE = '{Chave}', " +
+                $"IV_COTACAO_ONLINE = '{Iv}', IdEmpresaCotaFacil = 7, EmailCotaFacil = 'compras@loja.com.br', SenhaCotaFacil = '{senha}'");
+        }
+
+        private static bsCDCOTACAOITEM Item(string codBarra, decimal caixas, decimal embalagem)
+        {
+            var item = new bsCDCOTACAOITEM(Global.Dados.db, Global.Dados.sa);
+            item.Tab.CODBARRA = codBarra;
+            item.Tab.QTDE = caixas;
+            item.Tab.QTDEEMBAL = embalagem;
+            item.Tab.UNIDADE = "UN";
+            item.CalculaQtdeTotal();
+            return item;
+        }
+
+        private static string[] Linhas(string sql)
+        {
+            return Global.Dados.db.AsDataset(sql).Tables[0].Rows.Cast<System.Data.DataRow>()
+                .Select(r => string.Join(" ", r.ItemArray.Select(v => v is decimal || v is double ? Convert.ToDecimal(v).ToString("0.##") : v.ToString()))).ToArray();
+        }
+
+        /// <summary>
+        /// frmCotaFacil: envia a cotação, envia de novo depois de alterada (item mudado, item removido, item novo),
+        /// consulta as ofertas de dois fornecedores e gera os pedidos dos vencedores.
+        /// </summary>
+        [Fact]
+        public void FormCotaFacil_EnviaConsultaEGeraPedidos()
+        {
+            BancoTeste.Novo();
+            using (var servidor = Plataforma())
+            {
+                Parametros(servidor, "segredo");
+                var cotacao = new bsCDCOTACAO(Global.Dados.db, Global.Dados.sa);
+                cotacao.Tab.DTCOTACAO = new DateTime(2026, 12, 14);
+                cotacao.Tab.STATUS = "AB";
+                cotacao.Itens.AddRange(new[] { Item("7891000100103", 3, 6), Item("7891000200209", 2, 10), Item("7891000300305", 1, 20) });
+                Assert.True(cotacao.Save(enmCrud.Inserir));
+
+                var r = new Roteiro();
+                r.Na<frmCotaFacil>(f => CotacaoTests.Clica(f, "btnEnviarCotacoes"))
+                .Na<frmCotaFacil>(f =>
+                {
+                    Assert.Equal(new[] { "1 QT-1" }, Linhas("select CODCOTACAO, IdCotacaoOnline from CDCOTACAO"));
+                    // Alteração como frmCotacao a grava: o feijão passa a 5 fardos, o café sai (com o id online guardado) e entra o açúcar.
+                    cotacao = new bsCDCOTACAO(Global.Dados.db, Global.Dados.sa);
+                    cotacao.Open(1);
+                    cotacao.Itens[1].Tab.QTDE = 5;
+                    cotacao.Itens[1].CalculaQtdeTotal();
+                    Global.Dados.db.AsDataset($"insert into CD_ITEMS_COTACAO_EXCLUIDOS values(1, '{cotacao.Itens[2].Tab.IDCOTACAOONLINE}')");
+                    cotacao.Itens.RemoveAt(2);
+                    cotacao.Itens.Add(Item("7891000400401", 2, 10));
+                    cotacao.Save(enmCrud.Alteracao);
+                    CotacaoTests.Clica(f, "btnEnviarCotacoes");
+                }, f => r.Mensagens.Count == 1)
+                .Na<frmCotaFacil>(f =>
+                {
+                    Oferta(servidor, "{'SupplierIntegrationId':'SU-1','ProductIntegrationId':'PR-1','Price':17.50,'PaymentTermIntegrationId':'PT-1'}");
+                    Oferta(servidor, "{'SupplierIntegrationId':'SU-1','ProductIntegrationId':'PR-2','Price':6.90,'PaymentTermIntegrationId':'PT-1'}");
+                    Oferta(servidor, "{'SupplierIntegrationId':'SU-2','ProductIntegrationId':'PR-1','Price':17.90,'PaymentTermIntegrationId':'0'}");
+                    Oferta(servidor, "{'SupplierIntegrationId':'SU-2','ProductIntegrationId':'PR-2','Price':6.50,'PaymentTermIntegrationId':'0','Observation':'entrega em 2 dias'}");
+                    CotacaoTests.Clica(f, "btnConsultarCotacao");
+                }, f => r.Mensagens.Count == 2)
+                .Na<frmCotaFacil>(f =>
+                {
+                    var grade = (List<QuotationOfferList>)CotacaoTests.Campo<DataGridView>(f, "gridCotacoes").DataSource;
+                    Assert.Equal(new[] { "ARROZ TIPO 1 5KG 18 17,9 A VISTA Não", "FEIJAO CARIOCA 1KG 50 6,5 A VISTA Sim", "ARROZ TIPO 1 5KG 18 17,5 28 DIAS Sim", "FEIJAO CARIOCA 1KG 50 6,9 28 DIAS Não" },
+                        grade.Select(o => $"{o.ProductDescription} {o.ProductQuantity:0.##} {o.ProductPrice:0.##} {o.PaymentFormDescription} {o.WinnerStr}"));
+                    CotacaoTests.Clica(f, "btnGerarPedido");
+                }, f => CotacaoTests.Campo<DataGridView>(f, "gridCotacoes").DataSource != null)
+                .Responde(DialogResult.Yes).Responde(DialogResult.OK).Responde(DialogResult.Yes)
+                .Na<frmCotaFacil>(f => CotacaoTests.Clica(f, "btnCancelar"), f => r.Mensagens.Count == 6);
+                new frmCotaFacil().ShowDialog();
+                r.Terminou();
+
+                Assert.Equal(new[] { "Cotação integrada com sucesso.", "Cotação integrada com sucesso.", "Ao gerar os pedidos a cotação será encerrada e não poderá ser alterada.\nDeseja continuar?",
+                    "Nrº dos pedidos gerados: 1, 2", "Deseja abrir uma nova cotação com os itens que não foram cotados?", "Nrº da cotação gerada: 2" }, r.Mensagens);
+                Assert.Equal(new[] { "1 0", "2 PT-1", "3 PT-2", "4 PT-3" }, Linhas("select CODCOND, IdCotacaoOnline from CDCONDPGTO order by CODCOND"));
+                Assert.Equal(new[] { "1 SU-1", "2 SU-2", "3 SU-3", "4 " }, Linhas("select CODFORN, IdCotacaoOnline from CDFORNECEDOR order by CODFORN"));
+                Assert.Equal(new[] { "1 GR-1", "2 GR-2" }, Linhas("select IDGRUPO, IdCotacaoOnline from CDGRUPOS where IdCotacaoOnline <> ''"));
+                Assert.Equal(new[] { "7891000100103 PR-1 QI-1", "7891000200209 PR-2 QI-2", "7891000400401 PR-4 QI-4" },
+                    Linhas("select i.CODBARRA, p.IdCotacaoOnline, i.IdCotacaoOnline from CDCOTACAOITEM i join CDPRODUTOS p on p.CODBARRA = i.CODBARRA where CODCOTACAO = 1 order by i.CODBARRA"));
+                Assert.Empty(Linhas("select * from CD_ITEMS_COTACAO_EXCLUIDOS"));
+                Assert.Equal(new[] { "1 BT", "2 AB" }, Linhas("select CODCOTACAO, STATUS from CDCOTACAO order by CODCOTACAO"));
+                Assert.Equal(new[] { "7891000400401 20" }, Linhas("select CODBARRA, QTDETOTAL from CDCOTACAOITEM where CODCOTACAO = 2"));
+                Assert.Equal(new[] { "1 1 2", "1 2 1" }, Linhas("select CODCOTACAO, CODFORN, CODCOND from CDCOTFORN order by CODFORN"));
+                Assert.Equal(new[] { "7891000100103 18 17,5", "7891000100103 18 17,9", "7891000200209 50 6,5", "7891000200209 50 6,9" },
+                    Linhas("select CODBARRA, QTDETOTAL, PRECOCUSTO from CDCOTFORNITEM order by CODBARRA, PRECOCUSTO"));
+                Assert.Equal(new[] { "1 2 1 325 AB 20261214-00001", "2 1 2 315 AB 20261214-00001" },
+                    Linhas("select CODPEDCOMPRA, CODFORN, CODCOND, VLRTOTAL, STATUS, IDCOTACAOONLINE from CDPEDCOMPRA order by CODPEDCOMPRA"));
+                Assert.Equal(new[] { "1 7891000200209 50 6,5 325", "2 7891000100103 18 17,5 315" },
+                    Linhas("select CODPEDCOMPRA, CODBARRA, QTDE, PRECOCUSTO, VLRTOTAL from CDPEDCOMPRAITEM order by CODPEDCOMPRA"));
+            }
+        }
+
+        [Fact]
+        public void FormCotaFacil_SenhaErrada_MostraFalhaEDesabilitaBotoes()
+        {
+            BancoTeste.Novo();
+            using (var servidor = Plataforma())
+            {
+                Parametros(servidor, "errada");
+                new bsCDCOTACAO(Global.Dados.db, Global.Dados.sa) { Tab = { DTCOTACAO = DateTime.Today, STATUS = "AB" } }.Save(enmCrud.Inserir);
+                var r = new Roteiro();
+                r.Responde(DialogResult.OK).Na<frmCotaFacil>(f =>
+                {
+                    Assert.False(CotacaoTests.Campo<Button>(f, "btnEnviarCotacoes").Enabled || CotacaoTests.Campo<Button>(f, "btnConsultarCotacao").Enabled || CotacaoTests.Campo<Button>(f, "btnGerarPedido").Enabled);
+                    f.Close();
+                });
+                new frmCotaFacil().ShowDialog();
+                r.Terminou();
+                Assert.Equal(new[] { "Usuário ou senha inválidos" }, r.Mensagens);
             }
         }
     }

@@ -18,12 +18,12 @@ namespace VELRIVEX.Tests
     {
         const string Arroz = "7891000100103", Feijao = "7891000200209", Cafe = "7891000300305";
 
-        static T Campo<T>(object o, string nome)
+        internal static T Campo<T>(object o, string nome)
         {
             return (T)o.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
-        static void Clica(object form, string botao)
+        internal static void Clica(object form, string botao)
         {
             object c = Campo<object>(form, botao);
             if (c is ToolStripItem)
