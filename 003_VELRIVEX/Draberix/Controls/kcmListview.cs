@@ -116,6 +116,27 @@ namespace Draberix.Controls
             return idx;
         }
 
+        /// <summary>
+        /// Os formulários ligam OwnerDraw; cabeçalhos e linhas são desenhados do modo padrão.
+        /// </summary>
+        protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawColumnHeader(e);
+        }
+
+        protected override void OnDrawItem(DrawListViewItemEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawItem(e);
+        }
+
+        protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawSubItem(e);
+        }
+
         private void Adiciona(ListViewItem item)
         {
             item.UseItemStyleForSubItems = true;
