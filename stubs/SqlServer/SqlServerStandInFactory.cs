@@ -2,6 +2,7 @@
 // statement to SQLite (Mono.Data.Sqlite) after rewriting the T-SQL forms SQLite lacks (TSql.Reescreve).
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Data.Common;
 using Mono.Data.Sqlite;
 
@@ -83,6 +84,8 @@ namespace Draberix.SqlServerStandIn
                     p.DbType = DbType.String;
                     p.Value = data.ToString(TSql.FormatoData);
                 }
+                else if (p.Value is string texto && Regex.IsMatch(texto, @"^\d{4}-\d{2}-\d{2}T\d{2}:\d{2}:\d{2}$"))
+                    p.Value = texto.Replace('T', ' ');
             return sqlite;
         }
 
