@@ -1,0 +1,2 @@
+// Namespaces que as telas de compras importam sem usar tipo algum deles.
+namespace Draberix.Security { }
