@@ -117,5 +117,32 @@ namespace VELRIVEX.Tests
 
             Assert.Equal("A data de emissão não está preenchida. Favor verificar!", Assert.ThrowsAny<Exception>(() => new clsAnaliseLimite(" ", 3, 100m)).Message);
         }
+
+        /// <summary>
+        /// Itens do menu dos diálogos sem tela que os abra: a sugestão de compras do fornecedor escolhido (o estoque
+        /// ideal exclui as outras condições) e a senha do fornecedor, ambas devolvidas a quem abriu.
+        /// </summary>
+        [Fact]
+        public void Dialogos_SugestaoComprasESenhaForn_DevolvemOQueFoiInformado()
+        {
+            BancoTeste.Novo();
+            Roteiro r = new Roteiro()
+                .Na<Draberix.Forms.AdvancedQuery>(q => { q.ID = new Draberix.Class.ConvertValue(1); q.DialogResult = DialogResult.OK; })
+                .Na<frmSugestaoCompras>(f =>
+                {
+                    f.cbEstoAtuMenorZero.Checked = true;
+                    f.cbEstoqueIdeal.Checked = true;
+                    Assert.False(f.cbEstoAtuMenorZero.Checked || f.cbEstoAtuMenorZero.Enabled);
+                    f.cbEstoqueIdeal.Checked = false;
+                    f.cbEstoAtuIgualZero.Checked = true;
+                    ((Button)f.Controls.Find("btnAnalise", true).Single()).PerformClick();
+                })
+                .Responde(DialogResult.OK)
+                .Na<VELRIVEX.Cotacao.frmSenhaForn>(f => { f.Controls.Find("txtSenha", true).Single().Text = "lib123"; ((Button)f.Controls.Find("btnConfirmar", true).Single()).PerformClick(); });
+            VELRIVEX.Compras.Aberturas.SugestaoCompras();
+            VELRIVEX.Compras.Aberturas.SenhaFornecedor();
+            r.Terminou();
+            Assert.Equal(new[] { "Análise com base em:\nProcurar produtos com estoque atual igual a zero ( 0 )\n", "Senha digitada: lib123" }, r.Mensagens);
+        }
     }
 }
