@@ -76,7 +76,7 @@ namespace VELRIVEX.Compras.AnaliseLimite
 			lblDtEmissao.Text = "Data de emissão";
 			txtDtEmissao.AutoTypeValue = enmAutoTypeValue.StringDate;
 			txtDtEmissao.Location = new System.Drawing.Point(120, 10);
-			txtDtEmissao.Size = new System.Drawing.Size(80, 20);
+			txtDtEmissao.Size = new System.Drawing.Size(90, 20);
 			txtDtEmissao.TabIndex = 0;
 
 			lblCondicao.Location = new System.Drawing.Point(8, 40);

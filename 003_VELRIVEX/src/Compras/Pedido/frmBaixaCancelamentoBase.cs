@@ -365,7 +365,7 @@ namespace VELRIVEX.Compras.Pedido
             this.lblObsPedido.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblObsPedido.Location = new System.Drawing.Point(79, 28);
             this.lblObsPedido.Name = "lblObsPedido";
-            this.lblObsPedido.Size = new System.Drawing.Size(426, 14);
+            this.lblObsPedido.Size = new System.Drawing.Size(426, 16);
             this.lblObsPedido.TabIndex = 96;
             // 
             // gbItens
