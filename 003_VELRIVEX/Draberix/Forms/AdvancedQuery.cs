@@ -15,10 +15,10 @@ namespace Draberix.Forms
     {
         private DatabaseConnection db;
         private List<Grade.Coluna> colunas = new List<Grade.Coluna>();
-        private DataGrid GridDados;
+        protected DataGrid GridDados;
         private ComboBox cbCampo;
         private TextBox txtPesquisa;
-        private Button btnConfirmar;
+        protected Button btnConfirmar;
         private Button btnCancelar;
 
         public AdvancedQuery(DatabaseConnection db, string formName, string queryName)
@@ -61,7 +61,7 @@ namespace Draberix.Forms
             txtPesquisa.Select();
         }
 
-        private void Confirma()
+        protected virtual void Confirma()
         {
             DataRowView linha = Grade.LinhaAtual(GridDados);
             if (linha == null)
