@@ -94,6 +94,9 @@ namespace Draberix.Forms
                 cbCampo.SelectedIndex = 0;
             carregado = true;
             Atualiza(0);
+            // Sem linhas, a grade não pode ficar com o foco (o DataGrid do Mono falha ao editar a célula 0).
+            if (((DataTable)GridDados.DataSource).Rows.Count == 0)
+                txtPesquisa.Select();
         }
 
         /// <summary>
