@@ -38,6 +38,16 @@ namespace VELRIVEX
             mnuCotacao.DropDownItems.Add("&Receber respostas do site", null, (s, e) => Site(FncCotacao.RecebeDados, "Respostas dos fornecedores recebidas."));
             mnuCotacao.DropDownItems.Add("&Apagar dados do site", null, (s, e) => Site(FncCotacao.LimpaDados, "Dados apagados do site."));
 
+            mnuCotacao.DropDownItems.Add("Senha do &fornecedor", null, (s, e) => Compras.Aberturas.SenhaFornecedor());
+            mnuCompras.DropDownItems.Add("&Pedidos de Compra", null, (s, e) => CadPedCompra.Cadastrar());
+            mnuCompras.DropDownItems.Add("&Cancelamento do pedido de compra", null, (s, e) => { using (var f = new Compras.Pedido.frmCancelamentoPedido()) f.ShowDialog(); });
+            mnuCompras.DropDownItems.Add("&Análise de limite de compra", null, (s, e) => { using (var f = new Compras.AnaliseLimite.frmAnaliseLimiteParametros()) f.ShowDialog(); });
+            mnuCompras.DropDownItems.Add("&Sugestão de compras do fornecedor", null, (s, e) => Compras.Aberturas.SugestaoCompras());
+
+            mnuEstatisticas.DropDownItems.Add("Por &Fornecedor", null, (s, e) => { using (var f = new Estatisticas.Fornecedor.mdfEstatisticaFornecedor()) f.ShowDialog(); });
+            mnuEstatisticas.DropDownItems.Add("Por &Produto", null, (s, e) => { using (var f = new Estatisticas.Produto.CadProdutos()) f.ShowDialog(); });
+            mnuEstatisticas.DropDownItems.Add("Por Produto (Pe&squisa)", null, (s, e) => EstatisticaProd.Pesquisar());
+
             mnuAjuda.DropDownItems.Add("&Sobre", null, (s, e) => Sobre());
 
             mnuPrincipal.Items.AddRange(new ToolStripItem[] { mnuCotacao, mnuCompras, mnuEstatisticas, mnuAjuda });
