@@ -107,7 +107,7 @@ namespace VELRIVEX.Tests
             int cot = NovaCotacao();
             Roteiro r = new Roteiro();
             r.Na<AvaliacaoCotacao>(f => Campo<Button>(f, "btnPesqCotacao").PerformClick())
-            .Na<Draberix.Forms.AdvancedQuery>(q => Campo<Button>(q, "btnConfirmar").PerformClick())
+            .Na<Draberix.Forms.AdvancedQuery>(q => Campo<Button>(q, "btnConfirmar").PerformClick(), q => Campo<DataGrid>(q, "GridDados").CurrentRowIndex >= 0)
             .Na<AvaliacaoCotacao>(f =>
             {
                 Assert.Equal(cot.ToString(), Campo<kcmTextBox>(f, "txtCodCotacao").Text);
