@@ -95,6 +95,8 @@ namespace VELRIVEX.Tests
             });
             Assert.Equal(liberada, frmAnaliseLimite.Run("01/12/2026", 3, valor, true));
             r.Terminou();
+            if (liberada)
+                Assert.True(frmAnaliseLimite.Run("01/12/2026", 3, valor));
 
             string parcela = (valor / 3).ToString("#,##0.00");
             Assert.Equal(new[] { parcela, "31/12/2026", "01/01/2026", "31/12/2026", "50.000,00", "0,00", (50000 - valor / 3).ToString("#,##0.00"), "Sim" }, linhas[0]);

@@ -139,10 +139,6 @@ namespace VELRIVEX.Compras.AnaliseLimite
         {
             return frmAnaliseLimite.Run(DataEmissao, CodCond, ValorTotal, false);
         }
-        /// <summary>
-        /// Returns false whenever the form is skipped, because blnTemp is set only in the branches
-        /// that show it; a caller cannot tell "released, not shown" from "not released".
-        /// </summary>
         public static bool Run(string DataEmissao, int CodCond, decimal ValorTotal, bool blnMostraForm)
         {
             frmAnaliseLimite frm = new frmAnaliseLimite();
@@ -152,6 +148,7 @@ namespace VELRIVEX.Compras.AnaliseLimite
                 // Exceptions from the analysis, such as a blank date or a missing terms code,
                 // propagate to the caller after the form is disposed.
                 frm.Analise = new clsAnaliseLimite(DataEmissao, CodCond, ValorTotal);
+                blnTemp = frm.Analise.CompraLiberada;
                 if (blnMostraForm == false)
                 {
                     if (frm.Analise.CompraLiberada == false)
