@@ -102,7 +102,7 @@ namespace VELRIVEX
             DataSet DS = Global.Dados.db.AsDataset("SELECT P.CODPROD, P.CODBARRA, P.DESCRICAO, P.UNIDADE, P.UNDCOMPRA, P.QTDEMBAL, P.PRECOCUSTO, P.PRECOVEND, P.MARGBRUT, "
                 + " P.PERCICMSCR, P.PERCPIS, P.PERCCOFINS, P.ISS, P.CODALIQ, A.PERCENTUAL, " + vTrib + " AS CODTRIB, T.PERCREDUC FROM CDPRODUTOS P "
                 + " LEFT OUTER JOIN CDALIQUOTA A ON A.CODALIQ = P.CODALIQ LEFT OUTER JOIN CDTRIBUTACAO T ON T.CODTRIB = " + vTrib
-                + " WHERE P.CODBARRA = " + Global.Dados.dbu.QuotedStr(Cod));
+                + " WHERE P.CODBARRA = @p0", "Table", Cod);
             if (DS.Tables[0].Rows.Count == 0)
             {
                 Msg.Warning("Produto não encontrado");

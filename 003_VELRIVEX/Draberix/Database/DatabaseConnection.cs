@@ -71,10 +71,13 @@ namespace Draberix.Database
             return AsDataset(sql, "Table");
         }
 
-        public DataSet AsDataset(string sql, string tableName)
+        /// <summary>
+        /// Lê o resultado do SQL na tabela tableName; values vão como @p0, @p1...
+        /// </summary>
+        public DataSet AsDataset(string sql, string tableName, params object[] values)
         {
             DataSet ds = new DataSet();
-            using (DbCommand cmd = Comando(sql, new object[0]))
+            using (DbCommand cmd = Comando(sql, values))
             using (DbDataReader dr = cmd.ExecuteReader())
             {
                 ds.Tables.Add(tableName).Load(dr);

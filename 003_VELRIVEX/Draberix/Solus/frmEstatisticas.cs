@@ -17,7 +17,6 @@ namespace Draberix.Solus
     public class frmEstatisticas : mdlBaseEdit
     {
         private DatabaseConnection db;
-        private DatabaseUtils dbu;
         private string CodBarra;
         private int IdCdTipoEstoque;
 
@@ -28,7 +27,6 @@ namespace Draberix.Solus
         public frmEstatisticas(DatabaseConnection adb, DatabaseUtils adbu, string aCodBarra, int aIdCdTipoEstoque)
         {
             db = adb;
-            dbu = adbu;
             CodBarra = aCodBarra;
             IdCdTipoEstoque = aIdCdTipoEstoque;
             this.InitializeComponent();
@@ -39,7 +37,7 @@ namespace Draberix.Solus
         /// </summary>
         private void CarregaProduto()
         {
-            DataSet ds = db.AsDataset("SELECT DESCRICAO, UNIDADE, ESTOATU, ESTOMIN, ESTOIDEAL, PRECOCUSTO FROM CDPRODUTOS WHERE CODBARRA = " + dbu.QuotedStr(CodBarra));
+            DataSet ds = db.AsDataset("SELECT DESCRICAO, UNIDADE, ESTOATU, ESTOMIN, ESTOIDEAL, PRECOCUSTO FROM CDPRODUTOS WHERE CODBARRA = @p0", "Table", CodBarra);
             if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
             {
                 lblProduto.Text = CodBarra + " - produto não cadastrado";
@@ -68,8 +66,8 @@ namespace Draberix.Solus
                                         + " FROM CDPEDCOMPRA PC "
                                         + " INNER JOIN CDPEDCOMPRAITEM PCI ON (PC.CODPEDCOMPRA = PCI.CODPEDCOMPRA) "
                                         + " INNER JOIN CDFORNECEDOR F ON (PC.CODFORN = F.CODFORN) "
-                                        + " WHERE PCI.CODBARRA = " + dbu.QuotedStr(CodBarra)
-                                        + " ORDER BY PC.DTEMISSAO DESC");
+                                        + " WHERE PCI.CODBARRA = @p0"
+                                        + " ORDER BY PC.DTEMISSAO DESC", "Table", CodBarra);
 
             DataSet dsCot = db.AsDataset(" SELECT C.CODCOTACAO AS CODIGO, C.DTCOTACAO AS DATA, F.RAZAOSOCIAL AS FORNECEDOR, "
                                         + " CI.QTDETOTAL AS QTDE, CFI.VLRUNEMBAL AS VALOR, C.STATUS AS STATUS "
@@ -78,8 +76,8 @@ namespace Draberix.Solus
                                         + " LEFT OUTER JOIN CDCOTFORN CF ON (CF.CODCOTACAO = C.CODCOTACAO) "
                                         + " LEFT OUTER JOIN CDCOTFORNITEM CFI ON (CFI.IDCOTFORN = CF.IDCOTFORN AND CFI.CODBARRA = CI.CODBARRA) "
                                         + " LEFT OUTER JOIN CDFORNECEDOR F ON (CF.CODFORN = F.CODFORN) "
-                                        + " WHERE CI.CODBARRA = " + dbu.QuotedStr(CodBarra)
-                                        + " ORDER BY C.DTCOTACAO DESC");
+                                        + " WHERE CI.CODBARRA = @p0"
+                                        + " ORDER BY C.DTCOTACAO DESC", "Table", CodBarra);
 
             listHistorico.Clear();
             listHistorico.AddColumn("Código", "CODIGO", 60);

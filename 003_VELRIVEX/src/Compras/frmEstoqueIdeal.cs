@@ -35,10 +35,10 @@ namespace VELRIVEX.Compras
             string Sql = " SELECT P.CODBARRA, P.DESCRICAO, P.UNDCOMPRA, P.QTDEMBAL, P.ESTOATU, P.ESTOMIN, P.ESTOIDEAL "
                        + " FROM CDPRODUTOS P WHERE P.INATIVO <> 'S' ";
             if (CodForn != 0)
-                Sql += " AND P.CODBARRA IN (SELECT PF.CODBARRA FROM PRODFORN PF WHERE PF.CODFORN = " + CodForn.ToString()
+                Sql += " AND P.CODBARRA IN (SELECT PF.CODBARRA FROM PRODFORN PF WHERE PF.CODFORN = @p0"
                      + " UNION SELECT PCI.CODBARRA FROM CDPEDCOMPRAITEM PCI INNER JOIN CDPEDCOMPRA PC ON (PC.CODPEDCOMPRA = PCI.CODPEDCOMPRA) "
-                     + " WHERE PC.CODFORN = " + CodForn.ToString() + ") ";
-            Produtos = Global.Dados.db.AsDataset(Sql + " ORDER BY P.DESCRICAO").Tables[0];
+                     + " WHERE PC.CODFORN = @p0) ";
+            Produtos = Global.Dados.db.AsDataset(Sql + " ORDER BY P.DESCRICAO", "Table", CodForn).Tables[0];
 
             gridProdutos.DataSource = Produtos;
             foreach (DataGridViewColumn col in gridProdutos.Columns)

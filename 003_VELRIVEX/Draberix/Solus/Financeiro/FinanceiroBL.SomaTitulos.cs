@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Draberix.Database;
 
 namespace Draberix.Solus.Financeiro
@@ -22,13 +23,17 @@ namespace Draberix.Solus.Financeiro
         /// </summary>
         public static decimal SomaTitulos(stSomaTitulo filtro)
         {
+            List<object> valores = new List<object> { filtro.VencDe, filtro.VencAte };
             string telas = "";
             foreach (char tela in filtro.LancTelas)
-                telas += (telas == "" ? "" : ", ") + filtro.dbu.QuotedStr(tela.ToString());
+            {
+                telas += (telas == "" ? "@p" : ", @p") + valores.Count;
+                valores.Add(tela.ToString());
+            }
 
             return filtro.db.SQL("SELECT SUM(VLRTITULO) FROM LANC_FIN WHERE TIPOTRANS = 'D' AND STATUS <> 'CA' "
                                  + "AND IDLANCTELAS IN (" + telas + ") AND DTVENC BETWEEN @p0 AND @p1",
-                                 filtro.VencDe, filtro.VencAte).ToDecimal();
+                                 valores.ToArray()).ToDecimal();
         }
     }
 }

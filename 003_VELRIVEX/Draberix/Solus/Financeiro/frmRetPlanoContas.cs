@@ -39,7 +39,7 @@ namespace Draberix.Solus.Financeiro.UI
             CancelButton = btnCancelar;
 
             DataSet ds = VELRIVEX.Global.Dados.db.AsDataset("SELECT IDPLANOCONTAS, CODPLANOCONTAS, DESCRICAO FROM PLANO_CONTAS"
-                + " WHERE GERA_MOVTO = 'S' AND TIPO_DC = '" + (tipo == TipoTransEnum.Pagar ? "D" : "C") + "' ORDER BY CODPLANOCONTAS");
+                + " WHERE GERA_MOVTO = 'S' AND TIPO_DC = @p0 ORDER BY CODPLANOCONTAS", "Table", tipo == TipoTransEnum.Pagar ? "D" : "C");
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 ListViewItem item = lstContas.Items.Add(ConvertValue.ToString("CODPLANOCONTAS", i, ds));
