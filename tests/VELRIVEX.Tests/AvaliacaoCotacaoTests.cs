@@ -7,6 +7,7 @@ using Draberix.Sql_Assistant;
 using VELRIVEX.Cotacao;
 using VELRIVEX.CRUD;
 using Xunit;
+using static VELRIVEX.Tests.Tela;
 
 namespace VELRIVEX.Tests
 {
@@ -66,16 +67,6 @@ namespace VELRIVEX.Tests
                 forn.Itens.Add(item);
             }
             forn.Save(enmCrud.Insert);
-        }
-
-        static T Campo<T>(object o, string nome)
-        {
-            return (T)o.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static void Chama(object o, string metodo, params object[] args)
-        {
-            o.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
         static void Avalia(AvaliacaoCotacao f, int cot, string preco = "3", string prazo = "2", string condicao = "1")

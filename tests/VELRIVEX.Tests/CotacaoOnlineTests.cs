@@ -189,7 +189,7 @@ namespace VELRIVEX.Tests
                 Assert.True(cotacao.Save(enmCrud.Inserir));
 
                 var r = new Roteiro();
-                r.Na<frmCotaFacil>(f => CotacaoTests.Clica(f, "btnEnviarCotacoes"))
+                r.Na<frmCotaFacil>(f => Tela.Clica(f, "btnEnviarCotacoes"))
                 .Na<frmCotaFacil>(f =>
                 {
                     Assert.Equal(new[] { "1 QT-1" }, Linhas("select CODCOTACAO, IdCotacaoOnline from CDCOTACAO"));
@@ -202,7 +202,7 @@ namespace VELRIVEX.Tests
                     cotacao.Itens.RemoveAt(2);
                     cotacao.Itens.Add(Item("7891000400401", 2, 10));
                     cotacao.Save(enmCrud.Alteracao);
-                    CotacaoTests.Clica(f, "btnEnviarCotacoes");
+                    Tela.Clica(f, "btnEnviarCotacoes");
                 }, f => r.Mensagens.Count == 1)
                 .Na<frmCotaFacil>(f =>
                 {
@@ -210,17 +210,17 @@ namespace VELRIVEX.Tests
                     Oferta(servidor, "{'SupplierIntegrationId':'SU-1','ProductIntegrationId':'PR-2','Price':6.90,'PaymentTermIntegrationId':'PT-1'}");
                     Oferta(servidor, "{'SupplierIntegrationId':'SU-2','ProductIntegrationId':'PR-1','Price':17.90,'PaymentTermIntegrationId':'0'}");
                     Oferta(servidor, "{'SupplierIntegrationId':'SU-2','ProductIntegrationId':'PR-2','Price':6.50,'PaymentTermIntegrationId':'0','Observation':'entrega em 2 dias'}");
-                    CotacaoTests.Clica(f, "btnConsultarCotacao");
+                    Tela.Clica(f, "btnConsultarCotacao");
                 }, f => r.Mensagens.Count == 2)
                 .Na<frmCotaFacil>(f =>
                 {
-                    var grade = (List<QuotationOfferList>)CotacaoTests.Campo<DataGridView>(f, "gridCotacoes").DataSource;
+                    var grade = (List<QuotationOfferList>)Tela.Campo<DataGridView>(f, "gridCotacoes").DataSource;
                     Assert.Equal(new[] { "ARROZ TIPO 1 5KG 18 17,9 A VISTA Não", "FEIJAO CARIOCA 1KG 50 6,5 A VISTA Sim", "ARROZ TIPO 1 5KG 18 17,5 28 DIAS Sim", "FEIJAO CARIOCA 1KG 50 6,9 28 DIAS Não" },
                         grade.Select(o => $"{o.ProductDescription} {o.ProductQuantity:0.##} {o.ProductPrice:0.##} {o.PaymentFormDescription} {o.WinnerStr}"));
-                    CotacaoTests.Clica(f, "btnGerarPedido");
-                }, f => CotacaoTests.Campo<DataGridView>(f, "gridCotacoes").DataSource != null)
+                    Tela.Clica(f, "btnGerarPedido");
+                }, f => Tela.Campo<DataGridView>(f, "gridCotacoes").DataSource != null)
                 .Responde(DialogResult.Yes).Responde(DialogResult.OK).Responde(DialogResult.Yes)
-                .Na<frmCotaFacil>(f => CotacaoTests.Clica(f, "btnCancelar"), f => r.Mensagens.Count == 6);
+                .Na<frmCotaFacil>(f => Tela.Clica(f, "btnCancelar"), f => r.Mensagens.Count == 6);
                 new frmCotaFacil().ShowDialog();
                 r.Terminou();
 
@@ -255,7 +255,7 @@ namespace VELRIVEX.Tests
                 var r = new Roteiro();
                 r.Responde(DialogResult.OK).Na<frmCotaFacil>(f =>
                 {
-                    Assert.False(CotacaoTests.Campo<Button>(f, "btnEnviarCotacoes").Enabled || CotacaoTests.Campo<Button>(f, "btnConsultarCotacao").Enabled || CotacaoTests.Campo<Button>(f, "btnGerarPedido").Enabled);
+                    Assert.False(Tela.Campo<Button>(f, "btnEnviarCotacoes").Enabled || Tela.Campo<Button>(f, "btnConsultarCotacao").Enabled || Tela.Campo<Button>(f, "btnGerarPedido").Enabled);
                     f.Close();
                 });
                 new frmCotaFacil().ShowDialog();

@@ -6,6 +6,7 @@ using Draberix.Class;
 using Draberix.Controls;
 using Draberix.Forms;
 using Xunit;
+using static VELRIVEX.Tests.Tela;
 
 namespace VELRIVEX.Tests
 {
@@ -16,20 +17,6 @@ namespace VELRIVEX.Tests
     public class CotacaoTests
     {
         const string Arroz = "7891000100103", Feijao = "7891000200209", Cafe = "7891000300305";
-
-        internal static T Campo<T>(object o, string nome)
-        {
-            return (T)o.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        internal static void Clica(object form, string botao)
-        {
-            object c = Campo<object>(form, botao);
-            if (c is ToolStripItem)
-                ((ToolStripItem)c).PerformClick();
-            else
-                ((Button)c).PerformClick();
-        }
 
         /// <summary>
         /// Inclusão e alteração como os eventos do cadastro (CadCotacao) as fazem.
@@ -125,13 +112,6 @@ namespace VELRIVEX.Tests
             var lista = Campo<kcmListview>(f, "listRelacaoItens");
             lista.Focus();
             lista.Items[linha].Selected = true;
-        }
-
-        /// <summary>A tecla como o formulário a recebe (frmCotacao lê a tecla em WParam).</summary>
-        static void Tecla(Form f, Keys tecla)
-        {
-            Message m = Message.Create(f.Handle, 0x100, (IntPtr)(int)tecla, IntPtr.Zero);
-            f.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { m, tecla });
         }
 
         [Theory]

@@ -9,6 +9,7 @@ using CadProdutos = VELRIVEX.Estatisticas.Produto.CadProdutos;
 using Draberix.Solus.FindProd;
 using VELRIVEX.Estatisticas.Fornecedor;
 using Xunit;
+using static VELRIVEX.Tests.Tela;
 
 namespace VELRIVEX.Tests
 {
@@ -19,28 +20,6 @@ namespace VELRIVEX.Tests
     public class EstatisticasTests
     {
         const string Refrigerante = "7894900011517", Agua = "7891000600605", Arroz = "7891000100103";
-
-        static T Campo<T>(object o, string nome)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(nome);
-        }
-
-        static void Chama(object o, string metodo, params object[] args)
-        {
-            o.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        static void Tecla(Form f, Keys tecla)
-        {
-            Message m = Message.Create(f.Handle, 0x100, (IntPtr)(int)tecla, IntPtr.Zero);
-            f.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { m, tecla });
-        }
 
         /// <summary>Informa o código do fornecedor e sai da caixa, como o usuário.</summary>
         static void InformaFornecedor(mdfEstatisticaFornecedor f, string codigo)

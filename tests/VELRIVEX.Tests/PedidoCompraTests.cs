@@ -10,6 +10,7 @@ using Draberix.Solus.Financeiro.UI;
 using Draberix.Sql_Assistant;
 using VELRIVEX.CRUD;
 using Xunit;
+using static VELRIVEX.Tests.Tela;
 
 namespace VELRIVEX.Tests
 {
@@ -20,26 +21,6 @@ namespace VELRIVEX.Tests
     public class PedidoCompraTests
     {
         const string Arroz = "7891000100103", Feijao = "7891000200209";
-
-        static T Campo<T>(object o, string nome)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(nome);
-        }
-
-        static void Clica(object form, string nome)
-        {
-            object c = Campo<object>(form, nome);
-            if (c is ToolStripItem)
-                ((ToolStripItem)c).PerformClick();
-            else
-                ((Button)c).PerformClick();
-        }
 
         static void Escolhe(AdvancedQuery q, object codigo)
         {

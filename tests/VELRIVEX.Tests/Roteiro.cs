@@ -98,4 +98,42 @@ namespace VELRIVEX.Tests
             Assert.Empty(passos);
         }
     }
+
+    /// <summary>
+    /// Acesso dos testes aos campos, botões, teclas e tratadores das telas.
+    /// </summary>
+    public static class Tela
+    {
+        public static T Campo<T>(object o, string nome)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null)
+                    return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(nome);
+        }
+
+        public static void Clica(object form, string botao)
+        {
+            object c = Campo<object>(form, botao);
+            if (c is ToolStripItem)
+                ((ToolStripItem)c).PerformClick();
+            else
+                ((Button)c).PerformClick();
+        }
+
+        public static void Chama(object o, string metodo, params object[] args)
+        {
+            o.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        /// <summary>A tecla como o formulário a recebe (frmCotacao lê a tecla em WParam).</summary>
+        public static void Tecla(Form f, Keys tecla)
+        {
+            Message m = Message.Create(f.Handle, 0x100, (IntPtr)(int)tecla, IntPtr.Zero);
+            f.GetType().GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { m, tecla });
+        }
+    }
 }
