@@ -21,6 +21,8 @@ namespace VELRIVEX.Tests
             public DataView Linhas { get { return ((DataTable)GridDados.DataSource).DefaultView; } }
 
             public int LinhaAtual { get { return GridDados.CurrentRowIndex; } }
+
+            public bool FocaGrade() { return GridDados.Focus(); }
         }
 
         [Fact]
@@ -49,6 +51,21 @@ namespace VELRIVEX.Tests
 
                 rg.AditionalFilter = " STATUS = 'BT'";
                 Assert.Equal(1, rg.Linhas.Count);
+            }
+        }
+
+        [Fact]
+        public void Register_SemLinhas_AbreEAGradeRecebeOFoco()
+        {
+            DatabaseConnection db = BancoTeste.Novo();
+            using (RegistroTeste rg = new RegistroTeste(db))
+            {
+                rg.AddColumn("Código", "CODPEDCOMPRA", 40);
+                rg.SQL = "SELECT CODPEDCOMPRA FROM CDPEDCOMPRA";
+                rg.PrimaryKey = "CODPEDCOMPRA";
+                rg.Show();
+                Assert.Equal(0, rg.Linhas.Count);
+                Assert.True(rg.FocaGrade());
             }
         }
     }

@@ -111,7 +111,7 @@ namespace Draberix.Forms
         {
             this.cbCampo = new ComboBox();
             this.txtPesquisa = new TextBox();
-            this.GridDados = new DataGrid();
+            this.GridDados = new GradeDados();
             this.btnConfirmar = new Button();
             this.btnCancelar = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.GridDados)).BeginInit();

@@ -94,9 +94,6 @@ namespace Draberix.Forms
                 cbCampo.SelectedIndex = 0;
             carregado = true;
             Atualiza(0);
-            // Sem linhas, a grade não pode ficar com o foco (o DataGrid do Mono falha ao editar a célula 0).
-            if (((DataTable)GridDados.DataSource).Rows.Count == 0)
-                txtPesquisa.Select();
         }
 
         /// <summary>
@@ -182,7 +179,7 @@ namespace Draberix.Forms
 
         private void InitializeComponent()
         {
-            this.GridDados = new DataGrid();
+            this.GridDados = new GradeDados();
             this.pnBotoes = new Panel();
             this.pnFiltroAdicional = new Panel();
             this.pnPesquisa = new Panel();

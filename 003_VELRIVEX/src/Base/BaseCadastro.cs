@@ -213,7 +213,7 @@ namespace VELRIVEX.Base
             this.pnFiltroAdicional = new Panel();
             this.pnGrid = new Panel();
             this.pnBotoes = new Panel();
-            this.GridDados = new DataGrid();
+            this.GridDados = new Draberix.Forms.GradeDados();
             this.lblCampo = new Label();
             this.lblRegra = new Label();
             this.cbCampo1 = new ComboBox();
