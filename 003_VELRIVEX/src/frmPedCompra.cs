@@ -81,7 +81,8 @@ namespace VELRIVEX
                 txtdtemissao.AsDateTime = Global.Dados.db.DateTimeServer();
                 // On insert the next order code is taken from the generator as soon as the form
                 // loads, before anything is saved.
-                lblCodigo.Text = Global.Dados.dbu.GeneratorID("CDPEDCOMPRA", "CODPEDCOMPRA", enmTypeGenerator.gtInsert).ToString();
+                PedCompra.Tab.CODPEDCOMPRA = Global.Dados.dbu.GeneratorID("CDPEDCOMPRA", "CODPEDCOMPRA", enmTypeGenerator.gtInsert);
+                lblCodigo.Text = PedCompra.Tab.CODPEDCOMPRA.ToString();
                 tipo = enmCrud.Inclusao;
             }
             else if (StatusForm == Draberix.Models.enmStatusForm.shAlteracao)

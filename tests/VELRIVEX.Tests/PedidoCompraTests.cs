@@ -100,6 +100,7 @@ namespace VELRIVEX.Tests
             Assert.Equal(new object[] { 133.33m, 133.33m, 133.34m }, parcelas.Select(p => p[2]));
             Assert.Equal(new[] { emissao.AddDays(30), emissao.AddDays(60), emissao.AddDays(90) }, parcelas.Select(p => ConvertValue.ToDateTime(p[1])));
             Assert.All(parcelas, p => Assert.Equal(new object[] { "AB", "D", 1m }, p.Skip(3)));
+            Assert.Equal("M" + codigo.ToString().PadLeft(10, '0') + "/3", Global.Dados.db.SQL("SELECT NRTITULO FROM LANC_FIN WHERE IDREF = @p0 AND NRSEQPARC = 3", codigo).ToString());
             Assert.Equal(new object[] { 3m, 1m, 2m, 400m }, Linhas("SELECT COUNT(*), MIN(R.IDCUSTO), MAX(R.IDPLANOCONTAS), SUM(R.VLRRATEIO) FROM LANC_FIN_RATEIOS R "
                 + "INNER JOIN LANC_FIN F ON F.IDLANCFIN = R.IDLANCFIN WHERE F.IDREF = " + codigo)[0]);
             Assert.Equal(1, Global.Dados.db.SQL("SELECT COUNT(*) FROM LANC_PREVISOES").ToInt());
