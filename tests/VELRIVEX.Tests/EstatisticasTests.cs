@@ -86,7 +86,8 @@ namespace VELRIVEX.Tests
         }
 
         /// <summary>
-        /// Pesquisa pelo campo escolhido (0 = descrição, 1 = código de barras) com F7; F6 abre a estatística da linha achada.
+        /// A tela abre com o foco na grade ainda sem dados; o usuário vai à caixa do critério, pesquisa pelo campo
+        /// escolhido (0 = descrição, 1 = código de barras) com F7, e F6 abre a estatística da linha achada.
         /// </summary>
         [Theory]
         [InlineData(0, "FEIJAO")]
@@ -97,6 +98,8 @@ namespace VELRIVEX.Tests
             Roteiro r = new Roteiro();
             r.Na<CadProdutos>(f =>
             {
+                Assert.True(Campo<DataGrid>(f, "GridDados").Focused);
+                Assert.True(Campo<TextBox>(f, "txtCriterio1").Focus());
                 Campo<ComboBox>(f, "cbCampo1").SelectedIndex = campo;
                 Campo<TextBox>(f, "txtCriterio1").Text = criterio;
                 Tecla(f, Keys.F7);
