@@ -39,6 +39,7 @@ namespace PedidoCompra
             // pois o Mono não monta a visualização do PrintDocument sem impressora instalada.
             const int Largura = 827, Altura = 1169, Margem = 60;
             var paginas = new System.Collections.Generic.List<Bitmap>();
+            var textos = new System.Collections.Generic.List<string>();
             int proxima = 0;
             using (var fonte = new Font(FontFamily.GenericMonospace, 8))
             using (var titulo = new Font(fonte, FontStyle.Bold))
@@ -47,6 +48,7 @@ namespace PedidoCompra
                 do
                 {
                     var pagina = new Bitmap(Largura, Altura);
+                    int primeira = proxima;
                     using (Graphics g = Graphics.FromImage(pagina))
                     {
                         float altura = fonte.GetHeight(g), y = Margem;
@@ -61,11 +63,13 @@ namespace PedidoCompra
                         }
                     }
                     paginas.Add(pagina);
+                    textos.Add(string.Join("\n", linhas.GetRange(primeira, proxima - primeira)));
                 } while (proxima < linhas.Count);
 
                 var painel = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = SystemColors.AppWorkspace };
-                foreach (Bitmap pagina in paginas)
-                    painel.Controls.Add(new PictureBox { Image = pagina, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
+                // O texto de cada página vai também na descrição acessível da imagem (leitores de tela).
+                for (int n = 0; n < paginas.Count; n++)
+                    painel.Controls.Add(new PictureBox { Image = paginas[n], AccessibleDescription = textos[n], SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(10) });
                 preview.Controls.Add(painel);
                 preview.ShowDialog();
             }

@@ -103,7 +103,8 @@ namespace Draberix.SqlServerStandIn
 
     /// <summary>
     /// SQLite's reader; its schema reports no keys, unique or required columns, like SqlDataReader without
-    /// KeyInfo, so DataTable.Load neither merges joined rows nor rejects outer-join NULLs.
+    /// KeyInfo, so DataTable.Load neither merges joined rows nor rejects outer-join NULLs; computed numeric
+    /// columns are decimal.
     /// </summary>
     public sealed class SqlServerStandInDataReader : DbDataReader
     {
@@ -122,9 +123,17 @@ namespace Draberix.SqlServerStandIn
                     linha[SchemaTableColumn.AllowDBNull] = true;
                     linha[SchemaTableOptionalColumn.IsAutoIncrement] = false;
                     linha[SchemaTableOptionalColumn.IsReadOnly] = false;
+                    if (Calculada((int)linha[SchemaTableColumn.ColumnOrdinal], linha[SchemaTableColumn.DataType] as Type))
+                        linha[SchemaTableColumn.DataType] = typeof(decimal);
                 }
             return esquema;
         }
+
+        /// <summary>
+        /// A computed column (no declared type) that SQLite types by its first row's number; SQL Server types
+        /// sums, products and differences by the expression, so it reads as decimal and no later row is rounded.
+        /// </summary>
+        private bool Calculada(int ordinal, Type tipo) => (tipo == typeof(long) || tipo == typeof(double)) && sqlite.GetDataTypeName(ordinal) == "";
 
         public override object this[int ordinal] => sqlite[ordinal];
         public override object this[string name] => sqlite[name];
@@ -143,7 +152,7 @@ namespace Draberix.SqlServerStandIn
         public override decimal GetDecimal(int ordinal) => sqlite.GetDecimal(ordinal);
         public override double GetDouble(int ordinal) => sqlite.GetDouble(ordinal);
         public override System.Collections.IEnumerator GetEnumerator() => new DbEnumerator(this);
-        public override Type GetFieldType(int ordinal) => sqlite.GetFieldType(ordinal);
+        public override Type GetFieldType(int ordinal) => Calculada(ordinal, sqlite.GetFieldType(ordinal)) ? typeof(decimal) : sqlite.GetFieldType(ordinal);
         public override float GetFloat(int ordinal) => sqlite.GetFloat(ordinal);
         public override Guid GetGuid(int ordinal) => sqlite.GetGuid(ordinal);
         public override short GetInt16(int ordinal) => sqlite.GetInt16(ordinal);

@@ -212,6 +212,30 @@ namespace VELRIVEX.Tests
             Assert.False(Global.Config.Key("PedCompra.Show.Todos").ToBool());
         }
 
+        /// <summary>
+        /// Imprimir do cadastro (Rg_OnToPrint → PedidoCompra.dll): cada item sai com seu total menos o desconto,
+        /// também depois de um primeiro item de total inteiro.
+        /// </summary>
+        [Fact]
+        public void Pedido_Imprime_TotalDosItensMenosDesconto()
+        {
+            BancoTeste.Novo();
+            Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRA (CODPEDCOMPRA, CODFORN, DTEMISSAO, DTENTREGA, STATUS, VLRTOTAL) VALUES (1, 1, @p0, @p0, 'AB', 389.99)", DateTime.Today);
+            foreach (object[] item in new[] { new object[] { 1, Arroz, 3, 100, 300, 0 }, new object[] { 2, Feijao, 2, 50, 100, 10.01m } })
+                Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRAITEM (CODITEM, CODPEDCOMPRA, CODBARRA, QTDE, VLRUNCAIXA, VLRTOTAL, VLRDESC) VALUES (@p0, 1, @p1, @p2, @p3, @p4, @p5)", item);
+            string impresso = null;
+            Roteiro r = new Roteiro().Na<Form>(f =>
+            {
+                impresso = f.Controls[0].Controls[0].AccessibleDescription;
+                f.Close();
+            }, f => f.Text.StartsWith("Pedidos de Compra"));
+            int codigo = 1;
+            CadPedCompra.Rg_OnToPrint(ref codigo);
+            r.Terminou();
+
+            Assert.Equal(new[] { "300,00", "89,99" }, impresso.Split('\n').Where(l => l.StartsWith("    789")).Select(l => l.Split(' ').Last()));
+        }
+
         [Theory]
         [InlineData(10, 12, 120, 60, 120, 1200, 1140, 10, 9.5, 8.59, 5)]
         [InlineData(0, 12, 120, 0, 0, 0, 0, 0, 0, 0.80, 0)]
