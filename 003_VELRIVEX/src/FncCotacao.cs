@@ -98,7 +98,7 @@ namespace VELRIVEX
                         dados.ItensCotacoes[i].DESCRICAO = ConvertValue.ToString("DESCRNF", i, ds);
                         dados.ItensCotacoes[i].UNDCOMPRA = ConvertValue.ToString("UNDCOMPRA", i, ds);
                         dados.ItensCotacoes[i].CODCOTACAO = ConvertValue.ToInt("CODCOTACAO", i, ds);
-                        dados.ItensCotacoes[i].ALIQICMS = ConvertValue.ToDecimal("ALIQICMS", i, ds);
+                        dados.ItensCotacoes[i].ALIQICMS = ConvertValue.ToDecimal("PERCENTUAL", i, ds);
                         dados.ItensCotacoes[i].QTD_CAIXA = ConvertValue.ToDecimal("QTDE", i, ds);
                         dados.ItensCotacoes[i].QTD_EMB = ConvertValue.ToDecimal("QTDEEMBAL", i, ds);
                     }

@@ -8,7 +8,7 @@ namespace VELRIVEX
 {
     public partial class frmCodForn : Draberix.Models.mdlBaseEdit
     {
-        private int _CodProdForn;
+        private string _CodProdForn;
         private string _CodBar;
         private int _CodFornecedor;
         private bsPRODFORN _ProdForn;
@@ -18,7 +18,7 @@ namespace VELRIVEX
             InitializeComponent();
         }
 
-        public int CodProdForn
+        public string CodProdForn
         {
             set { _CodProdForn = value; }
             get { return _CodProdForn; }
@@ -74,8 +74,8 @@ namespace VELRIVEX
 
         private void frmCodForn_Load(object sender, System.EventArgs e)
         {
-            // An unset code shows as "0", not as an empty field.
-            txtCodForn.Text = _CodProdForn.ToString();
+            // An unset code shows as an empty field.
+            txtCodForn.Text = _CodProdForn;
             frmPedCompraItem frm = new frmPedCompraItem();
             
         }

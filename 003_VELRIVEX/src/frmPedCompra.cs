@@ -515,6 +515,8 @@ namespace VELRIVEX
             {
                 var index = listItens.SelectedIndices[0];
                 var spi = new frmPedCompraItem();                
+                spi.CodForn = txtCodForn.AsInt;
+                spi.DescForn = txtForn.Text;
                 spi.PedItem = new CRUD.bsCDPEDCOMPRAITEM(PedCompra.db, PedCompra.sa);
                 // The dialog edits a copy. The order's item is overwritten only when the dialog is
                 // confirmed, so cancelling leaves it unchanged.

@@ -237,7 +237,7 @@ namespace VELRIVEX
             {
                 frm.CodFornecedor = CodForn;
                 frm.CodBar = txtCodBar.Text;
-                frm.CodProdForn = ConvertValue.ToInt(txtCodProdForn.Text);
+                frm.CodProdForn = txtCodProdForn.Text;
                 if (frm.Confirmed())
                     MostraCodProdForn();
             }

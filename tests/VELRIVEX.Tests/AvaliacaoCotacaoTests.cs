@@ -62,7 +62,6 @@ namespace VELRIVEX.Tests
                 item.Tab.QTDEEMBAL = 6;
                 item.Tab.QTDETOTAL = 12;
                 item.Tab.VLRUNCAIXA = oferta.Item2 * 6;
-                item.Tab.PREFERENCIAL = "N";
                 item.Calcula();
                 forn.Itens.Add(item);
             }
@@ -109,9 +108,18 @@ namespace VELRIVEX.Tests
                 Assert.Equal(4, lista.Items.Count);
                 Campo<TabControl>(f, "tabControl1").SelectedTab = Campo<TabPage>(f, "tabPage2");
                 lista.Focus();
-                lista.Items[Linha(lista, Feijao, SerraAzul)].Selected = true;
+                lista.Items[Linha(lista, Arroz, SerraAzul)].Selected = true;
             })
+            // O arroz da Serra Azul é confirmado sem preferência: continua concorrendo só pelos pesos.
             .Na<AvaliacaoCotacao>(f => Chama(f, "lstAv_KeyPress", f, new KeyPressEventArgs((char)13)))
+            .Na<frmCotPreferencia>(f => Campo<Button>(f, "btnConfirmar").PerformClick())
+            .Na<AvaliacaoCotacao>(f =>
+            {
+                var lista = Campo<kcmListview>(f, "lstAv");
+                lista.SelectedItems.Clear();
+                lista.Items[Linha(lista, Feijao, SerraAzul)].Selected = true;
+                Chama(f, "lstAv_KeyPress", f, new KeyPressEventArgs((char)13));
+            })
             .Na<frmCotPreferencia>(f =>
             {
                 Assert.Equal(SerraAzul, Campo<kcmTextBox>(f, "txtFornecedor").Text);
@@ -149,9 +157,13 @@ namespace VELRIVEX.Tests
                 .Tables[0].Rows.Cast<System.Data.DataRow>().Single().ItemArray.Select(Normaliza));
         }
 
-        /// <summary>O maior peso decide: preço dá tudo à Alvorada; condição de pagamento, à Serra Azul (30/60/90).</summary>
+        /// <summary>
+        /// O maior peso decide: preço, ou prazo de entrega (2 dias contra 5), dá tudo à Alvorada; condição de
+        /// pagamento, à Serra Azul (30/60/90).
+        /// </summary>
         [Theory]
         [InlineData("3", "2", "1", Alvorada)]
+        [InlineData("2", "3", "1", Alvorada)]
         [InlineData("2", "1", "3", SerraAzul)]
         public void Avaliar_OrdenaPelosPesos(string preco, string prazo, string condicao, string vencedor)
         {

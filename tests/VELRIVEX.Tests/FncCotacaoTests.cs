@@ -1,5 +1,6 @@
 extern alias CotServerStandIn;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.IO;
@@ -78,6 +79,8 @@ namespace VELRIVEX.Tests
         {
             AbreCotacao();
             Assert.True(FncCotacao.EnviaDados());
+            // O item vai com a alíquota de ICMS do produto (arroz: 18%).
+            Assert.Equal(18m, Tela.Campo<Dictionary<string, CotServerStandIn::VELRIVEX.CotServer.PacoteDados>>(site, "pacotes").Values.Single().ItensCotacoes.Single().ALIQICMS);
 
             // Só fornecedores e condições ativos vão ao site, com a senha do cadastro.
             Assert.Equal(HttpStatusCode.Forbidden, Responde("11222333000181", "errada", 3));

@@ -31,6 +31,8 @@ namespace VELRIVEX.Tests
         static void SelecionaItem(frmPedCompra f, int linha)
         {
             f.listItens.Focus();
+            f.listItens.SelectedItems.Clear();
+            f.listItens.FocusedItem = f.listItens.Items[linha];
             f.listItens.Items[linha].Selected = true;
         }
 
@@ -105,10 +107,18 @@ namespace VELRIVEX.Tests
                 + "INNER JOIN LANC_FIN F ON F.IDLANCFIN = R.IDLANCFIN WHERE F.IDREF = " + codigo)[0]);
             Assert.Equal(1, Global.Dados.db.SQL("SELECT COUNT(*) FROM LANC_PREVISOES").ToInt());
 
-            // Reabre: quatro caixas de feijão; as previsões são refeitas sobre o novo total.
+            // Reabre: o item alterado mostra o fornecedor do pedido e o código do feijão nele, que frmCodForn
+            // abre e, confirmado sem mudar, mantém; quatro caixas de feijão; as previsões são refeitas sobre o novo total.
             r = new Roteiro();
             r.Na<frmPedCompra>(f => SelecionaItem(f, 1))
                 .Na<frmPedCompra>(f => Clica(f, "alterarF11ToolStripMenuItem"))
+                .Na<frmPedCompraItem>(i =>
+                {
+                    Assert.StartsWith("1 - ", Campo<Label>(i, "lblForn").Text);
+                    Assert.Equal("F1-002", Campo<kcmTextBox>(i, "txtCodProdForn").Text);
+                    Clica(i, "btnCodForn");
+                })
+                .Na<frmCodForn>(c => { Assert.Equal("F1-002", Campo<kcmTextBox>(c, "txtCodForn").Text); Clica(c, "btnConfirmar"); })
                 .Na<frmPedCompraItem>(i => { Campo<kcmTextBox>(i, "txtQtdeCaixa").AsDecimal = 4; Clica(i, "btnConfirmar"); })
                 .Na<frmPedCompra>(f => Clica(f, "btnConfirmar"))
                 .Na<frmPrevCompra>(p =>
@@ -125,6 +135,7 @@ namespace VELRIVEX.Tests
             Assert.Equal(new object[] { 166.67m, 166.67m, 166.66m }, Linhas("SELECT VLRTITULO FROM LANC_FIN WHERE IDREF = " + codigo + " ORDER BY NRSEQPARC").Select(p => p[0]));
             Assert.Equal(1, Global.Dados.db.SQL("SELECT COUNT(*) FROM LANC_PREVISOES").ToInt());
             Assert.Equal(3, Global.Dados.db.SQL("SELECT COUNT(*) FROM LANC_FIN_RATEIOS WHERE IDCUSTO = 2 AND IDPLANOCONTAS = 3").ToInt());
+            Assert.Equal("F1-002", Global.Dados.db.SQL("SELECT CODPRODFORN FROM PRODFORN WHERE CODFORN = 1 AND CODBARRA = @p0", Feijao).ToString());
         }
 
         [Fact]

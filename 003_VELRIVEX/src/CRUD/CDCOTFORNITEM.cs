@@ -77,7 +77,7 @@ namespace VELRIVEX.CRUD
         private decimal _PERCIPI = 0;
         private decimal _TOTCUSTO = 0;
         private decimal _QTDETOTORIGEM = 0;
-        private string _PREFERENCIAL = "";
+        private string _PREFERENCIAL = "N";
 
 
         public int IDCOTFORNITEM{get { return _IDCOTFORNITEM; } set { _IDCOTFORNITEM = value; }}

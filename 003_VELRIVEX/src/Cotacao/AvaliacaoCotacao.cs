@@ -246,7 +246,7 @@ namespace VELRIVEX.Cotacao
             VarAv.Peso = new string[4];
 
             //O índice é o valor do peso ( 1 - 3 ) , o índice zero é a primeira ordem de classificação ( não utilizada ) 
-            VarAv.Peso[txtPrazo.Text.ToInt()] = "F.PRAZOENTR desc,";
+            VarAv.Peso[txtPrazo.Text.ToInt()] = "F.PRAZOENTR,";
             VarAv.Peso[txtCondicao.Text.ToInt()] = "C.VENC desc,C.QTDPARC desc,";
             VarAv.Peso[txtPreco.Text.ToInt()] = "T.VLRFINAL,";
         }
