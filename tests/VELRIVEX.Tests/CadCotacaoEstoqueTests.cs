@@ -109,11 +109,13 @@ namespace VELRIVEX.Tests
 
         /// <summary>
         /// Um produto que já está na cotação, digitado no editor, abre o aviso do produto repetido e
-        /// não entra de novo.
+        /// não entra de novo; o pedido aberto que tem o produto em duas linhas aparece uma vez por linha.
         /// </summary>
         [Fact]
         public void Cotacao_ProdutoRepetidoNoEditor_AvisaENaoInclui()
         {
+            Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRA (CODPEDCOMPRA, CODFORN, STATUS) VALUES (1, 1, 'AB')");
+            Global.Dados.db.ToModify("INSERT INTO CDPEDCOMPRAITEM (CODITEM, CODPEDCOMPRA, CODBARRA) VALUES (1, 1, @p0), (2, 1, @p0)", Arroz);
             Roteiro r = new Roteiro().Na<AnaliseCotacao>(frm =>
             {
                 Controle<CheckBox>(frm, "cbEstoAtuMenorMinimo").Checked = true;
@@ -139,6 +141,7 @@ namespace VELRIVEX.Tests
                 Assert.True(aviso.blnDuplicouProduto);
                 Assert.Equal(Arroz, aviso.lblCodBarra.Text);
                 Assert.Equal(4, aviso.arrInfoProdutos.Count);
+                Assert.Equal(new[] { 1, 1 }, aviso.arrInfoPedidos.Select(p => p.Codigo));
                 Assert.Equal(4, Controle<ListView>(frm, "lstItens").Items.Count);
             }
         }

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using VELRIVEX.Cotacao;
 using VELRIVEX.CRUD;
@@ -202,6 +203,9 @@ namespace VELRIVEX.Tests
                     cotacao.Itens.RemoveAt(2);
                     cotacao.Itens.Add(Item("7891000400401", 2, 10));
                     cotacao.Save(enmCrud.Alteracao);
+                    // Só o prazo alterado desde a última integração vai de novo à plataforma.
+                    Global.Dados.db.ToModify("update CDCONDPGTO set DESCRICAO = '30/60/90 DDL', DTALTER = getdate() where CODCOND = 3");
+                    Global.Dados.db.ToModify("update CDCONDPGTO set DESCRICAO = '30/60 DDL' where CODCOND = 4");
                     Tela.Clica(f, "btnEnviarCotacoes");
                 }, f => r.Mensagens.Count == 1)
                 .Na<frmCotaFacil>(f =>
@@ -229,6 +233,9 @@ namespace VELRIVEX.Tests
                 Assert.Equal(new[] { "1 0", "2 PT-1", "3 PT-2", "4 PT-3" }, Linhas("select CODCOND, IdCotacaoOnline from CDCONDPGTO order by CODCOND"));
                 Assert.Equal(new[] { "1 SU-1", "2 SU-2", "3 SU-3", "4 " }, Linhas("select CODFORN, IdCotacaoOnline from CDFORNECEDOR order by CODFORN"));
                 Assert.Equal(new[] { "1 GR-1", "2 GR-2" }, Linhas("select IDGRUPO, IdCotacaoOnline from CDGRUPOS where IdCotacaoOnline <> ''"));
+                var plataforma = Tela.Campo<Dictionary<string, Dictionary<string, JObject>>>(servidor, "_store");
+                Assert.Equal(new[] { "ALIMENTOS - MERCEARIA", "ALIMENTOS - MATINAIS" }, plataforma["groups"].Values.Select(g => (string)g["Description"]));
+                Assert.Equal(new[] { "28 DIAS", "30/60/90 DDL", "30/60 DIAS" }, plataforma["payment-terms"].Values.Select(g => (string)g["Description"]));
                 Assert.Equal(new[] { "7891000100103 PR-1 QI-1", "7891000200209 PR-2 QI-2", "7891000400401 PR-4 QI-4" },
                     Linhas("select i.CODBARRA, p.IdCotacaoOnline, i.IdCotacaoOnline from CDCOTACAOITEM i join CDPRODUTOS p on p.CODBARRA = i.CODBARRA where CODCOTACAO = 1 order by i.CODBARRA"));
                 Assert.Empty(Linhas("select * from CD_ITEMS_COTACAO_EXCLUIDOS"));
