@@ -152,7 +152,7 @@ namespace Draberix.SqlServerStandIn
         public override decimal GetDecimal(int ordinal) => sqlite.GetDecimal(ordinal);
         public override double GetDouble(int ordinal) => sqlite.GetDouble(ordinal);
         public override System.Collections.IEnumerator GetEnumerator() => new DbEnumerator(this);
-        public override Type GetFieldType(int ordinal) => Calculada(ordinal, sqlite.GetFieldType(ordinal)) ? typeof(decimal) : sqlite.GetFieldType(ordinal);
+        public override Type GetFieldType(int ordinal) => sqlite.GetFieldType(ordinal);
         public override float GetFloat(int ordinal) => sqlite.GetFloat(ordinal);
         public override Guid GetGuid(int ordinal) => sqlite.GetGuid(ordinal);
         public override short GetInt16(int ordinal) => sqlite.GetInt16(ordinal);
