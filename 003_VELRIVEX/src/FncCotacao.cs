@@ -107,8 +107,9 @@ namespace VELRIVEX
                 Server.setDados(dados);
                 return true;
             }
-            catch
+            catch (System.Exception ex)
             {
+                Msg.Error(ex.Message);
                 return false;
             }
         }
@@ -138,7 +139,7 @@ namespace VELRIVEX
 
                 for (int i = 0; i < dados.CotForn.Length; i++)
                 {
-                    if ((dados.CotForn.Length > 0) && (i == 0))
+                    if (System.Array.FindIndex(dados.CotForn, c => c.CODCOTACAO == dados.CotForn[i].CODCOTACAO) == i)
                     {
                         DataSet ds = Global.Dados.db.AsDataset("SELECT * FROM CDCOTFORN WHERE CODCOTACAO =" + dados.CotForn[i].CODCOTACAO.ToString());
                         if (ds.Tables.Count > 0)
@@ -193,8 +194,9 @@ namespace VELRIVEX
                 }
                 return true;
             }
-            catch
+            catch (System.Exception ex)
             {
+                Msg.Error(ex.Message);
                 return false;
             }
         }

@@ -73,7 +73,7 @@ namespace VELRIVEX
             {
                 txtData.Enabled = false;
                 txtObs.Enabled = false;
-                listRelacaoItens.ContextMenu = null;
+                listRelacaoItens.ContextMenuStrip = null;
                 button2.Enabled = false;
                 this.button1.Enabled = false;
                 this.btnConfirmar.Enabled = false;
@@ -147,6 +147,7 @@ namespace VELRIVEX
                      bsCotacao.Itens[Idx].Tab.QTDE.ToString(),
                      bsCotacao.Itens[Idx].Tab.QTDEEMBAL.ToString(),
                      bsCotacao.Itens[Idx].Tab.QTDETOTAL.ToString());
+                listRelacaoItens.Items[Idx].ForeColor = bsCotacao.Itens[Idx].Tab.QTDETOTAL == 0 ? Color.Black : Color.Blue;
 
             }
         }
@@ -189,9 +190,7 @@ namespace VELRIVEX
 
                         listRelacaoItens.Items[Idx].SubItems.Clear();
                         listRelacaoItens.Items[Idx].Text = CI.CotItem.Tab.CODBARRA;
-                        // This row shows UNIDADE, while loading and adding show UNDCOMPRA, so an
-                        // edited row may show a different unit column value.
-                        listRelacaoItens.Items[Idx].SubItems.AddRange(new string[] { CI.CotItem.Tab.DESCRNF, CI.CotItem.Tab.UNIDADE, CI.CotItem.Tab.QTDE.ToString(), CI.CotItem.Tab.QTDEEMBAL.ToString(), CI.CotItem.Tab.QTDETOTAL.ToString() });
+                        listRelacaoItens.Items[Idx].SubItems.AddRange(new string[] { CI.CotItem.Tab.DESCRNF, CI.CotItem.Tab.UNDCOMPRA, CI.CotItem.Tab.QTDE.ToString(), CI.CotItem.Tab.QTDEEMBAL.ToString(), CI.CotItem.Tab.QTDETOTAL.ToString() });
                         listRelacaoItens.Items[Idx].BackColor = bkC;
 
                         if (CI.CotItem.Tab.QTDETOTAL == 0)
@@ -459,6 +458,12 @@ namespace VELRIVEX
             ExcluirItem();
         }
 
+        private void estatisticaF6ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Message msg = Message.Create(Handle, 0x100, (IntPtr)Keys.F6, IntPtr.Zero);
+            ProcessCmdKey(ref msg, Keys.F6);
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             bool processa = false;
@@ -482,13 +487,15 @@ namespace VELRIVEX
 
                 case Keys.F9:
                     //F9 - Adiciona Item;
-                    AdicionaItem();
+                    if (btnConfirmar.Enabled)
+                        AdicionaItem();
                     processa = true;
                     break;
 
                 case Keys.F10:
                     //F10 - Remover;
-                    ExcluirItem();
+                    if (btnConfirmar.Enabled)
+                        ExcluirItem();
                     processa = true;
                     break;
 
@@ -500,17 +507,18 @@ namespace VELRIVEX
 
                 case Keys.Enter:
                     // Enter opens the editor only when the list has focus, but it is marked
-                    // handled in every case, so it never triggers AcceptButton.
+                    // handled in every case except in the notes, so it never triggers AcceptButton.
                     if (listRelacaoItens.Focused)
                     {
                         AlterarItem();
                     }
-                    processa = true;
+                    processa = !txtObs.Focused;
                     break;
 
                 case Keys.F3:
                     //F3-Confirmar
-                    this.ToConfirm();
+                    if (btnConfirmar.Enabled)
+                        this.ToConfirm();
                     processa = true;
                     break;
 
@@ -540,9 +548,9 @@ namespace VELRIVEX
 
         private void txtData_Leave(object sender, EventArgs e)
         {
-            // Leaving the date box always resets it to today's local date, and it overwrites
-            // whatever was typed or picked.
-            txtData.Text = ConvertValue.ToDateTime(DateTime.Now).ToShortDateString();
+            // Leaving the date box empty or with an invalid date sets it to today's local date.
+            if (!DateTime.TryParse(txtData.Text, out DateTime _))
+                txtData.Text = ConvertValue.ToDateTime(DateTime.Now).ToShortDateString();
         }
 
         private void listRelacaoItens_SelectedIndexChanged(object sender, EventArgs e)
@@ -820,6 +828,7 @@ namespace VELRIVEX
             this.estatisticaF6ToolStripMenuItem.Name = "estatisticaF6ToolStripMenuItem";
             this.estatisticaF6ToolStripMenuItem.Size = new System.Drawing.Size(149, 22);
             this.estatisticaF6ToolStripMenuItem.Text = "Estatistica F6";
+            this.estatisticaF6ToolStripMenuItem.Click += new System.EventHandler(this.estatisticaF6ToolStripMenuItem_Click);
             // 
             // label6
             // 

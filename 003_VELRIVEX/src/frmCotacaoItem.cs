@@ -341,7 +341,7 @@ namespace VELRIVEX
             this.txtCodBar.AutoTypeValue = Draberix.Controls.enmAutoTypeValue.Integer;
             this.txtCodBar.BackColor = System.Drawing.SystemColors.Control;
             this.txtCodBar.DestacaValorNegativo = false;
-            this.txtCodBar.Enabled = false;
+            this.txtCodBar.Enabled = true;
             this.txtCodBar.Location = new System.Drawing.Point(21, 31);
             this.txtCodBar.Name = "txtCodBar";
             this.txtCodBar.SelectedColor = System.Drawing.SystemColors.Info;

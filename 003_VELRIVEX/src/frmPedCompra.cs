@@ -372,10 +372,10 @@ namespace VELRIVEX
                         // replaces them instead of adding a second set.
                         Global.Dados.db.ToModify("delete from lanc_previsoes where idlancprevisoes = " + prevVendaId.ToString());
 
-                        var financId = Global.Dados.db.SQL("select * from lanc_fin where idlanctelas = 'M' and idref = " + PedCompra.Tab.CODPEDCOMPRA.ToString()).ToInt();
+                        var financIds = "select idlancfin from lanc_fin where idlanctelas = 'M' and idref = @p0";
 
-                        Global.Dados.db.ToModify("delete from lanc_fin_rateios where idlancfin = " + financId.ToString());
-                        Global.Dados.db.ToModify("delete from lanc_cheques where idlancfin = " + financId.ToString());
+                        Global.Dados.db.ToModify("delete from lanc_fin_rateios where idlancfin in (" + financIds + ")", PedCompra.Tab.CODPEDCOMPRA);
+                        Global.Dados.db.ToModify("delete from lanc_cheques where idlancfin in (" + financIds + ")", PedCompra.Tab.CODPEDCOMPRA);
 
                         // The 'M' payables of this order are removed even when the forecast
                         // parameter is off, so turning it off drops earlier forecasts on the next

@@ -60,7 +60,7 @@ namespace VELRIVEX
                                             + " AND I.CODBARRA = " + Global.Dados.dbu.QuotedStr(CodBarra));
 
             // True when either open orders or open quotations contain the barcode.
-            return ((dsPed.Tables.Count > 0 && dsCot.Tables.Count > 0 && dsPed.Tables[0].Rows.Count > 0) || dsCot.Tables[0].Rows.Count > 0);
+            return ((dsPed.Tables.Count > 0 && dsPed.Tables[0].Rows.Count > 0) || (dsCot.Tables.Count > 0 && dsCot.Tables[0].Rows.Count > 0));
         }
 
         private void CarregaList()

@@ -638,7 +638,7 @@ namespace VELRIVEX
                     // total 1000 with 20% reduction gives a base of 800. When blnCalculaBaseICMS
                     // is off the base is zero, so ICMS credit and ICMS value become zero as well.
                     vlrBaseICMS = blnCalculaBaseICMS ? (vlrTotal * ((100 - PercReducao) / 100)) : 0;
-                    vlrReducao = regras.DRABERIX_Calcula_Valor(vlrBaseICMS, PercReducao);
+                    vlrReducao = regras.DRABERIX_Calcula_Valor(vlrTotal, PercReducao);
                     Calcula_ValorICMS();
                     VlrTotalICMS = VlrICMS;
                     // vlrUnEmbal must be set before the IPI, insurance and expense steps, which
@@ -695,7 +695,7 @@ namespace VELRIVEX
                     AlterarValorTxt(txtVlrUnEmbal, vlrUnEmbal, Global.Dados.Param.Geral.DigitsValor);
                     AlterarValorTxt(txtValorTotal, vlrTotal, Global.Dados.Param.Geral.DigitsValor);
                     AlterarValorTxt(txtValorLiquido, vlrLiquido, Global.Dados.Param.Geral.DigitsValor);
-                    AlterarValorTxt(txtBaseICMS, vlrBaseICMS, Global.Dados.Param.Geral.DigitsPercentual);
+                    AlterarValorTxt(txtBaseICMS, vlrBaseICMS, Global.Dados.Param.Geral.DigitsValor);
                     #region :: Fast 2022 - Novo Calculo Entrada
                     AlterarValorTxt(txtValorTotalCaixa, vlrTotalCaixa, Global.Dados.Param.Geral.DigitsValor);
                     #endregion

@@ -561,9 +561,8 @@ namespace VELRIVEX
 
         private void btnPesqTributacao_Click(object sender, EventArgs e)
         {
-            // iNovo stays −1 when the search is cancelled. The test below only excludes 0, so a
-            // cancelled search still writes −1 into the tributação box and searches for it.
-            int iNovo = -1;
+            // iNovo stays 0 when the search is cancelled, so the tributação box is left as it was.
+            int iNovo = 0;
             using (AdvancedQuery QueryTribut = new AdvancedQuery(Global.Dados.db, "" + this.Name, "PesquisaTributacao"))
             {
                 QueryTribut.Sql = "SELECT CODTRIB, SITTRIB, DESCRICAO FROM CDTRIBUTACAO";

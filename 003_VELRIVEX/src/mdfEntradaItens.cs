@@ -138,7 +138,7 @@ namespace VELRIVEX
           }
 
           // Descricao NF do Produto
-          this.strDescricaoNF = strDescricao;
+          this.strDescricaoNF = Produtos.Tables[0].Rows[0]["DESCRNF"].ToString();
 
           // Undidade de Compra
           this.strUndCompra = Produtos.Tables[0].Rows[0]["UNDCOMPRA"].ToString();

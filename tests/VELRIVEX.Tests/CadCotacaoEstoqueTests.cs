@@ -55,6 +55,9 @@ namespace VELRIVEX.Tests
         [Fact]
         public void Cotacao_ProdutosAbaixoDoMinimoViramItens_IncluiAlteraGravaEReabre()
         {
+            // O arroz também está abaixo do mínimo em outro tipo de estoque, que não é o do parâmetro.
+            Global.Dados.db.ToModify("INSERT INTO CDESTOQUE (CODBARRA, IDCDTIPOESTOQUE, QTDE) VALUES (@p0, 2, 1)", Arroz);
+            Draberix.Log_Events.LogEvents.Arquivo = System.IO.Path.GetTempFileName();
             Roteiro r = new Roteiro().Na<AnaliseCotacao>(frm =>
             {
                 Controle<CheckBox>(frm, "cbEstoAtuMenorMinimo").Checked = true;
@@ -75,6 +78,8 @@ namespace VELRIVEX.Tests
                 EditaItem(r, null, "1");
                 MenuItens(frm, "Alterar");
 
+                // Outra estação grava antes uma cotação com o código que a tela mostra.
+                Global.Dados.db.ToModify("INSERT INTO CDCOTACAO (CODCOTACAO, STATUS) VALUES (@p0, 'BT')", Controle<Label>(frm, "lblCodigo").Text);
                 r.Responde(DialogResult.Yes);
                 Controle<Button>(frm, "btnConfirmar").PerformClick();
                 r.Terminou();
@@ -87,6 +92,7 @@ namespace VELRIVEX.Tests
                 ds.Tables[0].Rows.Cast<DataRow>().Select(l => l["CODBARRA"] + " " + Convert.ToDecimal(l["QTDE"]).ToString("0") + " " + Convert.ToDecimal(l["QTDEEMBAL"]).ToString("0")));
             int codCotacao = Convert.ToInt32(ds.Tables[0].Rows[0]["CODCOTACAO"]);
             Assert.Equal("AB", Global.Dados.db.SQL("SELECT STATUS FROM CDCOTACAO WHERE CODCOTACAO = @p0", codCotacao).ToString());
+            Global.Dados.db.ToModify("UPDATE CDCOTACAO SET STATUS = 'BT' WHERE CODCOTACAO = @p0", codCotacao);
 
             using (mdfCadCotacao frm = new mdfCadCotacao { blnIncluindo = false, CotacaoModificada = codCotacao })
             {
@@ -105,6 +111,8 @@ namespace VELRIVEX.Tests
             }
             Assert.Equal(5m, Global.Dados.db.SQL("SELECT QTDE FROM CDCOTACAOITEM WHERE CODCOTACAO = @p0 AND CODBARRA = @p1", codCotacao, Cafe).ToDecimal());
             Assert.Equal(3, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAOITEM").ToInt());
+            Assert.Equal("BT", Global.Dados.db.SQL("SELECT STATUS FROM CDCOTACAO WHERE CODCOTACAO = @p0", codCotacao).ToString());
+            Assert.DoesNotContain("Erro gravando o produto", System.IO.File.ReadAllText(Draberix.Log_Events.LogEvents.Arquivo));
         }
 
         /// <summary>
@@ -184,6 +192,8 @@ namespace VELRIVEX.Tests
                 Assert.Equal(120m, frm.QtdeTotal);
                 Assert.Equal(60m, frm.vlrDesc);
                 Assert.Equal(480m, frm.vlrBaseICMS);
+                Assert.Equal(120m, frm.vlrReducao);
+                Assert.Equal("PROD TESTE", frm.strDescricaoNF);
                 Assert.Equal(57.6m, frm.VlrICMSCredito);
                 Assert.Equal(0.48m, frm.VlrICMSCreditoUnitario);
                 Assert.Equal(4.05m, frm.vlrLiquido);
@@ -195,6 +205,12 @@ namespace VELRIVEX.Tests
                 Assert.Equal(1.41255m, frm.VlrMargemBruta);
                 Assert.Equal(6.12105m, frm.VlrPrecoVenda);
                 Assert.Equal("6,121050", Controle<TextBox>(frm, "txtVlrPrecoVenda").Text);
+
+                // A pesquisa de tributação cancelada deixa a tributação do produto.
+                Roteiro r = new Roteiro().Na<Draberix.Forms.AdvancedQuery>(q => q.DialogResult = DialogResult.Cancel);
+                Controle<Button>(frm, "btnPesqTributacao").PerformClick();
+                r.Terminou();
+                Assert.Equal("9", Controle<TextBox>(frm, "txtCodTributacao").Text);
             }
         }
 

@@ -118,6 +118,10 @@ namespace VELRIVEX.Tests
             Assert.Equal(10000m, analise.arrParcelas.Sum(p => p.VlrParcela));
 
             Assert.Equal("A data de emissão não está preenchida. Favor verificar!", Assert.ThrowsAny<Exception>(() => new clsAnaliseLimite(" ", 3, 100m)).Message);
+            // Condição inexistente: recusa com a mensagem, sem deixar a janela de progresso aberta.
+            Assert.Equal("A condição de pagamento não existe, está inativa ou não tem parcelas. Favor verificar!",
+                Assert.ThrowsAny<Exception>(() => new clsAnaliseLimite("01/12/2026", 99, 100m)).Message);
+            Assert.Empty(Application.OpenForms.OfType<Draberix.Forms.Progress>());
         }
 
         /// <summary>

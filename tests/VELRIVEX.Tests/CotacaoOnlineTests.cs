@@ -139,6 +139,9 @@ namespace VELRIVEX.Tests
                 var servico = Servico(servidor);
 
                 Assert.Equal("CNPJ inválido", servico.IntegraFornecedor(Fornecedor("11", "11.222.333/0001-00")).Errors);
+                var cpf = Fornecedor("13", "529.982.247-250");
+                cpf.DocumentType = DocumentType.Cpf;
+                Assert.Equal("CPF inválido", servico.IntegraFornecedor(cpf).Errors);
                 var cotacao = new QuotationCreateCommand
                 {
                     QuotationId = "1", Date = DateTime.Today,
@@ -242,8 +245,8 @@ namespace VELRIVEX.Tests
                 Assert.Equal(new[] { "1 BT", "2 AB" }, Linhas("select CODCOTACAO, STATUS from CDCOTACAO order by CODCOTACAO"));
                 Assert.Equal(new[] { "7891000400401 20" }, Linhas("select CODBARRA, QTDETOTAL from CDCOTACAOITEM where CODCOTACAO = 2"));
                 Assert.Equal(new[] { "1 1 2", "1 2 1" }, Linhas("select CODCOTACAO, CODFORN, CODCOND from CDCOTFORN order by CODFORN"));
-                Assert.Equal(new[] { "7891000100103 18 17,5", "7891000100103 18 17,9", "7891000200209 50 6,5", "7891000200209 50 6,9" },
-                    Linhas("select CODBARRA, QTDETOTAL, PRECOCUSTO from CDCOTFORNITEM order by CODBARRA, PRECOCUSTO"));
+                Assert.Equal(new[] { "7891000100103 18 17,5 315", "7891000100103 18 17,9 322,2", "7891000200209 50 6,5 325", "7891000200209 50 6,9 345" },
+                    Linhas("select CODBARRA, QTDETOTAL, PRECOCUSTO, VLRTOTAL from CDCOTFORNITEM order by CODBARRA, PRECOCUSTO"));
                 Assert.Equal(new[] { "1 2 1 325 AB 20261214-00001", "2 1 2 315 AB 20261214-00001" },
                     Linhas("select CODPEDCOMPRA, CODFORN, CODCOND, VLRTOTAL, STATUS, IDCOTACAOONLINE from CDPEDCOMPRA order by CODPEDCOMPRA"));
                 Assert.Equal(new[] { "1 7891000200209 50 6,5 325", "2 7891000100103 18 17,5 315" },

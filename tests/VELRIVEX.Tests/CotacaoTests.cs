@@ -61,7 +61,12 @@ namespace VELRIVEX.Tests
             AdicionaItem(r, Arroz, 3);
             AdicionaItem(r, Feijao, 2);
             AdicionaItem(r, Cafe, 1);
-            r.Na<frmCotacao>(f => { Campo<kcmTextBox>(f, "txtObs").Text = "Compra do mês"; Clica(f, "btnConfirmar"); });
+            r.Na<frmCotacao>(f =>
+            {
+                Assert.All(Campo<kcmListview>(f, "listRelacaoItens").Items.Cast<ListViewItem>(), i => Assert.Equal(System.Drawing.Color.Blue, i.ForeColor));
+                Campo<kcmTextBox>(f, "txtObs").Text = "Compra do mês";
+                Clica(f, "btnConfirmar");
+            });
             Tecla(rg, Keys.F2);
             r.Terminou();
 
@@ -80,15 +85,25 @@ namespace VELRIVEX.Tests
             {
                 Assert.Equal(3, Campo<kcmListview>(f, "listRelacaoItens").Items.Count);
                 Campo<kcmTextBox>(f, "txtObs").Text = "Compra revista";
+                // Enter nas observações fica com a caixa de texto; a data digitada fica ao sair dela.
+                Campo<kcmTextBox>(f, "txtObs").Focus();
+                Assert.False((bool)typeof(frmCotacao).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(f, new object[] { Message.Create(f.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero), Keys.Enter }));
+                Campo<kcmTextBox>(f, "txtData").Text = "10/12/2026";
+                Tela.Chama(f, "txtData_Leave", f, EventArgs.Empty);
                 Seleciona(f, 1);
             })
             .Na<frmCotacao>(f => Chama(f, "listRelacaoItens_DoubleClick"))
             .Na<frmCotacaoItem>(f => { Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 5; Clica(f, "btnConfirmar"); })
-            .Na<frmCotacao>(f => Seleciona(f, 2))
+            .Na<frmCotacao>(f =>
+            {
+                Assert.Equal("FD", Campo<kcmListview>(f, "listRelacaoItens").Items[1].SubItems[2].Text);
+                Seleciona(f, 2);
+            })
             .Na<frmCotacao>(f => Clica(f, "removerF10ToolStripMenuItem"))
             .Responde(DialogResult.Yes)
             .Na<frmCotacao>(f => Seleciona(f, 1))
-            .Na<frmCotacao>(f => Tecla(f, Keys.F6))
+            .Na<frmCotacao>(f => Clica(f, "estatisticaF6ToolStripMenuItem"))
             .Na<Draberix.Solus.frmEstatisticas>(f =>
             {
                 Assert.Contains("FEIJAO CARIOCA 1KG", Campo<Label>(f, "lblProduto").Text);
@@ -101,6 +116,7 @@ namespace VELRIVEX.Tests
             rg.Close();
 
             Assert.Equal("Compra revista", Global.Dados.db.SQL("SELECT OBS FROM CDCOTACAO WHERE CODCOTACAO = " + codigo).ToString());
+            Assert.Equal(new DateTime(2026, 12, 10), Global.Dados.db.SQL("SELECT DTCOTACAO FROM CDCOTACAO WHERE CODCOTACAO = " + codigo).ToDateTime());
             itens = Itens(codigo);
             Assert.Equal(2, itens.Rows.Count);
             Assert.Equal(new object[] { Arroz, "ARROZ T1 5KG", 3m, 6m, 18m, "FD", "UN" }, itens.Rows[0].ItemArray.Select(Normaliza));
@@ -183,10 +199,19 @@ namespace VELRIVEX.Tests
                     Assert.False(Campo<kcmTextBox>(f, "txtQtdeCaixa").Enabled);
                     Clica(f, "btnCancelar");
                 })
-                .Na<frmCotacao>(f => Clica(f, "btnCancelar"));
+                .Na<frmCotacao>(f => Seleciona(f, 0))
+                .Na<frmCotacao>(f =>
+                {
+                    // Nem o menu da lista nem F10/F3 alteram a cotação travada.
+                    Assert.Null(Campo<kcmListview>(f, "listRelacaoItens").ContextMenuStrip);
+                    Tecla(f, Keys.F10);
+                    Tecla(f, Keys.F3);
+                    Clica(f, "btnCancelar");
+                });
             Altera(r, 7);
 
             Assert.Equal(new[] { "Cotação com Status Diferente de Aberto não permitirá alteração" }, r.Mensagens);
+            Assert.Equal(1, Global.Dados.db.SQL("SELECT COUNT(*) FROM CDCOTACAOITEM").ToInt());
         }
 
         /// <summary>
@@ -236,7 +261,11 @@ namespace VELRIVEX.Tests
             BancoTeste.Novo();
             Roteiro r = new Roteiro();
             r.Na<frmCotacao>(f => Clica(f, "adicionarF9ToolStripMenuItem"))
-                .Na<frmCotacaoItem>(f => Clica(f, "btnAddProd"))
+                .Na<frmCotacaoItem>(f =>
+                {
+                    Assert.True(Campo<kcmTextBox>(f, "txtCodBar").Enabled);
+                    Clica(f, "btnAddProd");
+                })
                 .Na<Form>(f =>
                 {
                     Campo<kcmTextBox>(f, "txtCodBarra").Text = "7890000000017";

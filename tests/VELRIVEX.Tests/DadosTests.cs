@@ -69,6 +69,11 @@ namespace VELRIVEX.Tests
             Assert.Equal(1, db.SQL("SELECT COUNT(*) FROM CDCOTACAOITEM").ToInt());
             Assert.Equal(1, db.SQL("SELECT COUNT(*) FROM CDCOTACAO WHERE DTCOTACAO = "
                 + Global.Dados.dbu.QuotedStr(db.getDbDateValue(enmTypeDateField.date, new DateTime(2026, 3, 10, 8, 0, 0)))).ToInt());
+
+            // Cabeçalho apagado em outra estação: a alteração falha e não leva os itens.
+            db.ToModify("DELETE FROM CDCOTACAO");
+            Assert.False(outra.Save(enmCrud.Edit));
+            Assert.Equal(1, db.SQL("SELECT COUNT(*) FROM CDCOTACAOITEM").ToInt());
         }
 
         [Fact]
@@ -104,6 +109,10 @@ namespace VELRIVEX.Tests
             Assert.Equal(12m, lido.Itens[1].Tab.QTDETOTAL);
             Assert.Equal(10m, lido.Itens[1].Tab.VLRUNEMBAL);
             Assert.Equal("N", db.SQL("SELECT BAIXADO FROM CDPEDCOMPRAITEM WHERE CODITEM = " + lido.Itens[0].Tab.CODITEM).ToString());
+
+            db.ToModify("DELETE FROM CDPEDCOMPRA");
+            Assert.False(lido.Save(enmCrud.Edit));
+            Assert.Equal(2, db.SQL("SELECT COUNT(*) FROM CDPEDCOMPRAITEM").ToInt());
         }
 
         [Fact]
@@ -123,8 +132,10 @@ namespace VELRIVEX.Tests
             item.Tab.PERCFRETE = 10;
             item.Tab.PERCICMSCR = 18;
             item.Calcula();
-            resp.Itens.Add(item);
             Assert.True(resp.Save(enmCrud.Insert));
+            // A resposta gravada sem itens recebe-os na alteração.
+            resp.Itens.Add(item);
+            Assert.True(resp.Save(enmCrud.Edit));
 
             bsCDCOTFORN lida = new bsCDCOTFORN(db, Global.Dados.sa);
             lida.Open(resp.Tab.IDCOTFORN);
@@ -151,8 +162,12 @@ namespace VELRIVEX.Tests
             Assert.Equal(24m, item.Tab.QTDETOTAL);
             Assert.Equal(10m, item.Tab.VLRUNEMBAL);
             Assert.Equal(9.5m, item.Tab.VLRLIQUIDO);
-            Assert.Equal(20m, item.Tab.VLRTOTAL);
+            Assert.Equal(240m, item.Tab.VLRTOTAL);
             Assert.Equal(9.2m, item.Tab.VLRFINAL);
+
+            item.Tab.QTDEEMBAL = 0;
+            item.Calcula();
+            Assert.Equal((0m, 0m), (item.Tab.QTDE, item.Tab.VLRUNEMBAL));
         }
 
         [Theory]

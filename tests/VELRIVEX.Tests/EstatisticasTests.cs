@@ -38,19 +38,23 @@ namespace VELRIVEX.Tests
         public void Fornecedor_ListaSeusProdutosComEstoque_F6Estatistica_F7Cadastro()
         {
             BancoTeste.Novo();
-            string codBarra = null;
+            string produto = null;
             Roteiro r = new Roteiro();
             r.Na<mdfEstatisticaFornecedor>(f =>
             {
                 InformaFornecedor(f, "3");
                 Assert.Equal("SITIO BOA VISTA", Campo<Label>(f, "lblDescrFornecedor").Text);
                 Assert.Equal(new[] { new[] { Agua, "5,000" }, new[] { Refrigerante, "30,000" } }, Linhas(f));
-                codBarra = Campo<ListView>(f, "lstItens").SelectedItems[0].SubItems[1].Text;
+                // Um clique na área vazia da lista: ela fica com o foco e sem linha escolhida.
+                ListView lista = Campo<ListView>(f, "lstItens");
+                lista.Focus();
+                lista.SelectedItems.Clear();
                 Tecla(f, Keys.F6);
+                Assert.StartsWith(lista.SelectedItems[0].SubItems[1].Text + " - ", produto);
             })
             .Na<frmEstatisticas>(f =>
             {
-                Assert.StartsWith(codBarra + " - ", Campo<Label>(f, "lblProduto").Text);
+                produto = Campo<Label>(f, "lblProduto").Text;
                 f.Close();
             })
             .Na<mdfEstatisticaFornecedor>(f => Tecla(f, Keys.F7))

@@ -106,7 +106,7 @@ namespace VELRIVEX.Tests
             DataSet item = Global.Dados.db.AsDataset("SELECT * FROM CDCOTFORNITEM WHERE IDCOTFORN = " + ConvertValue.ToInt("IDCOTFORN", forn));
             Assert.Single(item.Tables[0].Rows);
             Assert.Equal("ARROZ T1 5KG", ConvertValue.ToString("DESCRNF", item));
-            Assert.Equal(new[] { 4m, 24m, 10m, 9.5m, 40m, 1.8m, 1m, 0.5m, 9.7m },
+            Assert.Equal(new[] { 4m, 24m, 10m, 9.5m, 240m, 1.8m, 1m, 0.5m, 9.7m },
                 new[] { "QTDE", "QTDETOTAL", "VLRUNEMBAL", "VLRLIQUIDO", "VLRTOTAL", "VLRICMSCR", "VLRFRETE", "VLRIPI", "VLRFINAL" }
                     .Select(c => ConvertValue.ToDecimal(c, item)));
 

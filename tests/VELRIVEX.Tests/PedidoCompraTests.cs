@@ -135,6 +135,7 @@ namespace VELRIVEX.Tests
             Assert.Equal(new object[] { 166.67m, 166.67m, 166.66m }, Linhas("SELECT VLRTITULO FROM LANC_FIN WHERE IDREF = " + codigo + " ORDER BY NRSEQPARC").Select(p => p[0]));
             Assert.Equal(1, Global.Dados.db.SQL("SELECT COUNT(*) FROM LANC_PREVISOES").ToInt());
             Assert.Equal(3, Global.Dados.db.SQL("SELECT COUNT(*) FROM LANC_FIN_RATEIOS WHERE IDCUSTO = 2 AND IDPLANOCONTAS = 3").ToInt());
+            Assert.Equal(3, Global.Dados.db.SQL("SELECT COUNT(*) FROM LANC_FIN_RATEIOS").ToInt());
             Assert.Equal("F1-002", Global.Dados.db.SQL("SELECT CODPRODFORN FROM PRODFORN WHERE CODFORN = 1 AND CODBARRA = @p0", Feijao).ToString());
         }
 
@@ -248,8 +249,8 @@ namespace VELRIVEX.Tests
         }
 
         [Theory]
-        [InlineData(10, 12, 120, 60, 120, 1200, 1140, 10, 9.5, 8.59, 5)]
-        [InlineData(0, 12, 120, 0, 0, 0, 0, 0, 0, 0.80, 0)]
+        [InlineData(10, 12, 120, 60, 120, 1200, 1140, 10, 9.5, 9.09, 5)]
+        [InlineData(0, 12, 120, 0, 0, 0, 0, 0, 0, 1.30, 0)]
         public void ItemPedido_Calculos_TotaisPrecosEPercentuais(decimal caixas, decimal embal, decimal vlrCaixa, decimal desconto,
             decimal qtdeTotal, decimal vlrTotal, decimal totalCaixa, decimal vlrUnEmbal, decimal precoEfetivo, decimal precoCusto, decimal percDesc)
         {
@@ -261,6 +262,9 @@ namespace VELRIVEX.Tests
             item.Tab.ALIQICMS = 18;
             item.Tab.VLRICMSCR = caixas == 0 ? 0 : 205.2m;
             item.Tab.VLRFRETE = 0.80m;
+            // Substituição de 0,50 por unidade; VLRTOTSUBS é a da linha.
+            item.Tab.VLRSUBS = 0.50m;
+            item.Tab.VLRTOTSUBS = qtdeTotal * 0.50m;
             item.Calculos();
 
             Assert.Equal(new[] { qtdeTotal, vlrTotal, totalCaixa, vlrUnEmbal, precoEfetivo, precoCusto, percDesc },

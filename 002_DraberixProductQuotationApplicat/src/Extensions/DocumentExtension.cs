@@ -6,7 +6,7 @@ namespace Draberix.ProductQuotation.Application.Dtos.Extensions
     public static class DocumentExtension
     {
         /// <summary>
-        /// Returns false for null, empty, too short, all-identical or non-numeric input instead of
+        /// Returns false for null, empty, not eleven digits, all-identical or non-numeric input instead of
         /// throwing.
         /// </summary>
         public static bool ValidCpf(this string cpf)
@@ -24,7 +24,7 @@ namespace Draberix.ProductQuotation.Application.Dtos.Extensions
                 // match.
                 bool invalido = _cpf.Distinct().Count() == 1;
 
-                if (!invalido && !string.IsNullOrEmpty(_cpf) && _cpf.Length >= 11)
+                if (!invalido && !string.IsNullOrEmpty(_cpf) && _cpf.Length == 11)
                 {
                     for (int i = 0; i <= 8; i++) digito[i] = System.Convert.ToInt32(_cpf[i].ToString());
                     // First check digit: the nine digits are weighted 10 down to 2.

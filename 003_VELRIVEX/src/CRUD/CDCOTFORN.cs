@@ -106,22 +106,21 @@ namespace VELRIVEX.CRUD
             else
             {
                 r = sa.Update(" where IDCOTFORN = " + Tab.IDCOTFORN.ToString());
-                // Existing item rows are deleted only when the new list is non-empty; an empty
-                // list keeps the old items in the database.
-                if (!Itens.IsNullOrEmpty())
-                    r = db.ToModify("DELETE FROM CDCOTFORNITEM WHERE IDCOTFORN = " + Tab.IDCOTFORN.ToString());
+                // Existing item rows are deleted only when the header was written and the new list
+                // is non-empty; an empty list keeps the old items in the database.
+                if (r && !Itens.IsNullOrEmpty())
+                    db.ToModify("DELETE FROM CDCOTFORNITEM WHERE IDCOTFORN = " + Tab.IDCOTFORN.ToString());
             }
 
-            // r reflects the delete when it ran, so a delete that affects no rows can skip
-            // reinserting the items; item Save results are ignored.
+            // The items are written only when the header was; a failed item makes the result false.
             if (r) 
             { 
                 for (int i= 0; i < Itens.Count;i++) 
                 { 
                     Itens[i].Tab.IDCOTFORN = Tab.IDCOTFORN; 
-                    Itens[i].Save(enmCrud.Insert); 
+                    r = Itens[i].Save(enmCrud.Insert) && r; 
                 } 
-                return true; 
+                return r; 
             } 
             else 
             {

@@ -65,8 +65,8 @@ namespace VELRIVEX.CRUD
         }
 
         /// <summary>
-        /// On update, every existing item row is deleted first and the items are inserted again, so
-        /// item ids change on each save.
+        /// On update, once the header is written every existing item row is deleted and the items
+        /// are inserted again, so item ids change on each save.
         /// </summary>
         public override bool Save(enmCrud tp)
         {
@@ -86,12 +86,12 @@ namespace VELRIVEX.CRUD
             }
             else
             {
-                // This delete runs before the header update and its outcome is not checked, so a
-                // failed update still leaves the items deleted.
-                db.ToModify("DELETE FROM CDCOTACAOITEM WHERE CODCOTACAO = " + _Tab.CODCOTACAO.ToString());
-
-
                 IsSave = sa.Update(" where CODCOTACAO = " + _Tab.CODCOTACAO.ToString());
+
+                // The items are deleted only once the header update succeeded, so a failed update
+                // keeps them.
+                if (IsSave)
+                    db.ToModify("DELETE FROM CDCOTACAOITEM WHERE CODCOTACAO = " + _Tab.CODCOTACAO.ToString());
             }
             if (IsSave)
             {
@@ -104,10 +104,10 @@ namespace VELRIVEX.CRUD
                         // Items take the header key here so that a newly inserted header's
                         // generated id reaches them.
                         this.Itens[x].Tab.CODCOTACAO = this.Tab.CODCOTACAO;
-                        this.Itens[x].Save(enmCrud.Inserir);
+                        IsSave = this.Itens[x].Save(enmCrud.Inserir) && IsSave;
                     }
                 }
-                return true;
+                return IsSave;
             }
             else
             {

@@ -177,7 +177,7 @@ namespace VELRIVEX.CRUD
 
             // Whole packages: 25 units in packages of 12 round to 2 packages, and QTDETOTAL then
             // becomes 24.
-            this.Tab.QTDE = Math.Round(this.Tab.QTDETOTAL / this.Tab.QTDEEMBAL,0);
+            this.Tab.QTDE = this.Tab.QTDEEMBAL != 0 ? Math.Round(this.Tab.QTDETOTAL / this.Tab.QTDEEMBAL,0) : 0;
             this.Tab.QTDETOTAL = this.Tab.QTDE * this.Tab.QTDEEMBAL;
 
             // Package price 120 with 12 per package gives a unit price of 10.
@@ -187,8 +187,8 @@ namespace VELRIVEX.CRUD
             // the discount does not reduce VLRFINAL.
             this.Tab.VLRLIQUIDO = this.Tab.VLRUNEMBAL - this.Tab.VLRDESC;
 
-            // Line total uses the package count times the unit price: 2 packages at 10 give 20.
-            this.Tab.VLRTOTAL = this.Tab.VLRUNEMBAL * this.Tab.QTDE;
+            // Line total is the unit count times the unit price: 2 packages of 12 at 10 give 240.
+            this.Tab.VLRTOTAL = this.Tab.VLRUNEMBAL * this.Tab.QTDETOTAL;
             this.Tab.BASETOTICMS = this.Tab.VLRTOTAL * (1 - (this.Tab.PERCREDUCAO / 100));
 
             // Each of these values is per unit and taken from the undiscounted VLRUNEMBAL; they

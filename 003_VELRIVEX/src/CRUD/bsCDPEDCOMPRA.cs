@@ -193,14 +193,14 @@ namespace VELRIVEX.CRUD
             }
             else
             {
-                // On an update, all stored items are deleted before the header is written and are
-                // then inserted again from Itens. The result of this delete does not affect the
-                // return value.
-                bool ok = this.db.ToModify("DELETE FROM CDPEDCOMPRAITEM WHERE CODPEDCOMPRA = " + _Tab.CODPEDCOMPRA);
+                // On an update, once the header is written all stored items are deleted and then
+                // inserted again from Itens. The result of this delete does not affect the return
+                // value.
                 boll = sa.Update(" where CODPEDCOMPRA = " + _Tab.CODPEDCOMPRA.ToString());
+                bool ok = boll && this.db.ToModify("DELETE FROM CDPEDCOMPRAITEM WHERE CODPEDCOMPRA = " + _Tab.CODPEDCOMPRA);
             }
 
-            // Items are saved only when the header was saved. The method returns true even if an
+            // Items are saved only when the header was saved. The method returns false when an
             // item save fails.
             if (boll)
             {
@@ -209,9 +209,9 @@ namespace VELRIVEX.CRUD
                     // Every item gets the header's code before it is inserted, because the
                     // new-order code is known only after the insert.
                     Itens[i].Tab.CODPEDCOMPRA = Tab.CODPEDCOMPRA;
-                    Itens[i].Save(enmCrud.New);
+                    boll = Itens[i].Save(enmCrud.New) && boll;
                 }
-                return true;
+                return boll;
             }
             else
             {

@@ -309,7 +309,7 @@ namespace VELRIVEX.CRUD
             }
 
             //PRECO CUSTO = PRECO EFETIVO – VALOR UNITARIO ICMS CREDITO + ACRESCIMO RATEADOS
-            fPRECOCUSTOUNIT = Tab.VLRTOTSUBS + Tab.VLRFRETE + Tab.VLRIPI + Tab.VLRSEGUR + Tab.VLRDESPFIN + Tab.VLRDESPACES;
+            fPRECOCUSTOUNIT = Tab.VLRSUBS + Tab.VLRFRETE + Tab.VLRIPI + Tab.VLRSEGUR + Tab.VLRDESPFIN + Tab.VLRDESPACES;
 
             // Cost price is the effective price, minus the unit ICMS credit, plus the summed
             // extras. For example, 9.50 - 1.71 + 0.80 = 8.59. PRECOREAL is the same figure without
@@ -477,7 +477,7 @@ namespace VELRIVEX.CRUD
         }
         public override bool Save(enmCrud tp)
         {
-            // Unlike the order line Save, this one does not call sa.Clear before adding fields.
+            sa.Clear();
             sa.Table = "PRODFORN";
             // ID is the key and is not written; inserts let the database generate it.
             sa.AddField("CODFORN", _Tab.CODFORN);

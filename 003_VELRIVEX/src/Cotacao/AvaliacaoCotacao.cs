@@ -269,9 +269,9 @@ namespace VELRIVEX.Cotacao
             ProdCotado.VlrUnitEmbal = ConvertValue.ToDecimal("VLRUNEMBAL", aDst);
             ProdCotado.PrazoEntrega = ConvertValue.ToInt("PRAZOENTR", aDst);
             ProdCotado.CondPgto = ConvertValue.ToString("CONDICAO", aDst);
-            // The item total includes IPI per unit times quantity. For example, VLRTOTAL 100,
-            // VLRIPI 2.5 and QTDE 10 give 125.
-            ProdCotado.VlrTotalItem = ConvertValue.ToDecimal("VLRTOTAL", aDst) + (ConvertValue.ToDecimal("VLRIPI", aDst) * ConvertValue.ToDecimal("QTDE", aDst));
+            // The item total includes IPI per unit times the unit count. For example, VLRTOTAL 100,
+            // VLRIPI 2.5 and QTDETOTAL 10 give 125.
+            ProdCotado.VlrTotalItem = ConvertValue.ToDecimal("VLRTOTAL", aDst) + (ConvertValue.ToDecimal("VLRIPI", aDst) * ConvertValue.ToDecimal("QTDETOTAL", aDst));
 
 
             return ProdCotado;

@@ -92,12 +92,12 @@ namespace VELRIVEX.Cotacao
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (msg.WParam.ToInt32() == (int)Keys.F6)
+            if (msg.WParam.ToInt32() == (int)Keys.F6 && btnConsultarCotacao.Enabled)
             {
                 btnConsultarCotacao_Click(this, new EventArgs());
                 return true;
             }
-            else if (msg.WParam.ToInt32() == (int)Keys.F3)
+            else if (msg.WParam.ToInt32() == (int)Keys.F3 && btnGerarPedido.Enabled)
             {
                 GerarPedido();
             }
@@ -105,7 +105,7 @@ namespace VELRIVEX.Cotacao
             {
                 Close();
             }
-            else if (msg.WParam.ToInt32() == (int)Keys.F9)
+            else if (msg.WParam.ToInt32() == (int)Keys.F9 && btnEnviarCotacoes.Enabled)
             {
                 EnviarCotacoes();
             }
@@ -134,18 +134,21 @@ namespace VELRIVEX.Cotacao
                 string token = Draberix.Class.ConvertValue.ToString(ds.Tables[0].Rows[0]["TOKEN_COTACAO_ONLINE"]);
                 string chaveCotacao = Draberix.Class.ConvertValue.ToString(ds.Tables[0].Rows[0]["SECRETY_KEY_COTACAO_ONLINE"]);
                 string ivCotacao = Draberix.Class.ConvertValue.ToString(ds.Tables[0].Rows[0]["IV_COTACAO_ONLINE"]);
-                senha = senha.IsNotNullOrEmpty() ? Draberix.Framework.Security.Cryptography.Crypto.EncryptRinjdael(senha, chaveCotacao, ivCotacao) : senha;
 
                 if (token.IsNullOrEmpty() || chaveCotacao.IsNullOrEmpty() || ivCotacao.IsNullOrEmpty())
                 {
                     Draberix.Dialog.Msg.Warning(mensagemErro);
                     Close();
+                    return;
                 }
+
+                senha = senha.IsNotNullOrEmpty() ? Draberix.Framework.Security.Cryptography.Crypto.EncryptRinjdael(senha, chaveCotacao, ivCotacao) : senha;
 
                 if (email.IsNullOrEmpty() || senha.IsNullOrEmpty() || wsUrl.IsNullOrEmpty())
                 {
                     Draberix.Dialog.Msg.Warning("Os parâmetros de acesso da CotaFácil não foram preenchidos.\nFavor configurá-los no CFG.");
                     Close();
+                    return;
                 }
 
                 _service = new CotacaoOnlineService(idEmpresa, email, wsUrl, senha, token);
@@ -336,10 +339,10 @@ namespace VELRIVEX.Cotacao
                 var sql = $" select " +
                     $"   IdCotacaoOnline, CODCOND, DESCRICAO, QTDPARC " +
                     $" from CDCONDPGTO " +
-                    $@" where	(DTALTER >= '{ultimaIntegracao}'" +
+                    $@" where	(DTALTER >= @p0" +
                     $" or isnull(IdCotacaoOnline, '') = '')";
 
-                var ds = Global.Dados.db.AsDataset(sql);
+                var ds = Global.Dados.db.AsDataset(sql, "Table", ultimaIntegracao);
 
                 var entidade = new List<Draberix.ProductQuotation.Application.Dtos.Commands.PaymentTermUpdateCommand>();
 
@@ -470,11 +473,11 @@ namespace VELRIVEX.Cotacao
 	on		gr.CODGENERO = ge.CODGENERO 
 	and		gr.CODGRUPO = p.CODGRUPO " +
                     $"	where	c.CODCOTACAO = {cmbCotacao.SelectedValue} " +
-                    $"  and		(ge.DTALTER >= '{ultimaIntegracao}' " +
-                    $"  or		gr.DTALTER >= '{ultimaIntegracao}'" +
+                    $"  and		(ge.DTALTER >= @p0 " +
+                    $"  or		gr.DTALTER >= @p0" +
                     "   or      isnull(gr.IdCotacaoOnline, '') = '') ";
 
-                var ds = Global.Dados.db.AsDataset(sql);
+                var ds = Global.Dados.db.AsDataset(sql, "Table", ultimaIntegracao);
 
                 if (ds.HasItems())
                 {
@@ -571,7 +574,7 @@ namespace VELRIVEX.Cotacao
 
                 var entidade = new List<Draberix.ProductQuotation.Application.Dtos.Commands.SupplierUpdateCommand>();
 
-                string whereFornecedor = _foiIntegradoGrupos ? "" : $"and (f.DTALTERACAO >= '{ultimaIntegracao}' or  isnull(f.IdCotacaoOnline, '') = '')";
+                string whereFornecedor = _foiIntegradoGrupos ? "" : $"and (f.DTALTERACAO >= @p0 or  isnull(f.IdCotacaoOnline, '') = '')";
 
                 var sql = "	select	" +
                     "distinct " +
@@ -590,7 +593,7 @@ namespace VELRIVEX.Cotacao
                         "where	ISNULL(f.EmailCotacaoOnline, '') <> '' " +
                         "and	INATIVO = 'N' " + whereFornecedor;
 
-                var ds = Global.Dados.db.AsDataset(sql);
+                var ds = Global.Dados.db.AsDataset(sql, "Table", ultimaIntegracao);
 
                 if (ds.HasItems())
                 {
@@ -740,10 +743,10 @@ namespace VELRIVEX.Cotacao
 	on		gr.CODGENERO = ge.CODGENERO 
 	and		gr.CODGRUPO = p.CODGRUPO " +
                     $"	where	c.CODCOTACAO = {cmbCotacao.SelectedValue} " +
-                    $"  and     (p.DTALTER >= '{ultimaIntegracao}'" +
+                    $"  and     (p.DTALTER >= @p0" +
                     "   or      isnull(p.IdCotacaoOnline, '') = '')";
 
-                var ds = Global.Dados.db.AsDataset(sql);
+                var ds = Global.Dados.db.AsDataset(sql, "Table", ultimaIntegracao);
 
                 if (ds.HasItems())
                 {
@@ -985,6 +988,9 @@ namespace VELRIVEX.Cotacao
                 }
 
                 sucesso = sucesso && !result.Result.Items.Any(x => !x.IntegrationId.IsNotNullOrEmpty());
+                // A retry sends only the items that came back without an integration id.
+                if (result.Result != null)
+                    cotacao.Items.RemoveAll(i => result.Result.Items.Any(x => x.ProductIntegrationId == i.Product.IntegrationId && x.IntegrationId.IsNotNullOrEmpty()));
 
                 if (!sucesso && !Draberix.Dialog.Msg.Question(MensagemErroIntegracao("item(s) da cotação")))
                 {
@@ -998,10 +1004,10 @@ namespace VELRIVEX.Cotacao
         private bool AtualizaItensCotacao(List<Draberix.ProductQuotation.Application.Dtos.Commands.QuotationItemUpdateCommand> itens)
         {
             var sucesso = true;
+            var controleIntegracao = itens.Select(x => x.QuotationItemId).ToList();
 
             while (true)
             {
-                var controleIntegracao = itens.Select(x => x.QuotationItemId).ToList();
                 var erroIntegracao = controleIntegracao.ToList();
 
                 foreach (var item in itens.Where(x => controleIntegracao.Any(y => y == x.QuotationItemId)))
@@ -1021,6 +1027,7 @@ namespace VELRIVEX.Cotacao
                 }
 
                 sucesso = !erroIntegracao.Any();
+                controleIntegracao = erroIntegracao;
 
                 if (sucesso || (!sucesso && !Draberix.Dialog.Msg.Question(MensagemErroIntegracao("item(ns) da cotação"))))
                 {
@@ -1059,7 +1066,7 @@ namespace VELRIVEX.Cotacao
                 {
                     erroIntegracao = false;
 
-                    foreach (var item in itens)
+                    foreach (var item in itens.ToList())
                     {
                         var result = _service.ExcluiItemCotacao(item.Value);
 
@@ -1073,6 +1080,7 @@ namespace VELRIVEX.Cotacao
                         else
                         {
                             ExcluiItemCotacaoBanco(item.Key, item.Value);
+                            itens.Remove(item);
                         }
                     }
 
@@ -1246,7 +1254,7 @@ namespace VELRIVEX.Cotacao
                         itemCote.Tab.PRECOCUSTO = item.ProductPrice;
                         itemCote.Tab.PRECOREAL = item.ProductPrice;
                         itemCote.Tab.UNIDADE = unidade;
-                        itemCote.Tab.VLRTOTAL = total;
+                        itemCote.Tab.VLRTOTAL = item.ProductPrice * item.ProductQuantity;
                         itemCote.Tab.VLRUNCAIXA = item.ProductPrice;
                         itemCote.Tab.VLRUNEMBAL = item.ProductPrice;
                         itemCote.Tab.QTDE = item.ProductQuantity;
@@ -1255,7 +1263,7 @@ namespace VELRIVEX.Cotacao
                         itemCote.Tab.DTCOTACAO = dtCotacao;
                         itemCote.Tab.DTCOTFORN = dtAgora;
                         itemCote.Tab.VLRLIQUIDO = item.ProductPrice;
-                        itemCote.Tab.TOTCUSTO = total;
+                        itemCote.Tab.TOTCUSTO = item.ProductPrice * item.ProductQuantity;
                         itemCote.Tab.QTDETOTORIGEM = item.ProductQuantity;
                         itemCote.Tab.PREFERENCIAL = "N";
 
@@ -1302,6 +1310,11 @@ namespace VELRIVEX.Cotacao
                 gridCotacoes.DataSource = null;
                 PreencheComboCotacoes();
             }
+            catch (Exception ex)
+            {
+                Draberix.Dialog.Msg.Error("Houve um erro ao gerar os pedidos: " + ex.Message);
+                return false;
+            }
             finally
             {
                 Cursor = Cursors.Default;
@@ -1320,7 +1333,7 @@ namespace VELRIVEX.Cotacao
                                 $"	and		CODBARRA not in ( " +
                                 $"		select CODBARRA " +
                                 $"		from CDPEDCOMPRAITEM " +
-                                $"		where CODPEDCOMPRA in ({string.Join(", ", pedidosGerados)})) ";
+                                $"		where CODPEDCOMPRA in ({string.Join(", ", pedidosGerados.DefaultIfEmpty())})) ";
 
                 if (Global.Dados.db.SQL(sql).ToBool() && Draberix.Dialog.Msg.Question("Deseja abrir uma nova cotação com os itens que não foram cotados?"))
                 {
@@ -1333,7 +1346,7 @@ namespace VELRIVEX.Cotacao
                     " CODBARRA, DESCRNF, QTDEEMBAL, UNDCOMPRA, ESTOMIN, ESTOATU, QTDETOTAL, UNIDADE, QTDE " +
                     $" from	CDCOTACAOITEM as ci where CODCOTACAO = {cmbCotacao.SelectedValue} " +
                     $"	and		CODBARRA not in (select CODBARRA " +
-                    $"		from CDPEDCOMPRAITEM where CODPEDCOMPRA in ({string.Join(", ", pedidosGerados)})) ";
+                    $"		from CDPEDCOMPRAITEM where CODPEDCOMPRA in ({string.Join(", ", pedidosGerados.DefaultIfEmpty())})) ";
 
                     var ds = Global.Dados.db.AsDataset(sql);
 

@@ -100,7 +100,7 @@ namespace VELRIVEX.Cotacao
         private string strObs = "";
         private string strDataCotacao = "";
         /// <summary>
-        /// Written as STATUS on both insert and update; no code in this class changes it.
+        /// Written as STATUS on both insert and update; CarregaValoresAlteracao loads the stored one.
         /// </summary>
         private string strStatus = "AB";
         #endregion
@@ -133,7 +133,7 @@ namespace VELRIVEX.Cotacao
                     // An empty DTCOTACAO leaves the box empty instead of converting it.
                     txtDataCotacao.Text=(ConvertValue.ToString("DTCOTACAO",ds)!="")?ConvertValue.ToDateTime("DTCOTACAO",ds).ToString("dd/MM/yyyy"):"";
                     txtObs.Text=ConvertValue.ToString("OBS",ds);
-                    lblStatus.Text=ConvertValue.ToString("STATUS",ds);
+                    lblStatus.Text=strStatus=ConvertValue.ToString("STATUS",ds);
 
                     using (DataSet dsItens=Global.Dados.db.AsDataset("SELECT * FROM CDCOTACAOITEM WHERE CODCOTACAO = "+CotacaoModificada.ToString()))
                     {
@@ -337,9 +337,8 @@ namespace VELRIVEX.Cotacao
         private string PreencheSQLItens(CotacaoItens Item)
         {
             int intIDCdItens=0;
-            // Items built by AnalisaCotacao never set IDENF, so they reach the fallback below. The
-            // quotation code then comes from lblCodigo, or from the generator when that label
-            // converts to 0.
+            // GravaCotacaoItens sets IDENF to the saved header code. Without it the code comes from
+            // lblCodigo, or from the generator when that label converts to 0.
             int intIDCdCotacao=Item.ItemNF.IDENF;
             string strCodBarra=Item.ItemNF.CodBarra;
             string strDescrNF=Item.ItemNF.DescrNf;
@@ -556,8 +555,8 @@ namespace VELRIVEX.Cotacao
         }
 
         /// <summary>
-        /// Writes every item of arrItensCotacao, retrying each one up to 101 times and logging each
-        /// failed attempt.
+        /// Writes every new, changed or removed item of arrItensCotacao under the saved code
+        /// _intCodigo, retrying each one up to 101 times and logging each failed attempt.
         /// </summary>
         private void GravaCotacaoItens(int _intCodigo)
         {
@@ -590,7 +589,10 @@ namespace VELRIVEX.Cotacao
                                 {
                                     continue;
                                 }
+                                Item.ItemNF.IDENF=_intCodigo;
                                 _SQL=PreencheSQLItens(Item);
+                                // A loaded item that was not changed has nothing to write.
+                                if (_SQL==""){break;}
 
                                 _Result=Global.Dados.db.ToModify(_SQL);
                                 if (!_Result)
@@ -598,9 +600,7 @@ namespace VELRIVEX.Cotacao
                                     string _Cabec="";
                                     _Cabec="Erro gravando o produto: "+Item.ItemNF.CodBarra+" - "+Item.ItemNF.DescrNf+"\n";
                                     _Cabec+="Data: "+DateTime.Now.ToString("dd/MM/yyyy")+"\n";
-                                    // "hh" is the 12-hour clock with no AM/PM marker, so 14:05:00
-                                    // is logged as 02:05:00.
-                                    _Cabec+="Hora: "+DateTime.Now.ToString("hh:mm:ss")+"\n\n\n";
+                                    _Cabec+="Hora: "+DateTime.Now.ToString("HH:mm:ss")+"\n\n\n";
                                     Global.Log.Save(_Cabec);
                                 }
                             }
@@ -1308,7 +1308,7 @@ namespace VELRIVEX.Cotacao
                 _SQLPAC+="P.ESTOMIN, P.DESCRNF FROM CDPRODUTOS P ";
                 if (Global.Dados.Param.Compras.IdCdTipoEstoque>0)
                 {
-                    _SQLPAC+="INNER JOIN CDESTOQUE E ON P.CODBARRA = E.CODBARRA ";
+                    _SQLPAC+="INNER JOIN CDESTOQUE E ON P.CODBARRA = E.CODBARRA AND E.IDCDTIPOESTOQUE = "+Global.Dados.Param.Compras.IdCdTipoEstoque.ToString()+" ";
                 }
                 DataSet _ds=new DataSet();
                 try

@@ -167,23 +167,31 @@ namespace VELRIVEX.Compras.AnaliseLimite
             CriaProgresso(4);
             AtualizaProgresso();
 
-            // Order matters: instalments need the payment terms, period sums need all instalments,
-            // and the release flag needs the per-instalment flags.
-            PesquisaCondicao(CodCond);
-            IncrementaProgresso();
+            try
+            {
+                // Order matters: instalments need the payment terms, period sums need all
+                // instalments, and the release flag needs the per-instalment flags.
+                PesquisaCondicao(CodCond);
+                IncrementaProgresso();
 
-            // Condicao is null when the terms code is missing or inactive, so PesquisaParcelas
-            // then fails on its first access.
-            PesquisaParcelas(Condicao);
-            IncrementaProgresso();
+                // Condicao is null when the terms code is missing or inactive.
+                if (Condicao == null || Condicao.QtdParc <= 0)
+                {
+                    throw new Exception("A condição de pagamento não existe, está inativa ou não tem parcelas. Favor verificar!");
+                }
+                PesquisaParcelas(Condicao);
+                IncrementaProgresso();
 
-            SomaParcelasPeriodo();
-            IncrementaProgresso();
+                SomaParcelasPeriodo();
+                IncrementaProgresso();
 
-            VerificaCompraLiberada();
-            IncrementaProgresso();
-
-            FechaProgresso();
+                VerificaCompraLiberada();
+                IncrementaProgresso();
+            }
+            finally
+            {
+                FechaProgresso();
+            }
         }
         #endregion
 

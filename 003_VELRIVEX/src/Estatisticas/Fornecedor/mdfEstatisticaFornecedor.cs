@@ -301,8 +301,8 @@ namespace VELRIVEX.Estatisticas.Fornecedor
             if(lstItens.Items.Count > 0)
             {
                 lstItens.Select();
-                // When the list already has focus, the user's current selection is kept.
-                if(lstItens.Focused == false)
+                // A row the user already selected is kept.
+                if(lstItens.SelectedItems.Count == 0)
                 {
                     lstItens.Items[0].Focused = true;
                     lstItens.Items[0].Selected = true;
