@@ -861,6 +861,7 @@ namespace VELRIVEX
             0,
             0});
             this.txtObs.Location = new System.Drawing.Point(6, 16);
+            this.txtObs.AcceptsReturn = true;
             this.txtObs.Multiline = true;
             this.txtObs.Name = "txtObs";
             this.txtObs.SelectedColor = System.Drawing.SystemColors.Info;
