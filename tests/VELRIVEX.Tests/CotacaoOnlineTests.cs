@@ -254,6 +254,21 @@ namespace VELRIVEX.Tests
             }
         }
 
+        /// <summary>
+        /// Sem a chave da integração a tela avisa e fecha, sem cifrar a senha nem entrar na plataforma.
+        /// </summary>
+        [Fact]
+        public void FormCotaFacil_SemChave_AvisaEFecha()
+        {
+            BancoTeste.Novo();
+            Global.Dados.db.ToModify("update PARAM_COMPRAS set SECRETY_KEY_COTACAO_ONLINE = ''");
+            var r = new Roteiro().Responde(DialogResult.OK);
+            using (var f = new frmCotaFacil())
+                f.ShowDialog();
+            r.Terminou();
+            Assert.Equal(new[] { "Os parâmetros de acesso da integração não foram cadastrados.\nFavor contatar o suporte." }, r.Mensagens);
+        }
+
         [Fact]
         public void FormCotaFacil_SenhaErrada_MostraFalhaEDesabilitaBotoes()
         {

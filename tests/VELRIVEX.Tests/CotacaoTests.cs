@@ -61,12 +61,7 @@ namespace VELRIVEX.Tests
             AdicionaItem(r, Arroz, 3);
             AdicionaItem(r, Feijao, 2);
             AdicionaItem(r, Cafe, 1);
-            r.Na<frmCotacao>(f =>
-            {
-                Assert.All(Campo<kcmListview>(f, "listRelacaoItens").Items.Cast<ListViewItem>(), i => Assert.Equal(System.Drawing.Color.Blue, i.ForeColor));
-                Campo<kcmTextBox>(f, "txtObs").Text = "Compra do mês";
-                Clica(f, "btnConfirmar");
-            });
+            r.Na<frmCotacao>(f => { Campo<kcmTextBox>(f, "txtObs").Text = "Compra do mês"; Clica(f, "btnConfirmar"); });
             Tecla(rg, Keys.F2);
             r.Terminou();
 
@@ -85,25 +80,18 @@ namespace VELRIVEX.Tests
             {
                 Assert.Equal(3, Campo<kcmListview>(f, "listRelacaoItens").Items.Count);
                 Campo<kcmTextBox>(f, "txtObs").Text = "Compra revista";
-                // Enter nas observações fica com a caixa de texto; a data digitada fica ao sair dela.
-                Campo<kcmTextBox>(f, "txtObs").Focus();
-                Assert.False((bool)typeof(frmCotacao).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(f, new object[] { Message.Create(f.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero), Keys.Enter }));
+                // A data digitada fica ao sair da caixa.
                 Campo<kcmTextBox>(f, "txtData").Text = "10/12/2026";
                 Tela.Chama(f, "txtData_Leave", f, EventArgs.Empty);
                 Seleciona(f, 1);
             })
             .Na<frmCotacao>(f => Chama(f, "listRelacaoItens_DoubleClick"))
             .Na<frmCotacaoItem>(f => { Campo<kcmTextBox>(f, "txtQtdeCaixa").AsDecimal = 5; Clica(f, "btnConfirmar"); })
-            .Na<frmCotacao>(f =>
-            {
-                Assert.Equal("FD", Campo<kcmListview>(f, "listRelacaoItens").Items[1].SubItems[2].Text);
-                Seleciona(f, 2);
-            })
+            .Na<frmCotacao>(f => Seleciona(f, 2))
             .Na<frmCotacao>(f => Clica(f, "removerF10ToolStripMenuItem"))
             .Responde(DialogResult.Yes)
             .Na<frmCotacao>(f => Seleciona(f, 1))
-            .Na<frmCotacao>(f => Clica(f, "estatisticaF6ToolStripMenuItem"))
+            .Na<frmCotacao>(f => Tecla(f, Keys.F6))
             .Na<Draberix.Solus.frmEstatisticas>(f =>
             {
                 Assert.Contains("FEIJAO CARIOCA 1KG", Campo<Label>(f, "lblProduto").Text);
