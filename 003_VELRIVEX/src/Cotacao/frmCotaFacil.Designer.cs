@@ -92,12 +92,12 @@ namespace VELRIVEX.Cotacao
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (msg.WParam.ToInt32() == (int)Keys.F6 && btnConsultarCotacao.Enabled)
+            if (msg.WParam.ToInt32() == (int)Keys.F6)
             {
                 btnConsultarCotacao_Click(this, new EventArgs());
                 return true;
             }
-            else if (msg.WParam.ToInt32() == (int)Keys.F3 && btnGerarPedido.Enabled)
+            else if (msg.WParam.ToInt32() == (int)Keys.F3)
             {
                 GerarPedido();
             }
@@ -105,7 +105,7 @@ namespace VELRIVEX.Cotacao
             {
                 Close();
             }
-            else if (msg.WParam.ToInt32() == (int)Keys.F9 && btnEnviarCotacoes.Enabled)
+            else if (msg.WParam.ToInt32() == (int)Keys.F9)
             {
                 EnviarCotacoes();
             }
