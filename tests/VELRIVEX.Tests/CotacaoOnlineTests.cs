@@ -255,6 +255,40 @@ namespace VELRIVEX.Tests
         }
 
         /// <summary>
+        /// Um produto da oferta que já não está no cadastro: Gerar Pedido mostra o erro e a tela continua.
+        /// </summary>
+        [Fact]
+        public void FormCotaFacil_GerarPedidoSemOProduto_MostraOErro()
+        {
+            BancoTeste.Novo();
+            using (var servidor = Plataforma())
+            {
+                Parametros(servidor, "segredo");
+                var cotacao = new bsCDCOTACAO(Global.Dados.db, Global.Dados.sa) { Tab = { DTCOTACAO = new DateTime(2026, 12, 14), STATUS = "AB" } };
+                cotacao.Itens.Add(Item("7891000100103", 3, 6));
+                Assert.True(cotacao.Save(enmCrud.Inserir));
+
+                var r = new Roteiro();
+                r.Na<frmCotaFacil>(f => Tela.Clica(f, "btnEnviarCotacoes"))
+                .Na<frmCotaFacil>(f =>
+                {
+                    Oferta(servidor, "{'SupplierIntegrationId':'SU-1','ProductIntegrationId':'PR-1','Price':17.50,'PaymentTermIntegrationId':'PT-1'}");
+                    Tela.Clica(f, "btnConsultarCotacao");
+                }, f => r.Mensagens.Count == 1)
+                .Na<frmCotaFacil>(f =>
+                {
+                    Global.Dados.db.ToModify("update CDPRODUTOS set CODBARRA = '7891000100000' where CODBARRA = '7891000100103'");
+                    Tela.Clica(f, "btnGerarPedido");
+                }, f => Tela.Campo<DataGridView>(f, "gridCotacoes").DataSource != null)
+                .Responde(DialogResult.Yes).Responde(DialogResult.OK)
+                .Na<frmCotaFacil>(f => Tela.Clica(f, "btnCancelar"), f => r.Mensagens.Count == 3);
+                new frmCotaFacil().ShowDialog();
+                r.Terminou();
+                Assert.StartsWith("Houve um erro ao gerar os pedidos: ", r.Mensagens[2]);
+            }
+        }
+
+        /// <summary>
         /// Sem a chave da integração a tela avisa e fecha, sem cifrar a senha nem entrar na plataforma.
         /// </summary>
         [Fact]
