@@ -12,10 +12,10 @@ namespace Draberix.ProductQuotation.Application
             // application namespace under all its interfaces, so new application classes need no
             // explicit registration.
             builder.RegisterAssemblyTypes(AppDomain.CurrentDomain.GetAssemblies())
-                .Where(n => n.FullName != null
-                    && n.FullName.StartsWith("Draberix.ProductQuotation.Application")
-                    && !n.IsInterface
-                    && !n.IsGenericType)
+                .Where(type => type.FullName != null
+                    && type.FullName.StartsWith("Draberix.ProductQuotation.Application")
+                    && !type.IsInterface
+                    && !type.IsGenericType)
                 .AsImplementedInterfaces();
 
             base.Load(builder);

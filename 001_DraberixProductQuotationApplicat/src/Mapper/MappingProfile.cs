@@ -32,8 +32,6 @@ namespace Draberix.ProductQuotation.Application.Mapper
             CreateMap<Quotation, QuotationCreateCommand>().ReverseMap();
             CreateMap<Quotation, QuotationUpdateCommand>().ReverseMap();
             CreateMap<Quotation, QuotationCreateResult>().ReverseMap();
-            // Repeats the QuotationUpdateCommand map declared above.
-            CreateMap<Quotation, QuotationUpdateCommand>().ReverseMap();
             CreateMap<Quotation, QuotationListResult>().ReverseMap();
 
             CreateMap<QuotationItem, QuotationItemCreateCommand>().ReverseMap();
@@ -47,8 +45,6 @@ namespace Draberix.ProductQuotation.Application.Mapper
                 .ReverseMap();
             CreateMap<QuotationOffer, QuotationOfferListResult>().ReverseMap();
             CreateMap<Supplier, SupplierResult>().ReverseMap();
-            CreateMap<Product, ProductResult>().ReverseMap();
-            // Repeats the ProductResult map declared above.
             CreateMap<Product, ProductResult>().ReverseMap();
         }
     }
