@@ -11,7 +11,7 @@ namespace Draberix.ProductQuotation.Application.Dtos.Extensions
         /// </summary>
         public static bool ValidCpf(this string cpf)
         {
-            int[] multiplicador2 = new int[2], digito = new int[9];
+            int[] digitoVerificador = new int[2], digito = new int[9];
             bool valid = false;
 
             try
@@ -28,17 +28,17 @@ namespace Draberix.ProductQuotation.Application.Dtos.Extensions
                 {
                     for (int i = 0; i <= 8; i++) digito[i] = System.Convert.ToInt32(_cpf[i].ToString());
                     // First check digit: the nine digits are weighted 10 down to 2.
-                    multiplicador2[0] = (digito[8] * 2) + (digito[7] * 3) + (digito[6] * 4) + (digito[5] * 5) + (digito[4] * 6) + (digito[3] * 7) + (digito[2] * 8) + (digito[1] * 9) + (digito[0] * 10);
+                    digitoVerificador[0] = (digito[8] * 2) + (digito[7] * 3) + (digito[6] * 4) + (digito[5] * 5) + (digito[4] * 6) + (digito[3] * 7) + (digito[2] * 8) + (digito[1] * 9) + (digito[0] * 10);
                     // The result is 11 minus the remainder; for example, remainder 3 gives 8.
-                    multiplicador2[0] = System.Convert.ToInt32(11 - (multiplicador2[0] % 11));
+                    digitoVerificador[0] = 11 - (digitoVerificador[0] % 11);
                     // A result of 10 or 11 becomes 0, as when the remainder is 0 or 1.
-                    multiplicador2[0] = multiplicador2[0] >= 10 ? 0 : multiplicador2[0];
+                    digitoVerificador[0] = digitoVerificador[0] >= 10 ? 0 : digitoVerificador[0];
                     // Second check digit: the first check digit takes weight 2 and the nine digits
                     // are weighted 11 down to 3.
-                    multiplicador2[1] = (multiplicador2[0] * 2) + (digito[8] * 3) + (digito[7] * 4) + (digito[6] * 5) + (digito[5] * 6) + (digito[4] * 7) + (digito[3] * 8) + (digito[2] * 9) + (digito[1] * 10) + (digito[0] * 11);
-                    multiplicador2[1] = System.Convert.ToInt32(11 - (multiplicador2[1] % 11));
-                    multiplicador2[1] = multiplicador2[1] >= 10 ? 0 : multiplicador2[1];
-                    aux = multiplicador2[0] + "" + multiplicador2[1];
+                    digitoVerificador[1] = (digitoVerificador[0] * 2) + (digito[8] * 3) + (digito[7] * 4) + (digito[6] * 5) + (digito[5] * 6) + (digito[4] * 7) + (digito[3] * 8) + (digito[2] * 9) + (digito[1] * 10) + (digito[0] * 11);
+                    digitoVerificador[1] = 11 - (digitoVerificador[1] % 11);
+                    digitoVerificador[1] = digitoVerificador[1] >= 10 ? 0 : digitoVerificador[1];
+                    aux = digitoVerificador[0] + "" + digitoVerificador[1];
                     // Only positions 9 and 10 of the digit string are compared with the computed
                     // pair.
                     valid = aux == (_cpf[9] + "" + _cpf[10]);

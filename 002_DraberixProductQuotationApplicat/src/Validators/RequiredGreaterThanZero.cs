@@ -9,7 +9,7 @@ namespace Draberix.ProductQuotation.Application.Dtos.Validators
     {
         public override bool IsValid(object value)
         {
-            return (value != null && decimal.TryParse(value.ToString(), out var @decimal) && @decimal > 0);
+            return (value != null && decimal.TryParse(value.ToString(), out var number) && number > 0);
         }
     }
 }
