@@ -1,7 +1,6 @@
 using AutoMapper;
 using Draberix.ProductQuotation.Application.Dtos.Commands;
 using Draberix.ProductQuotation.Application.Infrastructure;
-using Draberix.ProductQuotation.Application.Dtos.Results;
 using Draberix.ProductQuotation.Application.Services;
 using Draberix.ProductQuotation.Domain.Models;
 using System.Threading.Tasks;

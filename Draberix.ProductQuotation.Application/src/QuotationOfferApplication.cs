@@ -3,7 +3,6 @@ using Draberix.ProductQuotation.Application.Infrastructure;
 using Draberix.ProductQuotation.Application.Dtos.Results;
 using Draberix.ProductQuotation.Application.Services;
 using Draberix.ProductQuotation.Core.Enums;
-using Draberix.ProductQuotation.Domain.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,4 +1,3 @@
-using Draberix.ProductQuotation.Application.Dtos.Commands;
 using Draberix.ProductQuotation.Application.Dtos.Results;
 using System.Threading.Tasks;
 
