@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using System.Drawing;
 
 using Draberix.Forms;
-using Draberix.Database;
-using Draberix.Sql_Assistant;
 
 namespace VELRIVEX
 {

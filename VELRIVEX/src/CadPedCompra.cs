@@ -1,7 +1,5 @@
-using Draberix.Database;
 using Draberix.Forms;
 using Draberix.Report;
-using Draberix.Solus;
 
 namespace VELRIVEX
 {

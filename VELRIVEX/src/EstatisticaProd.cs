@@ -1,7 +1,4 @@
-using Draberix.Solus;
 using Draberix.Solus.FindProd;
-using Draberix.Database;
-using System.Windows.Forms;
 
 namespace VELRIVEX
 {

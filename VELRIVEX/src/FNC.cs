@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Draberix.Class;
-using Draberix.Database;
-using Draberix.Dialog;
 
 namespace VELRIVEX
 {

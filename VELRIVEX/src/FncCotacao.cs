@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 using Draberix.Class;
 using Draberix.Dialog;
 using VELRIVEX.CRUD;

@@ -1,8 +1,3 @@
-using Draberix.LogEvents;
-using System.Data.SqlClient;
-using System.Data.OleDb;
-using Draberix.Params;
-
 namespace VELRIVEX
 {
     /// <summary>

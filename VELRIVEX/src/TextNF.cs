@@ -1,6 +1,4 @@
 using Dominio = Draberix.Controls.Constantes.enmDominioControle ;
-using System.Windows.Forms;
-using Draberix.Controls;
 
 namespace VELRIVEX
 {

@@ -1,6 +1,3 @@
-using Draberix.Params;
-using System.Windows.Forms;
-
 namespace VELRIVEX
 {
     /// <summary>

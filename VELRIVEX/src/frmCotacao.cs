@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,14 +9,10 @@ using Draberix.Models;
 using Draberix.Dialog;
 using Draberix.Class;
 
-using VELRIVEX.Functions;
 using VELRIVEX.CRUD;
 
-
 using Global;
-using System.Linq;
 using Draberix.Controls;
-using Draberix.Report.ReportLib;
 
 namespace VELRIVEX
 {

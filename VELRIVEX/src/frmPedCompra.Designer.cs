@@ -1,9 +1,3 @@
-using Draberix.Class;
-using Draberix.Controls;
-using Draberix.Database;
-using Draberix.Sql_Assistant;
-using System;
-using System.Windows.Forms;
 namespace VELRIVEX
 {
     partial class frmPedCompra

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Windows.Forms;
 using Draberix.Class;
 using Draberix.Controls;
@@ -9,7 +8,6 @@ using Draberix.Dialog;
 using Draberix.Forms;
 using Draberix.Solus.Data;
 using Draberix.Solus.Financeiro;
-using Draberix.Solus.Financeiro.DAL;
 using Draberix.Sql_Assistant;
 
 namespace VELRIVEX

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 
-using Draberix.Framework.Core.Events;
 using Draberix.Dialog;
 using Draberix.Class;
 
@@ -14,7 +12,6 @@ using Draberix.Controls;
 using Draberix.Solus.Data;
 using Draberix.Solus.Financeiro.UI;
 using Draberix.Solus.Financeiro.DO;
-
 
 namespace VELRIVEX
 {

@@ -1,20 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Drawing;
-using System.Windows.Forms;
-
-using Draberix.Framework.Core.Events;
-using Draberix.Dialog;
 
 using Draberix.Models;
 
 using Draberix.Controls;
-using Draberix.Params;
-using Draberix.Help;
-
-using Draberix.Class;
-using Draberix.Forms;
 
 namespace VELRIVEX
 {  

@@ -1,9 +1,5 @@
 using System;
 using System.Data;
-using System.Windows.Forms;
-using Draberix.Controls;
-using Draberix.Functions;
-
 
 namespace VELRIVEX
 {

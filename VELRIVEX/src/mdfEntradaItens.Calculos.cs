@@ -1,16 +1,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 using Draberix.Class;
-using Draberix.Functions;
 using Draberix.Solus;
-using Draberix.Sql_Assistant;
-using Draberix.ProductQuotation.Application.Dtos;
-using static Draberix.Solus.Functions;
 using Draberix.Dialog;
-using Draberix.Forms;
-using System.Drawing.Drawing2D;
 
 namespace VELRIVEX
 {

@@ -2,33 +2,12 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
-using VELRIVEX;
-using System.Security.Cryptography;
 
-using System.ComponentModel;
-using Draberix.LogEvents;
 using Draberix.Class;
-using Draberix.Params;
-using Newtonsoft.Json;
-using Draberix.Controls;
 using enmDominioControle = Draberix.Controls.Constantes.enmDominioControle;
 using Draberix.Dialog;
 using Draberix.Forms;
-using Draberix.Solus;
-using Draberix.Sql_Assistant;
-using Draberix.Help;
-using System.Web.Services.Description;
-using Draberix.MatriculadorConectaVelrivex.Dtos;
-using Draberix.WebService.Fornecedor;
-using System.Security.Policy;
-using Draberix.Solus.Param;
-using static Draberix.Params.clsParmGeral;
-using Draberix.Functions;
-using static Draberix.WebService.Fornecedor.clsFornecedorIntegracaoExterna;
-using Newtonsoft.Json.Linq;
 using Draberix.Solus.Data;
-using static Draberix.Framework.Data.DataAccess;
-using Draberix.Functions.Properties;
 
 namespace VELRIVEX
 {

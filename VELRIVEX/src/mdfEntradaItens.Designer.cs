@@ -1,13 +1,6 @@
-using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using Draberix.Controls;
 using enmDominioControle = Draberix.Controls.Constantes.enmDominioControle;
-using Draberix.Models;
-using Draberix.Params;
-using Draberix.Solus.Data;
-using Draberix.Solus.FindProd;
-using Draberix.Solus.MovEstoque;
 
 namespace VELRIVEX
 {

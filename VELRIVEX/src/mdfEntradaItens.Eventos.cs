@@ -1,20 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Dominio = Draberix.Controls.Constantes.enmDominioControle;
 using System.ComponentModel;
 using Draberix.Class;
 using Draberix.Dialog;
-using System.Data;
-using Draberix.Report;
-using Draberix.Controls;
-using System.Data.SqlClient;
-using System.Data.OleDb;
-using Draberix.Params;
 using Draberix.Solus;
-using Draberix.Database;
-using System.Linq;
-using Draberix.Solus.FindProd;
-using Draberix.Functions;
 
 namespace VELRIVEX
 {

@@ -1,5 +1,4 @@
 using Draberix.Class;
-using Draberix.Database;
 using Draberix.Dialog;
 using Draberix.Solus;
 using System;

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
-using System.Data;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 
 namespace VELRIVEX
 {

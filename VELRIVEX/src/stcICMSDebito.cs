@@ -1,8 +1,3 @@
-using Draberix.Controls;
-using Draberix.LogEvents;
-using Draberix.Params;
-using Draberix.Solus;
-
 namespace VELRIVEX
 {
     public struct stcICMSDebito

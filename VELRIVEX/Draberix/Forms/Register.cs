@@ -1,4 +1,3 @@
-using System;
 using Draberix.Database;
 
 namespace Draberix.Forms

@@ -16,7 +16,3 @@ namespace Draberix.Log_Events
         }
     }
 }
-
-namespace Draberix.LogEvents
-{
-}

@@ -1,10 +1,3 @@
-using Draberix.Database;
-using Draberix.Sql_Assistant;
-using Draberix.Controls;
-using Draberix.Functions;
-using Draberix.Class;
-using System.Data.SqlClient;
-
 namespace VELRIVEX.CRUD
 {
     #region [ Classe ]

@@ -2,9 +2,7 @@ using Draberix.Database;
 using System.Data;
 
 using Draberix.Sql_Assistant;
-using Draberix.Controls;
 using Draberix.Class;
-using Draberix.Functions;
 namespace VELRIVEX.CRUD
 {
     /// <summary>

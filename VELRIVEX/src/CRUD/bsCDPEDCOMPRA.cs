@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using Draberix.Database;
 using Draberix.Sql_Assistant;
-using Draberix.Controls;
 using System.Data;
-using Draberix.Functions;
 using Draberix.Class;
-using System.Data.SqlClient;
 
 namespace VELRIVEX.CRUD
 {

@@ -10,8 +10,6 @@ using Draberix.Models;
 using Draberix.Database;
 using Draberix.Class;
 using Draberix.Controls;
-using Draberix.Report;
-using Draberix.Help;
 using System.Collections.Generic;
 
 namespace VELRIVEX.Cotacao

@@ -1,7 +1,3 @@
-using Draberix.Controle;
-using Draberix.Params;
-using Draberix.Models;
-
 namespace VELRIVEX.Cotacao
 {
 	public class CotacaoItens : cls_ItensEntrada

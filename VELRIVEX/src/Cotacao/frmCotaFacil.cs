@@ -1,8 +1,6 @@
 using Draberix.ProductQuotation.Application.Dtos.Enums;
 using Draberix.ProductQuotation.Application.Dtos.Results;
 using Draberix.Solus;
-using Draberix.Solus.Data.Entidade;
-using Draberix.Solus.Data.Persistencia;
 using Draberix.Sql_Assistant;
 using VELRIVEX.CotacaoOnline;
 using VELRIVEX.CRUD;

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using VELRIVEX.Solus;
 using Draberix.Class;
-using Draberix.Controls;
 using Draberix.Database;
 using Draberix.Dialog;
 using Draberix.Forms;

@@ -44,7 +44,3 @@ namespace Draberix.Solus.Financeiro.DO
         Pagar
     }
 }
-
-namespace Draberix.Solus.Financeiro.DAL
-{
-}

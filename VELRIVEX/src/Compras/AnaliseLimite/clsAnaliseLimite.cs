@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Windows.Forms;
 using Draberix.Class;
-using Draberix;
-using Draberix.LogEvents;
 using Draberix.Database;
-using Draberix.Params;
-using Draberix.Sql_Assistant;
 using Draberix.Solus.Financeiro;
 
 namespace VELRIVEX.Compras.AnaliseLimite

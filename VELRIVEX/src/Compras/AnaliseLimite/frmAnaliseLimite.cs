@@ -2,12 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Data;
-using Draberix.Database;
-using Draberix.Params;
-using Draberix.LogEvents;
-using VELRIVEX.Compras.AnaliseLimite;
-using Draberix.Solus.Data;
 
 namespace VELRIVEX.Compras.AnaliseLimite
 {

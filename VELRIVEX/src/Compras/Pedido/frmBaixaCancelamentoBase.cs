@@ -1,15 +1,9 @@
 using System;
 using System.Drawing;
 using System.Collections;
-using System.ComponentModel;
 using System.Windows.Forms;
-using Draberix.Solus;
 using Draberix.Dialog;
-using Draberix.Class;
-using Draberix.Database;
 using Draberix.Forms;
-
-
 
 namespace VELRIVEX.Compras.Pedido
 {

@@ -1,20 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Data.SqlClient;
-using System.Drawing;
-using System.Linq;
-using System.Windows.Forms;
-using VELRIVEX.Compras.Pedido;
 using Draberix.Database;
-using Draberix.Functions;
-using Draberix.Help;
-using Draberix.Controls;
-using Draberix.Params;
-using Draberix.Security;
-using Draberix.Models;
 using Draberix.Dialog;
-using Solus = Draberix.Solus;
 
 namespace VELRIVEX.Compras.Pedido
 {

@@ -3,25 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Security;
 
-using Draberix.Functions;
 using Draberix.Class;
 using Draberix.Dialog;
-using Draberix.Security;
 using Draberix.Forms;
-using Draberix.Report;
-using Draberix.Controls;
-using Draberix.Models;
-
-using Draberix.Database;
-using Draberix.Params;
-using Draberix.Security.Data;
-using Draberix.Static;
-
-using Draberix.Framework.Core;
-using Draberix.Framework.Data;
-using Draberix.Framework.Security;
 
 namespace VELRIVEX.Estatisticas.Fornecedor
 {

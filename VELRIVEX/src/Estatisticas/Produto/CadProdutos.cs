@@ -5,7 +5,6 @@ namespace VELRIVEX.Estatisticas.Produto
     using System;
     using System.Data;
     using System.Windows.Forms;
-    using Draberix.Solus;
 
     #endregion
 
