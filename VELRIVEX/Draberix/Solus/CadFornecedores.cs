@@ -17,7 +17,7 @@ namespace Draberix.Solus
         /// </summary>
         public static void Consultar(ref int codForn)
         {
-            DatabaseConnection db = global::Global.Dados.db;
+            DatabaseConnection db = global::VELRIVEX.Global.Dados.db;
             if (codForn != 0 && db.SQL("SELECT COUNT(*) FROM CDFORNECEDOR WHERE CODFORN = @p0", codForn).ToInt() == 0)
             {
                 Msg.Warning("Fornecedor inexistente!");

@@ -20,7 +20,7 @@ namespace Draberix.Solus
         public static void Incluir(out int Code)
         {
             Code = 0;
-            using (frmProduto frm = new frmProduto(global::Global.Dados.db))
+            using (frmProduto frm = new frmProduto(global::VELRIVEX.Global.Dados.db))
             {
                 if (frm.Confirmed())
                     Code = frm.ID.ToInt();
@@ -75,7 +75,7 @@ namespace Draberix.Solus
                     return;
 
                 string Descricao = txtDescricao.Text.Trim();
-                int CodProd = global::Global.Dados.dbu.GeneratorID("CDPRODUTOS", "CODPROD");
+                int CodProd = global::VELRIVEX.Global.Dados.dbu.GeneratorID("CDPRODUTOS", "CODPROD");
                 SqlAssistant sa = new SqlAssistant(db, "CDPRODUTOS");
                 // Produto incluído aqui já vale como sincronizado: IDSERVER igual ao código, como nos demais.
                 sa.AddField("CODPROD", CodProd);
