@@ -649,7 +649,7 @@ namespace VELRIVEX
             this.ClientSize = new System.Drawing.Size(744, 525);
             this.Name = "frmPedCompra";
             this.Text = "Incluir Pedidos de Compra";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmPedCompra_Load);
             this.Controls.SetChildIndex(this.tcEdit, 0);
             this.Controls.SetChildIndex(this.btnCancelar, 0);
             this.Controls.SetChildIndex(this.btnConfirmar, 0);

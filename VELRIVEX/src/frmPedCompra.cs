@@ -72,7 +72,7 @@ namespace VELRIVEX
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmPedCompra_Load(object sender, EventArgs e)
         {
             if (StatusForm == Draberix.Models.enmStatusForm.shInclusao)
             {
@@ -333,20 +333,20 @@ namespace VELRIVEX
                     Financeiro.Tab.VLRINICIAL = Financeiro.Tab.VLRTITULO;   
                     lancamentos.Add(Financeiro);
                 }
-                bool ShowPreview = true;
+                bool Confirmado = true;
 
                 var prev = new frmPrevCompra();
                 prev.setDados(PedCompra.Tab.CODPEDCOMPRA, txtForn.Text, txtCond.Text, txtForma.Text, PedCompra.Tab.VLRTOTAL, lancamentos);
           
                 // The preview dialog is shown only when the condition yields due dates and the
-                // purchase parameter asks for forecasts. Otherwise ShowPreview stays true and the
+                // purchase parameter asks for forecasts. Otherwise Confirmado stays true and the
                 // order is saved without asking.
                 if (vencimentos.Count > 0 && Global.Dados.Param.Compras.CompraGeraPrevisao)
                 {
                     // Cancelling the preview aborts the whole confirmation, so neither the order
                     // nor any forecast is written.
-                    ShowPreview = prev.Confirmed();
-                    if (ShowPreview == false)
+                    Confirmado = prev.Confirmed();
+                    if (Confirmado == false)
                         return;
 
                     // The cost centre and chart-of-accounts ids are only read from the preview
@@ -354,7 +354,7 @@ namespace VELRIVEX
                     idCCusto = prev.getIdCentroCusto();
                     idConta = prev.getIdPlanoContas();
                 }
-                if (ShowPreview == true)
+                if (Confirmado == true)
                 {
                     // The order row is saved before any payables are touched, so payables are only
                     // rebuilt for an order that saved.
@@ -363,12 +363,12 @@ namespace VELRIVEX
                         // These lookups read lanc_fin and must run before the lanc_fin rows of
                         // this order are deleted below. Otherwise the ids of the linked forecast,
                         // split and cheque rows could no longer be found.
-                        var prevVendaId = Global.Dados.db.SQL(" select idlancprevisoes from lanc_fin  where idlanctelas = 'M' and idref = " + PedCompra.Tab.CODPEDCOMPRA.ToString()).ToInt();
+                        var prevCompraId = Global.Dados.db.SQL(" select idlancprevisoes from lanc_fin  where idlanctelas = 'M' and idref = " + PedCompra.Tab.CODPEDCOMPRA.ToString()).ToInt();
 
                         // Forecast, split and cheque rows tied to the order's previous payables
                         // are removed first, then the payables themselves. A resave therefore
                         // replaces them instead of adding a second set.
-                        Global.Dados.db.ToModify("delete from lanc_previsoes where idlancprevisoes = " + prevVendaId.ToString());
+                        Global.Dados.db.ToModify("delete from lanc_previsoes where idlancprevisoes = " + prevCompraId.ToString());
 
                         var financIds = "select idlancfin from lanc_fin where idlanctelas = 'M' and idref = @p0";
 
@@ -579,7 +579,7 @@ namespace VELRIVEX
                     
         private void ExcluirPedItens()
         {
-            var na = Global.Dados.db.ToModify("delete from cdpedcompraitem where codpedcompra = " + ID.ToInt());
+            Global.Dados.db.ToModify("delete from cdpedcompraitem where codpedcompra = " + ID.ToInt());
         }
 
         #region Sugestão de Compra
@@ -645,8 +645,7 @@ namespace VELRIVEX
                                     if (item.Tab.QTDETOTAL > 0)
                                     {
                                         PedCompra.Itens.Add(item);
-                                        var x = PedCompra.Itens.Count - 1;
-                                        preencheLista(x);
+                                        preencheLista(PedCompra.Itens.Count - 1);
                                     }                                    
                                 }
                         }
