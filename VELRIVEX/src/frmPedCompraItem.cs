@@ -73,7 +73,7 @@ namespace VELRIVEX
             PedItem.Tab.VLRTOTSUBS = txtVlrSubs.AsDecimal;
             PedItem.Calculos();
             PedItem.Tab.PERCICMSCR = txtPercICMSCR.AsDecimal;
-            PedItem.Tab.VLRICMSCR = PedItem.CalVlrICMS();
+            PedItem.Tab.VLRICMSCR = PedItem.CalcVlrICMS();
             PedItem.Calculos();
 
             txtQtdeTotal.AsDecimal = PedItem.Tab.QTDETOTAL;

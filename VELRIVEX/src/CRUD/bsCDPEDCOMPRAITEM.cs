@@ -270,7 +270,7 @@ namespace VELRIVEX.CRUD
         public void Calculos()
         {
             decimal fVLRUNIDICMSCR = 0;
-            decimal fPRECOCUSTOUNIT = 0;
+            decimal fACRESCIMOSRATEADOS = 0;
 
             // QTDETOTAL is the unit count: boxes times units per box, e.g. 10 * 12 = 120. The unit
             // prices below divide by it, so it must be set first.
@@ -308,12 +308,12 @@ namespace VELRIVEX.CRUD
             }
 
             //PRECO CUSTO = PRECO EFETIVO – VALOR UNITARIO ICMS CREDITO + ACRESCIMO RATEADOS
-            fPRECOCUSTOUNIT = Tab.VLRSUBS + Tab.VLRFRETE + Tab.VLRIPI + Tab.VLRSEGUR + Tab.VLRDESPFIN + Tab.VLRDESPACES;
+            fACRESCIMOSRATEADOS = Tab.VLRSUBS + Tab.VLRFRETE + Tab.VLRIPI + Tab.VLRSEGUR + Tab.VLRDESPFIN + Tab.VLRDESPACES;
 
             // Cost price is the effective price, minus the unit ICMS credit, plus the summed
             // extras. For example, 9.50 - 1.71 + 0.80 = 8.59. PRECOREAL is the same figure without
             // the extras, 7.79.
-            Tab.PRECOCUSTO = Tab.PRECOEFETIVO - fVLRUNIDICMSCR + fPRECOCUSTOUNIT;
+            Tab.PRECOCUSTO = Tab.PRECOEFETIVO - fVLRUNIDICMSCR + fACRESCIMOSRATEADOS;
             Tab.PRECOREAL = Tab.PRECOEFETIVO - fVLRUNIDICMSCR;
 
             // CustoTotal uses the PRECOCUSTO just computed, so it must stay after that line.
@@ -355,7 +355,7 @@ namespace VELRIVEX.CRUD
         /// <summary>
         /// Uses PERCICMSCR against BaseICMS, matching how Calculos derives that percentage.
         /// </summary>
-        public decimal CalVlrICMS()
+        public decimal CalcVlrICMS()
         {
             return BaseICMS * (Tab.PERCICMSCR / 100);
         }
