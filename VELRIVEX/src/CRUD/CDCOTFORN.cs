@@ -98,10 +98,10 @@ namespace VELRIVEX.CRUD
             bool r = false;
             if (tp == enmCrud.Insert)
             {
-                int odbVal;
+                int id;
                 // The new key is written back so the item rows below can point to it.
-                r = sa.Insert(out odbVal, "IDCOTFORN");
-                Tab.IDCOTFORN = odbVal;
+                r = sa.Insert(out id, "IDCOTFORN");
+                Tab.IDCOTFORN = id;
             }
             else
             {

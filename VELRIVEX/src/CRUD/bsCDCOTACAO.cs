@@ -51,13 +51,13 @@ namespace VELRIVEX.CRUD
                 _Tab.OBS = ConvertValue.ToString("OBS", d);
                 _Tab.STATUS = ConvertValue.ToString("STATUS", d);
 
-                DataSet y = base.db.AsDataset("SELECT ID FROM CDCOTACAOITEM WHERE CODCOTACAO = " + Tab.CODCOTACAO.ToString() );
+                DataSet dsItens = base.db.AsDataset("SELECT ID FROM CDCOTACAOITEM WHERE CODCOTACAO = " + Tab.CODCOTACAO.ToString() );
                 // Clears before reloading so opening again does not duplicate items.
                 Itens.Clear();
-                for(int x = 0; x < y.Tables[0].Rows.Count;x++)
+                for(int x = 0; x < dsItens.Tables[0].Rows.Count;x++)
                 {
                     bsCDCOTACAOITEM tb = new bsCDCOTACAOITEM(base.db, base.sa);
-                    tb.Open(ConvertValue.ToInt("ID", x, y));
+                    tb.Open(ConvertValue.ToInt("ID", x, dsItens));
 
                     this.Itens.Add(tb);
                 }

@@ -179,13 +179,13 @@ namespace VELRIVEX.CRUD
             sa.AddField("HRBAIXA", enmTypeDateField.DateTime, _Tab.HRBAIXA);
             sa.AddField("IDCOTACAOONLINE", _Tab.IDCOTACAOONLINE);
 
-            bool boll = false;
+            bool gravou = false;
             if (tp == enmCrud.New)
             {
                 int CODPEDCOMPRA = 0;
                 // Takes the generated CODPEDCOMPRA back into Tab, so the items below can be linked
                 // to it.
-                boll = sa.Insert(out CODPEDCOMPRA, "CODPEDCOMPRA");
+                gravou = sa.Insert(out CODPEDCOMPRA, "CODPEDCOMPRA");
                 this.Tab.CODPEDCOMPRA = CODPEDCOMPRA;
             }
             else
@@ -193,22 +193,22 @@ namespace VELRIVEX.CRUD
                 // On an update, once the header is written all stored items are deleted and then
                 // inserted again from Itens. The result of this delete does not affect the return
                 // value.
-                boll = sa.Update(" where CODPEDCOMPRA = " + _Tab.CODPEDCOMPRA.ToString());
-                bool ok = boll && this.db.ToModify("DELETE FROM CDPEDCOMPRAITEM WHERE CODPEDCOMPRA = " + _Tab.CODPEDCOMPRA);
+                gravou = sa.Update(" where CODPEDCOMPRA = " + _Tab.CODPEDCOMPRA.ToString());
+                bool ok = gravou && this.db.ToModify("DELETE FROM CDPEDCOMPRAITEM WHERE CODPEDCOMPRA = " + _Tab.CODPEDCOMPRA);
             }
 
             // Items are saved only when the header was saved. The method returns false when an
             // item save fails.
-            if (boll)
+            if (gravou)
             {
                 for (int i = 0; i < Itens.Count; i++)
                 {
                     // Every item gets the header's code before it is inserted, because the
                     // new-order code is known only after the insert.
                     Itens[i].Tab.CODPEDCOMPRA = Tab.CODPEDCOMPRA;
-                    boll = Itens[i].Save(enmCrud.New) && boll;
+                    gravou = Itens[i].Save(enmCrud.New) && gravou;
                 }
-                return boll;
+                return gravou;
             }
             else
             {
