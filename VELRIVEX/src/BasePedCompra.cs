@@ -55,9 +55,9 @@ namespace VELRIVEX
         }
         private void BasePedCompra_Load(object sender, EventArgs e)
         {
-            this.rbTodos.Checked = ((Draberix.Class.ConvertValue)Global.Config.Key("PedCompra.Show.Todos")).ToBool();
-            this.rbAbertos.Checked = ((Draberix.Class.ConvertValue)Global.Config.Key("PedCompra.Show.Aberto")).ToBool();
-            this.rbBaixados.Checked = ((Draberix.Class.ConvertValue)Global.Config.Key("PedCompra.Show.Baixado")).ToBool();
+            this.rbTodos.Checked = Global.Config.Key("PedCompra.Show.Todos").ToBool();
+            this.rbAbertos.Checked = Global.Config.Key("PedCompra.Show.Aberto").ToBool();
+            this.rbBaixados.Checked = Global.Config.Key("PedCompra.Show.Baixado").ToBool();
         }
         private void BasePedCompra_FormClosed(object sender, FormClosedEventArgs e)
         {
