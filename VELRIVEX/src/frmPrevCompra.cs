@@ -74,7 +74,7 @@ namespace VELRIVEX
         {
             string SQL = @" SELECT IDPLANOCONTAS,DESCRICAO "
                         + @"  FROM PLANO_CONTAS "
-                        + @"  WHERE GERA_MOVTO = 'S' AND TIPO_DC = 'D' AND CODPLANOCONTAS = " + Global.Dados.dbu.QuotedStr(Cod.ToString());
+                        + @"  WHERE GERA_MOVTO = 'S' AND TIPO_DC = 'D' AND CODPLANOCONTAS = " + Global.Dados.dbu.QuotedStr(Cod);
 
             DataSet ds = Global.Dados.db.AsDataset(SQL, "SQL");
 
@@ -218,7 +218,7 @@ namespace VELRIVEX
         private void txtCodPlanoContas_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter (char 13) resolves the typed code without leaving the field.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 this.BuscaPlanoContaPorCod(this.txtCodPlanoContas.Text);
             }
