@@ -711,7 +711,7 @@ namespace VELRIVEX
         /// <summary>
         /// Statistics open only when both a barcode and a product description are present.
         /// </summary>
-        private void ExbirEstatistica()
+        private void ExibirEstatistica()
         {
             if (txtCodBarra.Text != "" && lblProduto.Text != "")
             {
@@ -742,7 +742,7 @@ namespace VELRIVEX
             }
             if (msg.WParam.ToInt32() == (int)Keys.F6)
             {
-                ExbirEstatistica();
+                ExibirEstatistica();
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }

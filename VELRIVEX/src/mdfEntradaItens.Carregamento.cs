@@ -131,7 +131,7 @@ namespace VELRIVEX
                 }
             }
         }
-        private void mdfItensEntrada_Load(object sender, EventArgs e)
+        private void mdfEntradaItens_Load(object sender, EventArgs e)
         {
             // PIS and Cofins credit share one flag, taken from the store's settings for the
             // current loja.

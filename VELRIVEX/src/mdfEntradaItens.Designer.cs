@@ -1692,7 +1692,7 @@ namespace VELRIVEX
             Name = "mdfEntradaItens";
             Text = "Itens da Nota Fiscal";
             Closing += mdfEntradaItens_Closing;
-            Load += mdfItensEntrada_Load;
+            Load += mdfEntradaItens_Load;
             tcEditor.ResumeLayout(false);
             tbItens.ResumeLayout(false);
             tbItens.PerformLayout();
