@@ -15,13 +15,11 @@ namespace VELRIVEX
     {
         private void AlterarTodosTxtPara(Control.ControlCollection Container, decimal Valor)
         {
-            Type th = typeof(TextNF);
-
             // Only direct children of the given collection are visited, and the type must match
             // exactly. TextNF controls nested inside panels or group boxes, and subclasses of
             // TextNF, are left untouched.
             foreach (Control ctrl in Container)
-                if (ctrl.GetType() == th)
+                if (ctrl.GetType() == typeof(TextNF))
                     try
                     {
                         enmDominioControle Dom = ((TextNF)ctrl).Dominio;
@@ -234,12 +232,12 @@ namespace VELRIVEX
             // HKEY_CURRENT_USER. A screen called "Cotacao" and one called "NF" keep separate
             // settings.
             Reg = new Draberix.Functions.Regedit("Modelos." + strQuemChamou, Draberix.Functions.enmTypeKeyRegistry.HKEY_CURRENT_USER);
-            object x = Reg.Read("trzProdForn");
-            if (x != null)
+            object oTrzProdForn = Reg.Read("trzProdForn");
+            if (oTrzProdForn != null)
             {
                 try
                 {
-                    cbTrazerProdutosFornecedor.Checked = System.Convert.ToBoolean(x);
+                    cbTrazerProdutosFornecedor.Checked = System.Convert.ToBoolean(oTrzProdForn);
                 }
                 catch
                 {
@@ -285,24 +283,24 @@ namespace VELRIVEX
                 this.Height = (int)(172 * 1.20);
                 this.Width = 544;
 
-                label5.Left = label5.Left - (int)(98);
-                label3.Left = label3.Left - (int)(98);
-                label1.Left = label1.Left - (int)(98);
-                txtQtdeTotal.Left = txtQtdeTotal.Left - (int)(98);
-                txtQtdeEmbalagem.Left = txtQtdeEmbalagem.Left - (int)(98);
-                txtQtde.Left = txtQtde.Left - (int)(98);
+                label5.Left = label5.Left - 98;
+                label3.Left = label3.Left - 98;
+                label1.Left = label1.Left - 98;
+                txtQtdeTotal.Left = txtQtdeTotal.Left - 98;
+                txtQtdeEmbalagem.Left = txtQtdeEmbalagem.Left - 98;
+                txtQtde.Left = txtQtde.Left - 98;
 
-                label1.Top = label1.Top - (int)(30);
-                txtQtde.Top = txtQtde.Top - (int)(30);
-                label3.Top = label3.Top - (int)(30);
-                txtQtdeEmbalagem.Top = txtQtdeEmbalagem.Top - (int)(30);
-                label5.Top = label5.Top - (int)(30);
-                txtQtdeTotal.Top = txtQtdeTotal.Top - (int)(30);
+                label1.Top = label1.Top - 30;
+                txtQtde.Top = txtQtde.Top - 30;
+                label3.Top = label3.Top - 30;
+                txtQtdeEmbalagem.Top = txtQtdeEmbalagem.Top - 30;
+                label5.Top = label5.Top - 30;
+                txtQtdeTotal.Top = txtQtdeTotal.Top - 30;
 
                 // Integer division centres the form. For example, 1920 / 2 − 544 / 2 = 960 − 272 =
                 // 688.
-                this.Left = Convert.ToInt32(Screen.PrimaryScreen.Bounds.Width / 2 - this.Width / 2);
-                this.Top = Convert.ToInt32(Screen.PrimaryScreen.Bounds.Height / 2 - this.Height / 2);
+                this.Left = Screen.PrimaryScreen.Bounds.Width / 2 - this.Width / 2;
+                this.Top = Screen.PrimaryScreen.Bounds.Height / 2 - this.Height / 2;
 
             }
             else if (strQuemChamou == "Cotacao")
@@ -341,8 +339,8 @@ namespace VELRIVEX
                 // are hidden. The height shrinks to 422 before the form is centred again.
                 tcEditor.Height = 350;
                 this.Height = 422;
-                this.Left = Convert.ToInt32(Screen.PrimaryScreen.Bounds.Width / 2 - this.Width / 2);
-                this.Top = Convert.ToInt32(Screen.PrimaryScreen.Bounds.Height / 2 - this.Height / 2);
+                this.Left = Screen.PrimaryScreen.Bounds.Width / 2 - this.Width / 2;
+                this.Top = Screen.PrimaryScreen.Bounds.Height / 2 - this.Height / 2;
             }
             // A purchase order cannot change the tributação or the reduction, and the tributação
             // search button is disabled as well.
@@ -542,7 +540,7 @@ namespace VELRIVEX
         {
             // iNovo stays 0 when the search is cancelled, so the tributação box is left as it was.
             int iNovo = 0;
-            using (AdvancedQuery QueryTribut = new AdvancedQuery(Global.Dados.db, "" + this.Name, "PesquisaTributacao"))
+            using (AdvancedQuery QueryTribut = new AdvancedQuery(Global.Dados.db, this.Name, "PesquisaTributacao"))
             {
                 QueryTribut.Sql = "SELECT CODTRIB, SITTRIB, DESCRICAO FROM CDTRIBUTACAO";
                 QueryTribut.AditionalFilter = "IDSERVER IS NOT NULL ";
