@@ -584,16 +584,16 @@ namespace VELRIVEX
                                 decimal QtdeProxima = (decimal.Truncate(Qtde) + 1) * QtdeEmbal;
                                 decimal QtdeAtual = (decimal.Truncate(Qtde)) * QtdeEmbal;
                                 decimal QtdeAnterior = (decimal.Truncate(Qtde) - 1) * QtdeEmbal;
-                                Boolean B2 = false;
+                                Boolean blnNoIntervalo = false;
 
-                                B2 = FNC.InRange(QtdeAtual, QtdeMinima, QtdeMaxima);
-                                if (!B2)
+                                blnNoIntervalo = FNC.InRange(QtdeAtual, QtdeMinima, QtdeMaxima);
+                                if (!blnNoIntervalo)
                                 {
-                                    B2 = FNC.InRange(QtdeProxima, QtdeMinima, QtdeMaxima);
-                                    if (!B2)
+                                    blnNoIntervalo = FNC.InRange(QtdeProxima, QtdeMinima, QtdeMaxima);
+                                    if (!blnNoIntervalo)
                                     {
-                                        B2 = FNC.InRange(QtdeAnterior, QtdeMinima, QtdeMaxima);
-                                        if (!B2)
+                                        blnNoIntervalo = FNC.InRange(QtdeAnterior, QtdeMinima, QtdeMaxima);
+                                        if (!blnNoIntervalo)
                                         {
                                             Msg.Warning("A quantidade informada é superior ao total permitido. Favor verificar!");
                                             Qtde = 0;

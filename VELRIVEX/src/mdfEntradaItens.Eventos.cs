@@ -298,26 +298,24 @@ namespace VELRIVEX
         /// </summary>
         private void IncluirProdForn()
         {
-            string codpfos = PesquisaCodProdForn(txtCodigoFornecedor.Text.Trim());
+            string strCodProdFornCadastrado = PesquisaCodProdForn(txtCodigoFornecedor.Text.Trim());
 
             //Verifica se esta na lista de códigos que estão presentes na NF e mostra o alert.
-            if (String.IsNullOrEmpty(codpfos.Trim()))
+            if (String.IsNullOrEmpty(strCodProdFornCadastrado.Trim()))
             {
-                // Despite its name, this flag is true when the code is NOT found in the note's
-                // list, and false when another item already uses it.
-                bool blnTemNaLista = true;
+                bool blnForaDaLista = true;
 
                 //Verifica a lista de códigos do fornecedor para verificar se o produto pertence a NF atual.
                 foreach (var itemLista in _CodigosProdutosFornecedores)
                 {
                     if (itemLista == txtCodigoFornecedor.Text.Trim())
                     {
-                        blnTemNaLista = false;
+                        blnForaDaLista = false;
                         break;
                     }
                 }
 
-                if (blnTemNaLista)
+                if (blnForaDaLista)
                 {
                     // A new, unused code is only held in memory here; PRODFORN is written
                     // elsewhere.
@@ -358,7 +356,7 @@ namespace VELRIVEX
             {
                 // The code already exists for this supplier. It is rejected unless it is the code
                 // this item already had.
-                if (codpfos != strCodProdForn)
+                if (strCodProdFornCadastrado != strCodProdForn)
                 {
                     strCodProdForn = string.Empty;
                     txtCodigoFornecedor.Text = string.Empty;

@@ -76,13 +76,13 @@ namespace VELRIVEX
 
         Prod P = new Prod();
         FindProd F = new FindProd(Global.Dados.db, Global.Dados.dbu);
-        bool finded = F.BuscaProduto(ref P, txtCodBarra.Text.Trim());
+        bool blnEncontrou = F.BuscaProduto(ref P, txtCodBarra.Text.Trim());
         // When the lookup finds the product, its registered barcode is used for the queries below,
         // so an alternate code typed by the user still reaches CDPRODUTOS. Otherwise the trimmed
         // text is used as typed.
-        string cod_barra = finded ? ((ProdSerialized)P).CodBarra : txtCodBarra.Text.Trim();
+        string cod_barra = blnEncontrou ? ((ProdSerialized)P).CodBarra : txtCodBarra.Text.Trim();
 
-        if (finded)
+        if (blnEncontrou)
         {
           txtCodBarra.Text = ((ProdSerialized)P).CodBarra;
           blnPermiteFracionar = P.Flags.PermiteFracionar;
