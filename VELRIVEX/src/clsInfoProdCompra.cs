@@ -52,19 +52,18 @@ namespace VELRIVEX
         public static clsInfoProdutos PesquisaProduto(string CodBarra)
         {
             //Encontrapara pesquisa de produtos que já estão na tabela
-            clsInfoProdutos nidf = new clsInfoProdutos();
-            DataSet dsfid = new DataSet();
-            dsfid= Global.Dados.db.AsDataset(string.Format(SqlProdutosAtuais,Global.Dados.dbu.QuotedStr(CodBarra)),"CDPRODUTOS");
-            if (dsfid.Tables.Count > 0)
+            clsInfoProdutos Produto = new clsInfoProdutos();
+            DataSet ds = Global.Dados.db.AsDataset(string.Format(SqlProdutosAtuais,Global.Dados.dbu.QuotedStr(CodBarra)),"CDPRODUTOS");
+            if (ds.Tables.Count > 0)
             {
-                if (dsfid.Tables[0].Rows.Count > 0)
+                if (ds.Tables[0].Rows.Count > 0)
                 {
                     // Only the first row is read. CODBARRA is expected to identify one product.
-                    nidf.CodBarra = Draberix.Class.ConvertValue.ToString("CODBARRA", dsfid);
-                    nidf.Descricao = Draberix.Class.ConvertValue.ToString("DESCRICAO", dsfid);
+                    Produto.CodBarra = Draberix.Class.ConvertValue.ToString("CODBARRA", ds);
+                    Produto.Descricao = Draberix.Class.ConvertValue.ToString("DESCRICAO", ds);
                 }
             }
-            return nidf;
+            return Produto;
         }
 
         /// <summary>
@@ -73,26 +72,25 @@ namespace VELRIVEX
         /// </summary>
         public static List<clsInfoPedidos> PesquisaPedidos(string CodBarra)
         {
-            List<clsInfoPedidos> dfid = new List<clsInfoPedidos>();
-            DataSet dsfid = new DataSet();
-            dsfid = Global.Dados.db.AsDataset(string.Format(SqlInfoPedidos, Global.Dados.dbu.QuotedStr(CodBarra)), "CDPEDCOMPRA");
-            if (dsfid.Tables.Count > 0)
+            List<clsInfoPedidos> Pedidos = new List<clsInfoPedidos>();
+            DataSet ds = Global.Dados.db.AsDataset(string.Format(SqlInfoPedidos, Global.Dados.dbu.QuotedStr(CodBarra)), "CDPEDCOMPRA");
+            if (ds.Tables.Count > 0)
             {
-                if (dsfid.Tables[0].Rows.Count > 0)
+                if (ds.Tables[0].Rows.Count > 0)
                 {
-                    for (int i = 0; i <= dsfid.Tables[0].Rows.Count - 1; i++)
+                    for (int i = 0; i <= ds.Tables[0].Rows.Count - 1; i++)
                     {
-                        clsInfoPedidos clsfid = new clsInfoPedidos();
-                        clsfid.Codigo = Draberix.Class.ConvertValue.ToInt("CODPEDCOMPRA", i, dsfid);
-                        clsfid.RazaoSocial = Draberix.Class.ConvertValue.ToString("RAZAOSOCIAL", i, dsfid);
-                        clsfid.DataEmissao = Draberix.Class.ConvertValue.ToString("DTEMISSAO", i, dsfid);
-                        clsfid.DataEntrega = Draberix.Class.ConvertValue.ToString("DTENTREGA", i, dsfid);
-                        clsfid.ValorTotal = Draberix.Class.ConvertValue.ToDecimal("VLRTOTAL", i, dsfid);
-                        dfid.Add(clsfid);
+                        clsInfoPedidos Pedido = new clsInfoPedidos();
+                        Pedido.Codigo = Draberix.Class.ConvertValue.ToInt("CODPEDCOMPRA", i, ds);
+                        Pedido.RazaoSocial = Draberix.Class.ConvertValue.ToString("RAZAOSOCIAL", i, ds);
+                        Pedido.DataEmissao = Draberix.Class.ConvertValue.ToString("DTEMISSAO", i, ds);
+                        Pedido.DataEntrega = Draberix.Class.ConvertValue.ToString("DTENTREGA", i, ds);
+                        Pedido.ValorTotal = Draberix.Class.ConvertValue.ToDecimal("VLRTOTAL", i, ds);
+                        Pedidos.Add(Pedido);
                     }
                 }
             }
-            return dfid;
+            return Pedidos;
         }
 
         /// <summary>
@@ -101,23 +99,22 @@ namespace VELRIVEX
         /// </summary>
         public static List<clsInfoCotacoes> PesquisaCotacoes(string CodBarra)
         {
-            List<clsInfoCotacoes> dfid = new List<clsInfoCotacoes>();
-            DataSet dsfid = new DataSet();
-            dsfid = Global.Dados.db.AsDataset(string.Format(SqlInfoCotacoes, Global.Dados.dbu.QuotedStr(CodBarra)), "CDCOTACAO");
-            if (dsfid.Tables.Count > 0)
+            List<clsInfoCotacoes> Cotacoes = new List<clsInfoCotacoes>();
+            DataSet ds = Global.Dados.db.AsDataset(string.Format(SqlInfoCotacoes, Global.Dados.dbu.QuotedStr(CodBarra)), "CDCOTACAO");
+            if (ds.Tables.Count > 0)
             {
-                if (dsfid.Tables[0].Rows.Count > 0)
+                if (ds.Tables[0].Rows.Count > 0)
                 {
-                    for (int i = 0; i <= dsfid.Tables[0].Rows.Count - 1; i++)
+                    for (int i = 0; i <= ds.Tables[0].Rows.Count - 1; i++)
                     {
-                        clsInfoCotacoes clsfid = new clsInfoCotacoes();
-                        clsfid.Codigo = Draberix.Class.ConvertValue.ToInt("CODCOTACAO", i, dsfid);
-                        clsfid.DtCotacao = Draberix.Class.ConvertValue.ToString("DTCOTACAO", i, dsfid);
-                        dfid.Add(clsfid);
+                        clsInfoCotacoes Cotacao = new clsInfoCotacoes();
+                        Cotacao.Codigo = Draberix.Class.ConvertValue.ToInt("CODCOTACAO", i, ds);
+                        Cotacao.DtCotacao = Draberix.Class.ConvertValue.ToString("DTCOTACAO", i, ds);
+                        Cotacoes.Add(Cotacao);
                     }
                 }
             }
-            return dfid;
+            return Cotacoes;
         }
 
         /// <summary>
@@ -127,8 +124,8 @@ namespace VELRIVEX
         /// </summary>
         public static List<clsInfoProdutos> PesquisaProdutosAtuais(string[] CodBarras)
         {
-            List<clsInfoProdutos> dfid = new List<clsInfoProdutos>();
-            DataSet dsfid = new DataSet();
+            List<clsInfoProdutos> Produtos = new List<clsInfoProdutos>();
+            DataSet ds = new DataSet();
             //Encontrapara pesquisa de produtos que já estão na tabela
             string strSql = "";
             if (CodBarras != null)
@@ -147,26 +144,26 @@ namespace VELRIVEX
                 if (strSql.Trim() != string.Empty)
                     strSql = strSql.Substring(0, strSql.Length - 12);
 
-                dsfid = Global.Dados.db.AsDataset(strSql,"CDPRODUTOS");
-                if (dsfid != null)
+                ds = Global.Dados.db.AsDataset(strSql,"CDPRODUTOS");
+                if (ds != null)
                 {
-                    if (dsfid.Tables.Count > 0)
+                    if (ds.Tables.Count > 0)
                     {
-                        if (dsfid.Tables[0].Rows.Count > 0)
+                        if (ds.Tables[0].Rows.Count > 0)
                         {
-                            for (int i = 0; i <= dsfid.Tables[0].Rows.Count - 1; i++)
+                            for (int i = 0; i <= ds.Tables[0].Rows.Count - 1; i++)
                             {
-                                clsInfoProdutos clsfid = new clsInfoProdutos();
-                                clsfid.CodBarra = Draberix.Class.ConvertValue.ToString("CODBARRA", i, dsfid);
-                                clsfid.Descricao = Draberix.Class.ConvertValue.ToString("DESCRICAO", i, dsfid);
-                                dfid.Add(clsfid);
+                                clsInfoProdutos Produto = new clsInfoProdutos();
+                                Produto.CodBarra = Draberix.Class.ConvertValue.ToString("CODBARRA", i, ds);
+                                Produto.Descricao = Draberix.Class.ConvertValue.ToString("DESCRICAO", i, ds);
+                                Produtos.Add(Produto);
                             }
                         }
                     }
                 }
             }
 
-            return dfid;
+            return Produtos;
         }
 
         /// <summary>
@@ -182,23 +179,23 @@ namespace VELRIVEX
         {
             // InPedido and InCotacao each make a database round trip, so both run even when the
             // product only repeats within the current document.
-            bool nidfblnInPedido = InPedido(CodBarra);
-            bool nidfblnInCotacao = InCotacao(CodBarra);
-            bool nidfblnPedCotAtual = PedCotAtual(CodBarra, CodBarras);
+            bool blnInPedido = InPedido(CodBarra);
+            bool blnInCotacao = InCotacao(CodBarra);
+            bool blnPedCotAtual = PedCotAtual(CodBarra, CodBarras);
 
             // The bitwise | does not short-circuit, but all three checks have already run above.
             // The dialog opens when any one of them is true.
-            if ((nidfblnInCotacao | (nidfblnInPedido | (nidfblnPedCotAtual))))
+            if (blnInCotacao | blnInPedido | blnPedCotAtual)
             {
                 //Chamar a pesquisa e abrir a janela informativa quando algumas das condições acima for positiva
-                clsInfoProdutos nidf = PesquisaProduto(CodBarra);
-                List<clsInfoPedidos> lnidfPedidos = PesquisaPedidos(CodBarra);
-                List<clsInfoCotacoes> lnidfCotacoes = PesquisaCotacoes(CodBarra);
+                clsInfoProdutos Produto = PesquisaProduto(CodBarra);
+                List<clsInfoPedidos> Pedidos = PesquisaPedidos(CodBarra);
+                List<clsInfoCotacoes> Cotacoes = PesquisaCotacoes(CodBarra);
                 // Receives the full current list, not only the matching code, so the dialog can
                 // show every item being entered.
-                List<clsInfoProdutos> lnidfProdAtuais = PesquisaProdutosAtuais(CodBarras);
+                List<clsInfoProdutos> ProdutosAtuais = PesquisaProdutosAtuais(CodBarras);
 
-                MostraForm(Tipo, nidf, lnidfPedidos, lnidfCotacoes, lnidfProdAtuais, nidfblnPedCotAtual);
+                MostraForm(Tipo, Produto, Pedidos, Cotacoes, ProdutosAtuais, blnPedCotAtual);
             }
         }
 
