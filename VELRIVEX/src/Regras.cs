@@ -51,7 +51,7 @@ namespace VELRIVEX
             // gives 50; a cost of 0 or less gives 0.
             if (PrecoCusto > 0)
             {
-                return ((100) * ((PrecoVenda / PrecoCusto) - 1));
+                return (100 * ((PrecoVenda / PrecoCusto) - 1));
             }
             else
             {
@@ -66,7 +66,7 @@ namespace VELRIVEX
         {
             // The margin here is an absolute value, not a percentage. Example: cost 100 plus
             // margin 50 gives 150.
-            return (PrecoCusto + (VlrMargemBruta));
+            return (PrecoCusto + VlrMargemBruta);
         }
 
         /// <summary>
@@ -74,13 +74,13 @@ namespace VELRIVEX
         /// </summary>
         public decimal DRABERIX_Calcula_VlrTotalSubstituicao(decimal VlrSubs, decimal QtdeTotal)
         {
-            return ((VlrSubs) * QtdeTotal);
+            return (VlrSubs * QtdeTotal);
         }
 
 
         public decimal DRABERIX_Calcula_VlrTotalIPI(decimal VlrIPI, decimal QtdeTotal)
         {
-            return ((VlrIPI) * QtdeTotal);
+            return (VlrIPI * QtdeTotal);
         }
 
         #endregion

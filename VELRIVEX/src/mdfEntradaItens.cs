@@ -208,7 +208,7 @@ namespace VELRIVEX
           PercAliqICMS = ConvertValue.ToDecimal(Produtos.Tables[0].Rows[0]["PERCENTUAL"].ToString());
 
           // PIS e COFINS das configurações do Produto
-          if ((blnIncluindo))
+          if (blnIncluindo)
           {
             if (blnAplicaCofins)
             {
@@ -218,7 +218,7 @@ namespace VELRIVEX
             }
           }
 
-          if ((blnIncluindo))
+          if (blnIncluindo)
           {
             if (blnAplicaPis)
             {
