@@ -21,7 +21,6 @@ namespace VELRIVEX
         {
             bool Retorno = false;
             
-            int Code = Convert.ToInt32(Valor);
             switch (Valor)
             {
                 case '0': Retorno = false;
@@ -59,7 +58,7 @@ namespace VELRIVEX
                 }
             }
             
-            if (Code == 8) Retorno = false;
+            if (Valor == (char)Keys.Back) Retorno = false;
 
             return Retorno;
         }
@@ -111,8 +110,7 @@ namespace VELRIVEX
                 else
                     Retorno = false;
             }
-            int Code = Convert.ToInt32(Valor);
-            if (Code == 8) Retorno = false;
+            if (Valor == (char)Keys.Back) Retorno = false;
             return Retorno;
         }
 
