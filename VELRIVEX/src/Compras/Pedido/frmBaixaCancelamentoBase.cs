@@ -40,14 +40,14 @@ namespace VELRIVEX.Compras.Pedido
 
 		protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg,Keys keyData)
 		{
-			// WParam holds the virtual key code: 115 is F4 (cancel) and 114 is F3 (confirm).
+			// WParam holds the virtual key code: F4 cancels and F3 confirms.
 			// Returning true stops the key from reaching the focused control.
-			if (msg.WParam.ToInt32() == 115) // F4
+			if (msg.WParam.ToInt32() == (int)Keys.F4)
 			{
 				btnCancelar_Click(this, new EventArgs());
 				return true;
 			}
-			else if (msg.WParam.ToInt32() == 114) // F3
+			else if (msg.WParam.ToInt32() == (int)Keys.F3)
 			{
 				btnConfirmar_Click(this, new EventArgs());
 				return true;
