@@ -55,12 +55,12 @@ namespace VELRIVEX.Estatisticas.Fornecedor
         {
             if(txtCodFornecedor.Text != "")
             {
-                string sqlPesqForn = Global.Dados.db.SQL("SELECT FANTASIA FROM CDFORNECEDOR WHERE INATIVO = 'N' AND CODFORN = " +
+                string fantasia = Global.Dados.db.SQL("SELECT FANTASIA FROM CDFORNECEDOR WHERE INATIVO = 'N' AND CODFORN = " +
                     ConvertValue.ToInt(txtCodFornecedor.Text).ToString()).ToString();
                 // An empty result means no active supplier has that code.
-                if(sqlPesqForn != "")
+                if(fantasia != "")
                 {
-                    lblDescrFornecedor.Text = sqlPesqForn;
+                    lblDescrFornecedor.Text = fantasia;
                     //pesquisa dos produtos para a combo
                     PesquisaProdutosFornecedor(ConvertValue.ToInt(txtCodFornecedor.Text));
                     if(UsaFocus)
@@ -313,7 +313,7 @@ namespace VELRIVEX.Estatisticas.Fornecedor
             // Only characters accepted by SomenteNumero pass. The Return character is also marked
             // handled because KeyDown already acts on Enter.
             e.Handled = FNC.SomenteNumero(e.KeyChar);
-            if(e.KeyChar == Convert.ToChar(Keys.Return))
+            if(e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }
@@ -379,8 +379,8 @@ namespace VELRIVEX.Estatisticas.Fornecedor
         {
             if(txtCodFornecedor.Text != "")
             {
-                int xCodForn = ConvertValue.ToInt(txtCodFornecedor.Text);
-                Draberix.Solus.CadFornecedores.Consultar(ref xCodForn);
+                int codForn = ConvertValue.ToInt(txtCodFornecedor.Text);
+                Draberix.Solus.CadFornecedores.Consultar(ref codForn);
             }
         }
 
@@ -408,15 +408,15 @@ namespace VELRIVEX.Estatisticas.Fornecedor
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if(msg.WParam.ToInt32() == 117)//F6
+            if(msg.WParam.ToInt32() == (int)Keys.F6)
             {
                 MostraEstatistica();
                 return true;
-            } else if (msg.WParam.ToInt32() == 115)//F4
+            } else if (msg.WParam.ToInt32() == (int)Keys.F4)
             {
                 btnCancelar_Click(this, new System.EventArgs());
                 return true;
-            } else if (msg.WParam.ToInt32() == 118)//F7
+            } else if (msg.WParam.ToInt32() == (int)Keys.F7)
             {
                 btnMostrarInformacoes_Click(this, new System.EventArgs());
                 return true;
