@@ -31,7 +31,7 @@ namespace VELRIVEX.Compras.Pedido
         protected override void PesquisaItens(int aCodPedido)
         {
             // Zero means no order is chosen, so nothing is queried or cleared.
-            if (Convert.ToInt32(aCodPedido) != 0)
+            if (aCodPedido != 0)
             {
                 string strSql;
                 DataSet ds = new DataSet();
@@ -89,18 +89,18 @@ namespace VELRIVEX.Compras.Pedido
 
         protected override void PesquisaPedido(int aCodPedido)
         {
-            if (Convert.ToInt32(aCodPedido) != 0)
+            if (aCodPedido != 0)
             {
                 //  Buscando Obs do Pedido de Compra
-                string aux = Global.Dados.db.SQL("SELECT DISTINCT P.OBS FROM CDPEDCOMPRA P "
+                string obs = Global.Dados.db.SQL("SELECT DISTINCT P.OBS FROM CDPEDCOMPRA P "
                                                  + "INNER JOIN CDPEDCOMPRAITEM PI ON (P.CODPEDCOMPRA = PI.CODPEDCOMPRA) "
                                                  + "WHERE P.CODPEDCOMPRA = "
                                                  + aCodPedido + " AND P.STATUS = " + Global.Dados.dbu.QuotedStr("AB") + " AND PI.BAIXADO = " + Global.Dados.dbu.QuotedStr("N")).ToString(); 
                 // The note is found only while the order is open and still has an item with
                 // BAIXADO 'N'. Otherwise the label is blanked.
-                if (aux != "")
+                if (obs != "")
                 {
-                    lblObsPedido.Text = aux;
+                    lblObsPedido.Text = obs;
                 }
                 else
                 {
