@@ -37,7 +37,7 @@ namespace VELRIVEX.Compras.Pedido
 			this.DialogResult = DialogResult.OK;
 		}
 
-		private void checkBox1_CheckedChanged(System.Object sender, System.EventArgs e)
+		private void cbEstoqueIdeal_CheckedChanged(System.Object sender, System.EventArgs e)
 		{
 			// Ideal stock excludes the other three options. Unchecking them also fires
 			// VerBtnOkEnabled through their own handlers.
@@ -157,7 +157,7 @@ namespace VELRIVEX.Compras.Pedido
 			this.cbEstoqueIdeal.Size = new System.Drawing.Size(348, 24);
 			this.cbEstoqueIdeal.TabIndex = 3;
 			this.cbEstoqueIdeal.Text = "Procurar produtos com estoque atual menor que o estoque ideal";
-			this.cbEstoqueIdeal.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+			this.cbEstoqueIdeal.CheckedChanged += new System.EventHandler(this.cbEstoqueIdeal_CheckedChanged);
 			// 
 			// cbEstoAtuMenorMinimo
 			// 
