@@ -299,19 +299,19 @@ namespace VELRIVEX.Compras.AnaliseLimite
             decimal ValorTemp = 0;
 
             //ajusta o valor da parcela arredondado para 2 casas decimais
-            decimal current_value = dcmValorTotal / aCondicao.QtdParc;
+            decimal valorExato = dcmValorTotal / aCondicao.QtdParc;
             // Rounding goes through a formatted string, so the parse in ConvertValue must read the
             // same culture's separators that ToString writes.
-            decimal value = ConvertValue.ToDecimal(current_value.ToString("#,##0.00"));
+            decimal valorParcela = ConvertValue.ToDecimal(valorExato.ToString("#,##0.00"));
             //calcula a diferença das parcelas arrendondadas para adicionar a diferença na primeira PARC_COMPRA
             decimal diferenca = 0;
             // Example: 100.00 - 33.33 * 3 = 0.01, which is later added to the first instalment
             // only.
-            diferenca = dcmValorTotal - (value * aCondicao.QtdParc);
+            diferenca = dcmValorTotal - (valorParcela * aCondicao.QtdParc);
 
             clsPeriodo Per = null;
 
-            char[] str = "EM".ToCharArray();
+            char[] lancTelas = "EM".ToCharArray();
             decimal VlrEntr = 0;
 
             arrParcelas.Clear();
@@ -373,13 +373,13 @@ namespace VELRIVEX.Compras.AnaliseLimite
 
                 //adiciona o valor da diferença à PRIMEIRA PARCELA!!
                 //assim, a PRIMEIRA PARCELA poderá ser diferente das demais parcelas
-                ValorTemp = (aux == 0 ? value + diferenca : value);
+                ValorTemp = (aux == 0 ? valorParcela + diferenca : valorParcela);
                 
                 //verifica o período da parcela
                 Per = RetornaPeriodo(VencTemp);
                 // Sums existing payables over the whole limit period of this instalment, filtered
                 // by the "EM" launch screen codes.
-                VlrEntr = FinanceiroBL.SomaTitulos(new FinanceiroBL.stSomaTitulo() { db = Global.Dados.db, dbu = Global.Dados.dbu, LancTelas = str, VencDe = Per.DataDe, VencAte = Per.DataAte });
+                VlrEntr = FinanceiroBL.SomaTitulos(new FinanceiroBL.stSomaTitulo() { db = Global.Dados.db, dbu = Global.Dados.dbu, LancTelas = lancTelas, VencDe = Per.DataDe, VencAte = Per.DataAte });
 
 
                 //insere as informações na LIST

@@ -136,20 +136,20 @@ namespace VELRIVEX.Compras.AnaliseLimite
         public static bool Run(string DataEmissao, int CodCond, decimal ValorTotal, bool blnMostraForm)
         {
             frmAnaliseLimite frm = new frmAnaliseLimite();
-            bool blnTemp = false;
+            bool blnLiberada = false;
             try
             {
                 // Exceptions from the analysis, such as a blank date or a missing terms code,
                 // propagate to the caller after the form is disposed.
                 frm.Analise = new clsAnaliseLimite(DataEmissao, CodCond, ValorTotal);
-                blnTemp = frm.Analise.CompraLiberada;
+                blnLiberada = frm.Analise.CompraLiberada;
                 if (blnMostraForm == false)
                 {
                     if (frm.Analise.CompraLiberada == false)
                     {
                         frm.arrParcelasGeradas = frm.Analise.arrParcelas;
                         frm.blnCompraLiberada = frm.Analise.CompraLiberada;
-                        blnTemp = frm.blnCompraLiberada;
+                        blnLiberada = frm.blnCompraLiberada;
 
                         frm.ShowDialog();
                     }
@@ -158,7 +158,7 @@ namespace VELRIVEX.Compras.AnaliseLimite
                 {
                     frm.arrParcelasGeradas = frm.Analise.arrParcelas;
                     frm.blnCompraLiberada = frm.Analise.CompraLiberada;
-                    blnTemp = frm.blnCompraLiberada;
+                    blnLiberada = frm.blnCompraLiberada;
 
                     frm.ShowDialog();
                 }
@@ -167,7 +167,7 @@ namespace VELRIVEX.Compras.AnaliseLimite
             {
                 frm.Dispose();
             }
-            return blnTemp;
+            return blnLiberada;
         }
 
         private void frmAnaliseLimite_Load(object sender, EventArgs e)
