@@ -6,17 +6,17 @@ namespace VELRIVEX
     {
         public static void Pesquisar()
         {
-            frmBaseCadProdutos Pesquisar = new frmBaseCadProdutos(Global.Dados.db, Global.Dados.dbu);
-            Pesquisar.ConfiguraModoEstatistica();
-            Pesquisar.MultiEstoque = Global.Dados.Param.Compras.IdCdTipoEstoque;
+            frmBaseCadProdutos frm = new frmBaseCadProdutos(Global.Dados.db, Global.Dados.dbu);
+            frm.ConfiguraModoEstatistica();
+            frm.MultiEstoque = Global.Dados.Param.Compras.IdCdTipoEstoque;
 
             try
             {
-                Pesquisar.ShowDialog();
+                frm.ShowDialog();
             }
             finally
             {
-                Pesquisar.Dispose();
+                frm.Dispose();
             }
         }
     }
