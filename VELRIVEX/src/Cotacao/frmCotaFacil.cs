@@ -289,7 +289,7 @@ namespace VELRIVEX.Cotacao
 
             var ultimaIntegracao = Global.Dados.db.SQL(sql).ToDateTime();
 
-            var sucesso = true;
+            var cancelada = true;
 
             if (IntegraPrazos(ultimaIntegracao))
             {
@@ -301,7 +301,7 @@ namespace VELRIVEX.Cotacao
                         {
                             if (IntegraCotacao())
                             {
-                                sucesso = false;
+                                cancelada = false;
 
                                 sql = $"update CDCOTACAO set DATA_INTEGRACAO = GETDATE() where CODCOTACAO = {cmbCotacao.SelectedValue}";
                                 Global.Dados.db.ToModify(sql);
@@ -313,7 +313,7 @@ namespace VELRIVEX.Cotacao
                 }
             }
 
-            if (sucesso)
+            if (cancelada)
             {
                 AddLog("Integração cancelada");
             }
@@ -868,7 +868,7 @@ namespace VELRIVEX.Cotacao
                 if (ds.HasItems())
                 {
                     var entidade = new Draberix.ProductQuotation.Application.Dtos.Commands.QuotationCreateCommand();
-                    var entidadeAtualiazacao = new List<Draberix.ProductQuotation.Application.Dtos.Commands.QuotationItemUpdateCommand>();
+                    var entidadeAtualizacao = new List<Draberix.ProductQuotation.Application.Dtos.Commands.QuotationItemUpdateCommand>();
 
                     var dtCotacao = Draberix.Class.ConvertValue.ToDateTime(ds.Tables[0].Rows[0]["DTCOTACAO"]);
                     var codCotacao = Draberix.Class.ConvertValue.ToInt(ds.Tables[0].Rows[0]["CODCOTACAO"]);
@@ -894,7 +894,7 @@ namespace VELRIVEX.Cotacao
 
                         if (idItemOnline.IsNotNullOrEmpty())
                         {
-                            entidadeAtualiazacao.Add(new Draberix.ProductQuotation.Application.Dtos.Commands.QuotationItemUpdateCommand
+                            entidadeAtualizacao.Add(new Draberix.ProductQuotation.Application.Dtos.Commands.QuotationItemUpdateCommand
                             {
                                 IntegrationId = idItemOnline,
                                 QuotationItemId = idItem,
@@ -934,9 +934,9 @@ namespace VELRIVEX.Cotacao
                         sucesso = InsereCotacao(entidade);
                     }
 
-                    if (sucesso && !entidadeAtualiazacao.IsNullOrEmpty())
+                    if (sucesso && !entidadeAtualizacao.IsNullOrEmpty())
                     {
-                        sucesso = AtualizaItensCotacao(entidadeAtualiazacao);
+                        sucesso = AtualizaItensCotacao(entidadeAtualizacao);
                     }
 
                     if (sucesso)
@@ -1133,11 +1133,11 @@ namespace VELRIVEX.Cotacao
             }
         }
 
-        private void ExcluiItemCotacaoBanco(string idItem, string idIntegracao)
+        private void ExcluiItemCotacaoBanco(string idCotacao, string idIntegracao)
         {
             try
             {
-                var sql = $"delete CD_ITEMS_COTACAO_EXCLUIDOS where ID_COTACAO = {idItem} and ID_COTACAO_ONLINE  = '{EscapaSql(idIntegracao)}'";
+                var sql = $"delete CD_ITEMS_COTACAO_EXCLUIDOS where ID_COTACAO = {idCotacao} and ID_COTACAO_ONLINE  = '{EscapaSql(idIntegracao)}'";
 
                 Global.Dados.db.ToModify(sql);
             }
@@ -1172,12 +1172,11 @@ namespace VELRIVEX.Cotacao
 
                 var dtAgora = DateTime.Now;
 
-                foreach (var forncedor in grid.GroupBy(g => g.SupplierIntegrationId))
+                foreach (var ofertasFornecedor in grid.GroupBy(g => g.SupplierIntegrationId))
                 {
-                    var total = forncedor.Sum(x => x.ProductPrice * x.ProductQuantity);
-                    var totalGanho = forncedor.Where(x => x.Winner).Sum(x => x.ProductPrice * x.ProductQuantity);
-                    var codCond = forncedor.First().PaymentFormId;
-                    var codForn = Global.Dados.db.SQL($"select top 1 CODFORN from CDFORNECEDOR where IdCotacaoOnline = '{EscapaSql(forncedor.Key)}'").ToInt();
+                    var totalGanho = ofertasFornecedor.Where(x => x.Winner).Sum(x => x.ProductPrice * x.ProductQuantity);
+                    var codCond = ofertasFornecedor.First().PaymentFormId;
+                    var codForn = Global.Dados.db.SQL($"select top 1 CODFORN from CDFORNECEDOR where IdCotacaoOnline = '{EscapaSql(ofertasFornecedor.Key)}'").ToInt();
 
                     var fornecedor = new bsCDCOTFORN(Global.Dados.db, Global.Dados.sa);
                     fornecedor.Tab.CODCOTACAO = codCotacao;
@@ -1191,7 +1190,7 @@ namespace VELRIVEX.Cotacao
 
                     if (totalGanho > 0)
                     {
-                        AddLog($"Gerando pedido para o fornecedor {forncedor.First().SupplierName}...");
+                        AddLog($"Gerando pedido para o fornecedor {ofertasFornecedor.First().SupplierName}...");
 
                         pedCompra.Tab.DTEMISSAO = dtAgora;
                         pedCompra.Tab.DTENTREGA = dtAgora;
@@ -1205,15 +1204,15 @@ namespace VELRIVEX.Cotacao
                     }
                     else
                     {
-                        AddLog($"Salvado ofertas do fornecedor {forncedor.First().SupplierName}...");
+                        AddLog($"Salvado ofertas do fornecedor {ofertasFornecedor.First().SupplierName}...");
                     }
 
-                    foreach (var item in forncedor)
+                    foreach (var item in ofertasFornecedor)
                     {
-                        var tipoEstoque = Global.Dados.simplesNacional ? "CODTRIBSN" : "CODTRIB";
+                        var colunaTrib = Global.Dados.simplesNacional ? "CODTRIBSN" : "CODTRIB";
 
                         var sqlProduto = " select" +
-                            " CODPROD, DESCRNF, UNIDADE, " + tipoEstoque + ", CODALIQ, UNDCOMPRA" +
+                            " CODPROD, DESCRNF, UNIDADE, " + colunaTrib + ", CODALIQ, UNDCOMPRA" +
                             ", ESTOMIN " +
                             " from	CDPRODUTOS " +
                             $"where	CODBARRA = '{EscapaSql(item.ProductBarCode)}' ";
@@ -1226,8 +1225,8 @@ namespace VELRIVEX.Cotacao
                         var descrNf = Draberix.Class.ConvertValue.ToString(dsProduto.Tables[0].Rows[0]["DESCRNF"]);
                         var unidade = Draberix.Class.ConvertValue.ToString(dsProduto.Tables[0].Rows[0]["UNIDADE"]);
                         var undCompra = Draberix.Class.ConvertValue.ToString(dsProduto.Tables[0].Rows[0]["UNDCOMPRA"]);
-                        int codTrib = Draberix.Class.ConvertValue.ToInt(dsProduto.Tables[0].Rows[0][tipoEstoque]);
-                        int class_fiscal = Draberix.Class.ConvertValue.ToInt(dsProduto.Tables[0].Rows[0]["CODALIQ"]);
+                        int codTrib = Draberix.Class.ConvertValue.ToInt(dsProduto.Tables[0].Rows[0][colunaTrib]);
+                        int codAliq = Draberix.Class.ConvertValue.ToInt(dsProduto.Tables[0].Rows[0]["CODALIQ"]);
 
                         decimal estoAtu;
                         if (Global.Dados.Param.Compras.IdCdTipoEstoque > 0)
@@ -1286,7 +1285,7 @@ namespace VELRIVEX.Cotacao
                         itemPedido.Tab.VLRTOTAL = item.ProductPrice * item.ProductQuantity;
                         itemPedido.Tab.VLRUNCAIXA = item.ProductPrice;
                         itemPedido.Tab.UNDCOMPRA = undCompra;
-                        itemPedido.Tab.CODALIQ = class_fiscal;
+                        itemPedido.Tab.CODALIQ = codAliq;
 
                         pedCompra.Itens.Add(itemPedido);
                     }
