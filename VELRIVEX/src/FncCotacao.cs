@@ -113,21 +113,21 @@ namespace VELRIVEX
             }
         }
         
-        private static CotServer.CAD_COTFORNITEM[] getCotFornItem(int CodCotForn, CotServer.CAD_COTFORNITEM[] CotFornItem)
+        private static CotServer.CAD_COTFORNITEM[] getCotFornItem(int codCotForn, CotServer.CAD_COTFORNITEM[] itens)
         {
             List<CotServer.CAD_COTFORNITEM> list = new List<CotServer.CAD_COTFORNITEM>();
-            for (int i = 0; i < CotFornItem.Length; i++)
+            for (int i = 0; i < itens.Length; i++)
             {
-                if (CotFornItem[i].CODCOTFORN == CodCotForn)
+                if (itens[i].CODCOTFORN == codCotForn)
                 {
-                    list.Add(CotFornItem[i]);
+                    list.Add(itens[i]);
                 }
             }
-            CotServer.CAD_COTFORNITEM[] _CotFornItem = new CotServer.CAD_COTFORNITEM[list.Count];
+            CotServer.CAD_COTFORNITEM[] itensForn = new CotServer.CAD_COTFORNITEM[list.Count];
             for (int i = 0; i < list.Count; i++) {
-                _CotFornItem[i] = list[i];
+                itensForn[i] = list[i];
             }
-            return _CotFornItem;
+            return itensForn;
         }
 
         public static bool RecebeDados()
