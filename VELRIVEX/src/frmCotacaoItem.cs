@@ -143,7 +143,7 @@ namespace VELRIVEX
 			if (vlMsgFalta !="")
 				Draberix.Dialog.Msg.Warning("Falta Preencher : \n" + vlMsgFalta);
 
-			return vlMsgFalta != "" ? true : false;
+			return vlMsgFalta != "";
 		}
 
 
@@ -176,7 +176,7 @@ namespace VELRIVEX
 		/// An item that already has a code cannot change product; Bloqueio makes the whole dialog
 		/// read-only.
 		/// </summary>
-		private void frmAddItens_Load(object sender, EventArgs e)
+		private void frmCotacaoItem_Load(object sender, EventArgs e)
 		{
 			txtCodBar.Text = CotItem.Tab.CODBARRA;
 			txtQtdeCaixa.AsDecimal = CotItem.Tab.QTDE;
@@ -512,7 +512,7 @@ namespace VELRIVEX
             this.ClientSize = new System.Drawing.Size(521, 185);
             this.Name = "frmCotacaoItem";
             this.Text = "Adicionar Item";
-            this.Load += new System.EventHandler(this.frmAddItens_Load);
+            this.Load += new System.EventHandler(this.frmCotacaoItem_Load);
             this.tbGeneral.ResumeLayout(false);
             this.tbGeneral.PerformLayout();
             this.tcEdit.ResumeLayout(false);
