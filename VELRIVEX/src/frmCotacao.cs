@@ -401,7 +401,7 @@ namespace VELRIVEX
         //=================================================================================
         //---------------------EVENTOS-------------------------------------------
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmCotacao_Load(object sender, EventArgs e)
         {
             if (StatusForm == enmStatusForm.NewRecord)
             {
@@ -545,7 +545,7 @@ namespace VELRIVEX
         {
             // Leaving the date box empty or with an invalid date sets it to today's local date.
             if (!DateTime.TryParse(txtData.Text, out DateTime _))
-                txtData.Text = ConvertValue.ToDateTime(DateTime.Now).ToShortDateString();
+                txtData.Text = DateTime.Now.ToShortDateString();
         }
 
         private void listRelacaoItens_SelectedIndexChanged(object sender, EventArgs e)
@@ -883,7 +883,7 @@ namespace VELRIVEX
             this.KeyPreview = true;
             this.Name = "frmCotacao";
             this.Text = "Itens para Cotação de Preços";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmCotacao_Load);
             this.Controls.SetChildIndex(this.tcEdit, 0);
             this.Controls.SetChildIndex(this.btnCancelar, 0);
             this.Controls.SetChildIndex(this.btnConfirmar, 0);
