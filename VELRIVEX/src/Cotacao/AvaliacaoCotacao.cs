@@ -876,7 +876,7 @@ namespace VELRIVEX.Cotacao
         /// </summary>
         private void KeyPress123(object sender, KeyPressEventArgs e)
         {
-            e.Handled = (e.KeyChar != '1' && e.KeyChar != '2' && e.KeyChar != '3' && e.KeyChar != (char)8 && e.KeyChar != 13);
+            e.Handled = (e.KeyChar != '1' && e.KeyChar != '2' && e.KeyChar != '3' && e.KeyChar != (char)Keys.Back && e.KeyChar != (char)Keys.Enter);
         }
 
         private void txtCodCotacao_Leave(object sender, System.EventArgs e)
@@ -947,7 +947,7 @@ namespace VELRIVEX.Cotacao
 
         private void lstAv_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13)
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				setPreferencia();
 			}
