@@ -346,9 +346,9 @@ namespace VELRIVEX.Cotacao
 
                 totVlr += forn.Valor;
 
-                lstTotais.AddItems(new string[] { forn.CodForn.ToString(),forn.RazaoSocial.ToString(),forn.Valor.ToString("#,##0.00") });                 
+                lstTotais.AddItems(new string[] { forn.CodForn.ToString(),forn.RazaoSocial,forn.Valor.ToString("#,##0.00") });                 
 
-                lstEliminar.AddItems(new string[] { forn.CodForn.ToString(), forn.RazaoSocial.ToString(), forn.Valor.ToString("#,##0.00") });
+                lstEliminar.AddItems(new string[] { forn.CodForn.ToString(), forn.RazaoSocial, forn.Valor.ToString("#,##0.00") });
             }
 
             lblTotalCotForn.Text = " Total : " + totVlr.ToString("#,##0.00");
@@ -437,7 +437,7 @@ namespace VELRIVEX.Cotacao
                 // PREFERENCIAL desc comes before the weights, so an offer marked as preferred
                 // always ranks first for its product, whatever the weights are. The trailing
                 // T.CODBARRA, F.CODFORN keep the order stable when offers tie.
-                string ca = " select T.IDCOTFORNITEM,T.CODBARRA,T.DESCRNF,F.CODFORN,F.CODCOND,FR.RAZAOSOCIAL, T.VLRFINAL,T.VLRTOTAL,T.VLRIPI,T.QTDE, T.QTDEEMBAL, T.QTDETOTAL,F.PRAZOENTR,C.CONDICAO,T.VLRUNEMBAL, T.PREFERENCIAL from CDCOTFORNITEM T " +
+                string sqlOfertas = " select T.IDCOTFORNITEM,T.CODBARRA,T.DESCRNF,F.CODFORN,F.CODCOND,FR.RAZAOSOCIAL, T.VLRFINAL,T.VLRTOTAL,T.VLRIPI,T.QTDE, T.QTDEEMBAL, T.QTDETOTAL,F.PRAZOENTR,C.CONDICAO,T.VLRUNEMBAL, T.PREFERENCIAL from CDCOTFORNITEM T " +
                     " INNER JOIN CDCOTFORN F ON F.IDCOTFORN = T.IDCOTFORN " +
                     " INNER JOIN VW_MAXVENCCOND C ON F.CODCOND = C.CODCOND " +
                     " INNER JOIN CDFORNECEDOR FR ON FR.CODFORN = F.CODFORN " +
@@ -447,7 +447,7 @@ namespace VELRIVEX.Cotacao
                     " order by T.PREFERENCIAL desc, " + VarAv.Peso[3] + VarAv.Peso[2] + VarAv.Peso[1] + "T.CODBARRA, F.CODFORN";
 
                 DataSet ds = new DataSet();
-                ds = Global.Dados.db.AsDataset(ca);
+                ds = Global.Dados.db.AsDataset(sqlOfertas);
 
                 if (ds.Tables[0].Rows.Count > 0)
                 {
@@ -599,17 +599,17 @@ namespace VELRIVEX.Cotacao
                 // first item; later items only add their value and their id.
                 if (!InPedido(VarAv.ListaAvaliados[i].CodForn, ref idx))
                 {
-                    _PedidosAvalCot aux = new _PedidosAvalCot();
+                    _PedidosAvalCot pedido = new _PedidosAvalCot();
 
-                    aux.CodForn = VarAv.ListaAvaliados[i].CodForn;
-                    aux.CodCond = VarAv.ListaAvaliados[i].CodCond;
-                    aux.Prazo = VarAv.ListaAvaliados[i].PrazoEntrega;
-                    aux.IDCotFornItens = new ArrayList();
-                    aux.VlrPedido = VarAv.ListaAvaliados[i].VlrTotalItem;
+                    pedido.CodForn = VarAv.ListaAvaliados[i].CodForn;
+                    pedido.CodCond = VarAv.ListaAvaliados[i].CodCond;
+                    pedido.Prazo = VarAv.ListaAvaliados[i].PrazoEntrega;
+                    pedido.IDCotFornItens = new ArrayList();
+                    pedido.VlrPedido = VarAv.ListaAvaliados[i].VlrTotalItem;
 
-                    aux.IDCotFornItens.Add(VarAv.ListaAvaliados[i].IDCotFornItem);
+                    pedido.IDCotFornItens.Add(VarAv.ListaAvaliados[i].IDCotFornItem);
 
-                    VarAv.ListaPedidos.Add(aux);
+                    VarAv.ListaPedidos.Add(pedido);
                 }
                 else
                 {
@@ -726,14 +726,14 @@ namespace VELRIVEX.Cotacao
                 int idx = 0;
                 string codbarra = ConvertValue.ToString("CODBARRA", vDst);
 
-                DataSet multCusto = Global.Dados.db.AsDataset("SELECT PRECOVEND, PRECOCUSTO FROM CDPRODUTOS WHERE CODBARRA = " + Global.Dados.dbu.QuotedStr(codbarra));
+                DataSet dsPrecos = Global.Dados.db.AsDataset("SELECT PRECOVEND, PRECOCUSTO FROM CDPRODUTOS WHERE CODBARRA = " + Global.Dados.dbu.QuotedStr(codbarra));
                 decimal precoVend = 0, precoCusto = 0;
 
                 // A missing or non-numeric sale or cost price falls back to 0 instead of aborting
                 // the item insert.
                 try
                 {
-                    precoVend = ConvertValue.ToDecimal("PRECOVEND", multCusto);
+                    precoVend = ConvertValue.ToDecimal("PRECOVEND", dsPrecos);
                 }
                 catch
                 {
@@ -742,7 +742,7 @@ namespace VELRIVEX.Cotacao
 
                 try
                 {
-                    precoCusto = ConvertValue.ToDecimal("PRECOCUSTO", multCusto);
+                    precoCusto = ConvertValue.ToDecimal("PRECOCUSTO", dsPrecos);
                 }
                 catch
                 {
@@ -754,9 +754,9 @@ namespace VELRIVEX.Cotacao
                 // succeeds.
                 while (idx < 100)
                 {
-                    stcICMSDebito aux = new stcICMSDebito(0, 0);
-                    aux.CodAliq = Global.Dados.db.SQL("SELECT CODALIQ FROM CDPRODUTOS WHERE CODBARRA = " + Global.Dados.dbu.QuotedStr(codbarra)).ToInt();
-                    aux.Percentual = Global.Dados.db.SQL("SELECT PERCENTUAL FROM CDALIQUOTA WHERE CODALIQ = " + aux.CodAliq).ToDecimal();
+                    stcICMSDebito aliquota = new stcICMSDebito(0, 0);
+                    aliquota.CodAliq = Global.Dados.db.SQL("SELECT CODALIQ FROM CDPRODUTOS WHERE CODBARRA = " + Global.Dados.dbu.QuotedStr(codbarra)).ToInt();
+                    aliquota.Percentual = Global.Dados.db.SQL("SELECT PERCENTUAL FROM CDALIQUOTA WHERE CODALIQ = " + aliquota.CodAliq).ToDecimal();
 
                     string cmd = " INSERT INTO CDPEDCOMPRAITEM (CODITEM, CODPEDCOMPRA, CODBARRA, CODPROD, DESCRICAO, QTDE, QTDEEMBAL, UNIDADE, PERCDESC, QTDETOTAL, BAIXADO, CODTRIB, ALIQICMS, ALIQIPI, BASEICMS, BASEICMSUN, BASEIPI, BASESUBS, MARGBRUT, MARGLIQ, PERCFRETE, PERCDESPACES, PERCFIN, PERICMSDEB, PERCICMSCR, PERCOFINS, PERCPIS, PERCSEGUR, PERCSUBS, PERCDESPFIXAS, PERCDESPVAR, PRECOCUSTO, PRECOEFETIVO, PRECOREAL, PRECOVENDA, VLRUNEMBAL, VLRTOTAL, VLRCOFINS, VLRDESC, VLRDESPACES, VLRDESPFIN, VLRFRETE, VLRICMS, VLRICMSCR, VLRICMSDEB, VLRIPI, VLRMARGBRUT, VLRPIS, VLRSEGUR, VLRSUBS, VLRUNCAIXA, VLRTOTIPI, VLRTOTSUBS, VLRTOTICMS, VLRDESPFIXAS, VLRDESPVAR, ISS, ULTPRECOVEND, ULTPRECOCUSTO, UNDCOMPRA, CODALIQ)" +
                                 "	VALUES (" +
@@ -777,7 +777,7 @@ namespace VELRIVEX.Cotacao
                                 ConvertValue.ToDecimal("PERCFRETE", vDst).ToString().Replace(',', '.') + "," +
                                 ConvertValue.ToDecimal("PERCDESPACES", vDst).ToString().Replace(',', '.') + "," +
                                 ConvertValue.ToDecimal("PERCDESPFIN", vDst).ToString().Replace(',', '.') + "," +
-                                aux.Percentual.ToString().Replace(",", ".") + ", " +
+                                aliquota.Percentual.ToString().Replace(",", ".") + ", " +
                                 ConvertValue.ToDecimal("PERCICMSCR", vDst).ToString().Replace(',', '.') + ",0,0," +
                                 ConvertValue.ToDecimal("PERCSEGUR", vDst).ToString().Replace(',', '.') + "," +
                                 ConvertValue.ToDecimal("PERCSUBS", vDst).ToString().Replace(',', '.') + ",0,0," +
@@ -796,7 +796,7 @@ namespace VELRIVEX.Cotacao
                                 ConvertValue.ToDecimal("VLRSUBS", vDst).ToString().Replace(',', '.') + "," +
                                 ConvertValue.ToDecimal("VLRUNCAIXA", vDst).ToString().Replace(',', '.') + ",0, 0, " +
                                 ConvertValue.ToDecimal("VLRTOTICMS", vDst).ToString().Replace(',', '.') + ",0, 0, " +
-                                Global.Dados.dbu.QuotedStr("N") + ", " + precoVend.ToString().Replace(",", ".") + ", " + precoCusto.ToString().Replace(",", ".") + ", " + Global.Dados.dbu.QuotedStr(ConvertValue.ToString("UNDCOMPRA", vDst)) + ", " + aux.CodAliq + ")";
+                                Global.Dados.dbu.QuotedStr("N") + ", " + precoVend.ToString().Replace(",", ".") + ", " + precoCusto.ToString().Replace(",", ".") + ", " + Global.Dados.dbu.QuotedStr(ConvertValue.ToString("UNDCOMPRA", vDst)) + ", " + aliquota.CodAliq + ")";
 
                     bool ok = Global.Dados.db.ToModify(cmd);
 
