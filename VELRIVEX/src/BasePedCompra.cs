@@ -27,30 +27,30 @@ namespace VELRIVEX
         private RadioButton rbTodos;
         private RadioButton rbBaixados;
 
-        private void AddAditionalFilter(string Filtro)
+        private void AddAdditionalFilter(string Filtro)
         {
             if (Filtro != "")
             {
-                this.AditionalFilter = " STATUS = " + Global.Dados.dbu.QuotedStr(Filtro);
+                this.AdditionalFilter = " STATUS = " + Global.Dados.dbu.QuotedStr(Filtro);
             }
             else
             {
-                this.AditionalFilter = "";
+                this.AdditionalFilter = "";
             }
         }
         private void rb_CheckedChanged(object sender, EventArgs e)
         {
             if (rbTodos.Checked)
             {
-                this.AddAditionalFilter("");
+                this.AddAdditionalFilter("");
             }
             else if (rbAbertos.Checked)
             {
-                this.AddAditionalFilter("AB");
+                this.AddAdditionalFilter("AB");
             }
             else if (rbBaixados.Checked)
             {
-                this.AddAditionalFilter("BT");
+                this.AddAdditionalFilter("BT");
             }
         }
         private void BasePedCompra_Load(object sender, EventArgs e)

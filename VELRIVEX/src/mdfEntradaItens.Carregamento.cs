@@ -543,7 +543,7 @@ namespace VELRIVEX
             using (AdvancedQuery QueryTribut = new AdvancedQuery(Global.Dados.db, this.Name, "PesquisaTributacao"))
             {
                 QueryTribut.Sql = "SELECT CODTRIB, SITTRIB, DESCRICAO FROM CDTRIBUTACAO";
-                QueryTribut.AditionalFilter = "IDSERVER IS NOT NULL ";
+                QueryTribut.AdditionalFilter = "IDSERVER IS NOT NULL ";
                 QueryTribut.AddColumn("Código", "CODTRIB", 60, HorizontalAlignment.Right);
                 QueryTribut.AddColumn("Sit. Trib", "SITTRIB", 60);
                 QueryTribut.AddColumn("Descrição", "DESCRICAO", 230);

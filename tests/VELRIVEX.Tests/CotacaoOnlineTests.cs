@@ -34,7 +34,7 @@ namespace VELRIVEX.Tests
 
         private static CotacaoOnlineService Servico(CotaFacilServer servidor, string senha = "segredo")
         {
-            return new CotacaoOnlineService(7, "Compras@Loja.com.br", servidor.Url, senha == "" ? "" : Crypto.EncryptRinjdael(senha, Chave, Iv), Token);
+            return new CotacaoOnlineService(7, "Compras@Loja.com.br", servidor.Url, senha == "" ? "" : Crypto.EncryptRijndael(senha, Chave, Iv), Token);
         }
 
         private static void Oferta(CotaFacilServer servidor, string json)
@@ -66,7 +66,7 @@ namespace VELRIVEX.Tests
             {
                 Assert.Equal(mensagem, Servico(servidor, senha).Login());
             }
-            Assert.Equal("", Crypto.EncryptRinjdael("segredo", "", ""));
+            Assert.Equal("", Crypto.EncryptRijndael("segredo", "", ""));
         }
 
         [Fact]

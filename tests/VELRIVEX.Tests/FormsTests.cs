@@ -49,7 +49,7 @@ namespace VELRIVEX.Tests
                 rg.Tecla(Keys.F6);
                 Assert.Equal(12, alterado);
 
-                rg.AditionalFilter = " STATUS = 'BT'";
+                rg.AdditionalFilter = " STATUS = 'BT'";
                 Assert.Equal(1, rg.Linhas.Count);
             }
         }

@@ -8,7 +8,7 @@ using Draberix.Database;
 namespace Draberix.Forms
 {
     /// <summary>
-    /// Pesquisa sobre um SQL (com AditionalFilter): o usuário filtra por uma coluna, escolhe uma linha
+    /// Pesquisa sobre um SQL (com AdditionalFilter): o usuário filtra por uma coluna, escolhe uma linha
     /// e Confirmed() devolve true com o valor da primeira coluna em ID.
     /// </summary>
     public class AdvancedQuery : Form
@@ -31,7 +31,7 @@ namespace Draberix.Forms
 
         public string Sql { get; set; }
 
-        public string AditionalFilter { get; set; }
+        public string AdditionalFilter { get; set; }
 
         public ConvertValue ID { get; set; }
 
@@ -57,7 +57,7 @@ namespace Draberix.Forms
                 cbCampo.Items.Add(c.Titulo);
             if (cbCampo.Items.Count > 0)
                 cbCampo.SelectedIndex = 0;
-            Grade.Configura(GridDados, db.AsDataset(Grade.MontaSql(Sql, AditionalFilter)).Tables[0], colunas);
+            Grade.Configura(GridDados, db.AsDataset(Grade.MontaSql(Sql, AdditionalFilter)).Tables[0], colunas);
             txtPesquisa.Select();
         }
 

@@ -9,7 +9,7 @@ namespace Draberix.Forms
 {
     /// <summary>
     /// Janela de cadastro: a grade (GridDados) com as linhas do SQL, uma pesquisa por coluna, um painel
-    /// para filtros próprios (pnFiltroAdicional, que escreve AditionalFilter) e os botões Incluir F2,
+    /// para filtros próprios (pnFiltroAdicional, que escreve AdditionalFilter) e os botões Incluir F2,
     /// Alterar F6, Imprimir, Pesquisar F7 e Sair Esc, que chamam os eventos do cadastro.
     /// </summary>
     public class BaseRegister : Form
@@ -27,7 +27,7 @@ namespace Draberix.Forms
         private Button btnSair;
 
         private DatabaseConnection db;
-        private string _AditionalFilter = "";
+        private string _AdditionalFilter = "";
         private bool carregado;
         internal List<Grade.Coluna> Colunas = new List<Grade.Coluna>();
 
@@ -53,12 +53,12 @@ namespace Draberix.Forms
         /// <summary>
         /// Condição acrescentada ao SQL; mudá-la com a janela aberta relê as linhas.
         /// </summary>
-        public string AditionalFilter
+        public string AdditionalFilter
         {
-            get { return _AditionalFilter; }
+            get { return _AdditionalFilter; }
             set
             {
-                _AditionalFilter = value;
+                _AdditionalFilter = value;
                 if (carregado)
                     Atualiza(CodigoAtual());
             }
@@ -101,7 +101,7 @@ namespace Draberix.Forms
         /// </summary>
         private void Atualiza(int codigo)
         {
-            DataTable tabela = db.AsDataset(Grade.MontaSql(SQL, AditionalFilter)).Tables[0];
+            DataTable tabela = db.AsDataset(Grade.MontaSql(SQL, AdditionalFilter)).Tables[0];
             Grade.Configura(GridDados, tabela, Colunas);
             Pesquisa();
             for (int i = 0; codigo != 0 && i < tabela.DefaultView.Count; i++)

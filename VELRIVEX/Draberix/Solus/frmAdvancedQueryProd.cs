@@ -22,7 +22,7 @@ namespace Draberix.Solus
             {
                 Pesq.Sql = "SELECT CODBARRA, DESCRICAO, UNIDADE, UNDCOMPRA, ESTOATU FROM CDPRODUTOS";
                 if (!trazerTudo)
-                    Pesq.AditionalFilter = "INATIVO = 'N' ";
+                    Pesq.AdditionalFilter = "INATIVO = 'N' ";
                 Pesq.AddColumn("Cód. Barra", "CODBARRA", 110);
                 Pesq.AddColumn("Descrição", "DESCRICAO", 300);
                 Pesq.AddColumn("Unidade", "UNIDADE", 60);

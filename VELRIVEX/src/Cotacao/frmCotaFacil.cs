@@ -140,7 +140,7 @@ namespace VELRIVEX.Cotacao
                     return;
                 }
 
-                senha = senha.IsNotNullOrEmpty() ? Draberix.Framework.Security.Cryptography.Crypto.EncryptRinjdael(senha, chaveCotacao, ivCotacao) : senha;
+                senha = senha.IsNotNullOrEmpty() ? Draberix.Framework.Security.Cryptography.Crypto.EncryptRijndael(senha, chaveCotacao, ivCotacao) : senha;
 
                 if (email.IsNullOrEmpty() || senha.IsNullOrEmpty() || wsUrl.IsNullOrEmpty())
                 {

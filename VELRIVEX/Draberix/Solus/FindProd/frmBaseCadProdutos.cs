@@ -22,7 +22,7 @@ namespace Draberix.Solus.FindProd
             db = adb;
             dbu = adbu;
             Sql = "SELECT CODBARRA, DESCRICAO, UNIDADE, PRECOCUSTO, PRECOVEND FROM CDPRODUTOS";
-            AditionalFilter = "INATIVO = 'N'";
+            AdditionalFilter = "INATIVO = 'N'";
             AddColumn("Descrição", "DESCRICAO", 300);
             AddColumn("Cód. Barra", "CODBARRA", 110);
             AddColumn("Unidade", "UNIDADE", 60);

@@ -181,7 +181,7 @@ namespace VELRIVEX.Compras.Pedido
 			_PesqPedido.Sql = this.RetornaSqlBotaoPesquisa();
 
 			//passa o parametro aditional filter para filtrar no form advanced query
-			_PesqPedido.AditionalFilter = "P.STATUS = 'AB' ";
+			_PesqPedido.AdditionalFilter = "P.STATUS = 'AB' ";
 
 
 				_PesqPedido.AddColumn("Código", "P.CODPEDCOMPRA",      60, HorizontalAlignment.Right);

@@ -349,7 +349,7 @@ namespace VELRIVEX.Estatisticas.Fornecedor
             using (AdvancedQuery frmPesq = new AdvancedQuery(Global.Dados.db, this.Name, "VELRIVEXFornecedor"))
             {
                 frmPesq.Sql = "SELECT CODFORN, FANTASIA FROM CDFORNECEDOR";
-                frmPesq.AditionalFilter = "INATIVO = 'N'  ";
+                frmPesq.AdditionalFilter = "INATIVO = 'N'  ";
                 frmPesq.AddColumn("Código", "CODFORN", 60, HorizontalAlignment.Right);
                 frmPesq.AddColumn("Fantasia", "FANTASIA", 443);
                 if(frmPesq.Confirmed())

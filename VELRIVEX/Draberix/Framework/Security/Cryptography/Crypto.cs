@@ -10,7 +10,7 @@ namespace Draberix.Framework.Security.Cryptography
         /// Cifra o texto em Rijndael (AES, CBC, PKCS7) com a chave e o IV em UTF-8 e devolve em Base64;
         /// chave ou IV vazios ou inválidos devolvem "".
         /// </summary>
-        public static string EncryptRinjdael(string texto, string chave, string iv)
+        public static string EncryptRijndael(string texto, string chave, string iv)
         {
             try
             {
