@@ -36,7 +36,7 @@ namespace VELRIVEX.Cotacao
 		private void txtSenha_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			// Discards the Enter character so it never reaches the text box.
-			if (System.Convert.ToChar(Keys.Return) == e.KeyChar)
+			if ((char)Keys.Return == e.KeyChar)
 			{
 				e.Handled = true;
 			}
