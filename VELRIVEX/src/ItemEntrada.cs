@@ -31,7 +31,7 @@ namespace VELRIVEX
         public decimal MargLiq = 0;
         public decimal PercDesc = 0;
         public decimal PercFrete = 0;
-        public decimal PercDescAces = 0;
+        public decimal PercDespAces = 0;
         public decimal PercDespFixas = 0;
         public decimal PercDespVariaveis = 0;
         public decimal PercFin = 0;

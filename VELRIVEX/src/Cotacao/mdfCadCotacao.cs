@@ -169,7 +169,7 @@ namespace VELRIVEX.Cotacao
                                 _item.ItemNF.MargLiq=ConvertValue.ToDecimal("MARGLIQ",i,dsItens);
                                 _item.ItemNF.PercDesc=ConvertValue.ToDecimal("PERCDESC",i,dsItens);
                                 _item.ItemNF.PercFrete=ConvertValue.ToDecimal("PERCFRETE",i,dsItens);
-                                _item.ItemNF.PercDescAces=ConvertValue.ToDecimal("PERCDESPACES",i,dsItens);
+                                _item.ItemNF.PercDespAces=ConvertValue.ToDecimal("PERCDESPACES",i,dsItens);
                                 _item.ItemNF.PercFin=ConvertValue.ToDecimal("PERCFIN",i,dsItens);
                                 _item.ItemNF.PercICMSCr=ConvertValue.ToDecimal("PERCICMSCR",i,dsItens);
                                 _item.ItemNF.PerCofins=ConvertValue.ToDecimal("PERCOFINS",i,dsItens);
@@ -356,7 +356,7 @@ namespace VELRIVEX.Cotacao
             decimal dblMargLiq=Item.ItemNF.MargLiq;
             decimal dblPercDesc=Item.ItemNF.PercDesc;
             decimal dblPercFrete=Item.ItemNF.PercFrete;
-            decimal dblPercDespAces=Item.ItemNF.PercDescAces;
+            decimal dblPercDespAces=Item.ItemNF.PercDespAces;
             decimal dblPercFin=Item.ItemNF.PercFin;
             decimal dblPercICMSCr=Item.ItemNF.PercICMSCr;
             decimal dblPercCofins=Item.ItemNF.PerCofins;
@@ -961,7 +961,7 @@ namespace VELRIVEX.Cotacao
             _result.ItemNF.MargLiq=Item.ItemNF.MargLiq;
             _result.ItemNF.Numero_ItemArray=Item.ItemNF.Numero_ItemArray;
             _result.ItemNF.PercDesc=Item.ItemNF.PercDesc;
-            _result.ItemNF.PercDescAces=Item.ItemNF.PercDescAces;
+            _result.ItemNF.PercDespAces=Item.ItemNF.PercDespAces;
             _result.ItemNF.PercDespFixas=Item.ItemNF.PercDespFixas;
             _result.ItemNF.PercDespVariaveis=Item.ItemNF.PercDespVariaveis;
             _result.ItemNF.PercFin=Item.ItemNF.PercFin;
@@ -1068,7 +1068,7 @@ namespace VELRIVEX.Cotacao
             _ItemNF.VlrSegur=_frmItem.VlrSeguro;
             _ItemNF.PercFin=_frmItem.PercFinanceiro;
             _ItemNF.VlrDespFin=_frmItem.VlrFinanceiro;
-            _ItemNF.PercDescAces=_frmItem.PercAcessorias;
+            _ItemNF.PercDespAces=_frmItem.PercAcessorias;
             _ItemNF.VlrDespAces=_frmItem.VlrAcessorias;
             _ItemNF.PrecoCusto=_frmItem.VlrPrecoCusto;
             _ItemNF.PrecoReal=_frmItem.VlrPrecoReal;
@@ -1164,7 +1164,7 @@ namespace VELRIVEX.Cotacao
                 _frmItem.VlrSeguro=_Item.ItemNF.VlrSegur;
                 _frmItem.PercFinanceiro=_Item.ItemNF.PercFin;
                 _frmItem.VlrFinanceiro=_Item.ItemNF.VlrDespFin;
-                _frmItem.PercAcessorias=_Item.ItemNF.PercDescAces;
+                _frmItem.PercAcessorias=_Item.ItemNF.PercDespAces;
                 _frmItem.VlrAcessorias=_Item.ItemNF.VlrDespAces;
                 _frmItem.PercMargemBruta=_Item.ItemNF.MargBrut;
                 _frmItem.VlrPrecoVenda=_Item.ItemNF.PrecoVenda;
