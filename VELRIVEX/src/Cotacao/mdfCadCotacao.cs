@@ -207,7 +207,7 @@ namespace VELRIVEX.Cotacao
                                 _item.ItemNF.VlrDespVariaveis=ConvertValue.ToDecimal("VLRDESPVAR",i,dsItens);
                                 // Only "S" means a service item. Any other value, including an
                                 // empty one, reads as false, matching the "S"/"N" written on save.
-                                _item.ItemNF.Servico=(ConvertValue.ToString("ISS",i,dsItens)=="S")?true:false;
+                                _item.ItemNF.Servico=(ConvertValue.ToString("ISS",i,dsItens)=="S");
                                 _item.ItemNF.Qtde=ConvertValue.ToDecimal("QTDE",i,dsItens);
 
                                 arrItensCotacao.Add(_item);
@@ -1095,15 +1095,15 @@ namespace VELRIVEX.Cotacao
         /// </summary>
         private void Inserir_Itens()
         {
-            List<string> _InserirNaCotacao=new List<string>();
+            List<string> _ItensIncluidos=new List<string>();
             foreach (CotacaoItens Item in arrItensCotacao)
             {
-                _InserirNaCotacao.Add(Item.ItemNF.CodBarra);
+                _ItensIncluidos.Add(Item.ItemNF.CodBarra);
             }
             using (mdfEntradaItens _frmItem=new mdfEntradaItens())
             {
                 _frmItem.strQuemChamou="IncCot";
-                _frmItem.ItensIncluidos=_InserirNaCotacao;
+                _frmItem.ItensIncluidos=_ItensIncluidos;
                 _frmItem.ShowDialog();
                 if (_frmItem.blnConfirmouItem)
                 {
