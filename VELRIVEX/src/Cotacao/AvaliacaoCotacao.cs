@@ -915,7 +915,7 @@ namespace VELRIVEX.Cotacao
 				frm.CodBarras = lstAv.getField("CODBARRA",idx).ToString();
  				frm.Fornecedor = lstAv.getField("RAZAOSOCIAL",idx).ToString();
  				frm.Preco = lstAv.getField("VLRFINAL",idx).ToDecimal();
- 				frm.Preazo = lstAv.getField("PRAZOENTR",idx).ToInt();
+ 				frm.Prazo = lstAv.getField("PRAZOENTR",idx).ToInt();
  				frm.Condicao = lstAv.getField("CONDICAO",idx).ToString();
  				frm.Preferencial = lstAv.getField("PREFERENCIAL",idx).ToBool();
 				

@@ -33,7 +33,7 @@ namespace VELRIVEX.Cotacao
 
         public decimal Preco { get; set; }
 
-        public int Preazo { get; set; }
+        public int Prazo { get; set; }
 
         public string Condicao { get; set; }
 
@@ -44,7 +44,7 @@ namespace VELRIVEX.Cotacao
             txtCodBarras.Text = CodBarras;
             txtFornecedor.Text = Fornecedor;
             txtPreco.Text = Preco.ToString(Msk.mskValorLiteral);
-            txtPrazo.Text = Preazo.ToString();
+            txtPrazo.Text = Prazo.ToString();
             txtCondicao.Text = Condicao;
             ckbPreferencial.Checked = Preferencial;
 
